@@ -1,0 +1,106 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace PriraRix.Controls
+{
+    /// <summary>
+    /// TextBox that opens a pick list under itself after '[' and inserts the chosen entry wrapped
+    /// in brackets.
+    /// </summary>
+    internal class PopupTextBox : TextBox
+    {
+        private ToolStripDropDown _ts;
+        private ListBox _list;
+        private int _start;
+
+        public object[] ListItems { get; set; }
+
+        private void PopupTextBox_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            if (e.KeyChar == '[')
+            {
+                Point point = PointToScreen(Location);
+                Rectangle desktop = Screen.GetWorkingArea(this);
+                // Caps the popup height so it stays within the working area below the box.
+                _ts.MaximumSize = _list.MaximumSize = new Size(Width, desktop.Height - point.Y);
+                _ts.Show(this, 0, Height + 2);
+                // Index just past the '[' about to be inserted, since KeyPress fires before the
+                // character reaches Text.
+                _start = SelectionStart + 1;
+            }
+            else if (e.KeyChar == ']')
+            {
+                _ts.Close();
+            }
+        }
+
+        private void ListBox_LostFocus(object sender, EventArgs e)
+        {
+            if (_ts.Visible && ! Focused)
+            {
+                _ts.Close();
+            }
+        }
+
+        private void _list_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Return)
+            {
+                list_DoubleClick(null, null);
+            }
+        }
+
+        private void PopupTextBox_LostFocus(object sender, EventArgs e)
+        {
+            if (_ts.Visible && ! _ts.Focused)
+            {
+                _ts.Close();
+            }
+        }
+
+        private void PopupTextBox_TextChanged(object sender, EventArgs e)
+        {
+            if (_ts.Visible)
+            {
+                if (SelectionStart < _start)
+                {
+                    return;
+                }
+
+                // Filter text runs from just after the '[' to the caret, so "[Su|" with _start 1
+                // and caret 3 gives "Su"; the caret-before-_start return above keeps this length
+                // from going negative.
+                string text = Text.Substring(_start, SelectionStart - _start);
+
+                _list.BeginUpdate();
+                _list.Items.Clear();
+                _list.Items.AddRange(ListItems.Where(x => string.IsNullOrWhiteSpace(text) || x.ToString().StartsWith(text, StringComparison.InvariantCultureIgnoreCase)).ToArray());
+                _list.EndUpdate();
+            }
+        }
+
+        private void list_DoubleClick(object sender, EventArgs e)
+        {
+            // Closing and refocusing first lets Paste act on this box's current caret.
+            _ts.Close();
+            Focus();
+            if (_list.SelectedItem == null)
+            {
+                return;
+            }
+
+            // Adds the opening bracket only when the caret is not already right after one.
+            if (SelectionStart == 0 || Text[SelectionStart - 1] != '[')
+            {
+                Paste($"[{_list.SelectedItem.ToString()}]");
+            }
+            else
+            {
+                Paste($"{_list.SelectedItem.ToString()}]");
+            }
+        }
+    }
+}
