@@ -1,6 +1,6 @@
 namespace PriraRix
 {
-    public class AUHelper
+    public partial class AUHelper
     {
         #region Variables and AppStartup
 

@@ -3,7 +3,6 @@ using System;
 using System.Windows.Forms;
 
 using Excel = Microsoft.Office.Interop.Excel;
-using Aspen.Simulation;
 using Microsoft.VisualStudio.Tools.Applications.Runtime;
 
 namespace PriraRix
@@ -82,7 +81,7 @@ namespace PriraRix
             }
         }
 
- public object Resolve(string path)
+ public dynamic Resolve(string path)
         {
             try
             {

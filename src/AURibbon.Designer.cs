@@ -463,5 +463,30 @@ namespace PriraRix
         internal Microsoft.Office.Tools.Ribbon.RibbonBox box1;
         internal Microsoft.Office.Tools.Ribbon.RibbonCheckBox IsCleared;
         internal Microsoft.Office.Tools.Ribbon.RibbonMenu ImportTags;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton OpenCase;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton CloseCase;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton RefreshAll;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton LoadSimLinks;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton SendSimLinks;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton RefreshSimLinks;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton RunSimulation;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton SetPeriods;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton LoadOptimizationEditors;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton GetOptimizationResults;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton OfflineOptimize;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton ShowReport;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton LoadReconciliation;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton RefreshReconciliation;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton RunReconciliation;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton SetupOnlineProfiles;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton LoadTagDictionary;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton ImportTagDictionary;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton ImportAOLTags;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton LoadPlantData;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton SetupOnlineModel;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton TestOnlineModel;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton ShowOnlineReport;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton Export;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton AspenOnLine;
     }
 }

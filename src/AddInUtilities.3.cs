@@ -1,5 +1,4 @@
 using Microsoft.Office.Interop.Excel;
-using AUActiveWorkbook;
 using System.Xml.Serialization;
 
 namespace PriraRix

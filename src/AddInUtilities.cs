@@ -1,15 +1,12 @@
 using System;
 using Microsoft.Office.Interop.Excel;
 using System.Runtime.InteropServices;
-using PriraRix.Sheets;
 
 namespace PriraRix
 {
-    [ClassInterface(ClassInterfaceType.None)]
-    [ComVisible(true)]
     public partial class AddInUtilities : IAddInUtilities
     {
-        private object _optControl;
+        private dynamic _optControl;
         public bool IsOnline { get; set; }
 
         #region interface

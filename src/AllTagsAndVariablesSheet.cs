@@ -10,12 +10,6 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using PriraRix.Forms;
 using PriraRix.LinqToSQL.TariffData;
-using AUIMSModels;
-using AUIMSModels.Models;
-using AUIMSModels.Models.DCS;
-using AUIMSModels.Models.Input;
-using AUIMSModels.Models.Output;
-using AUIMSModels.Models.TagsAndVariables;
 using Microsoft.Office.Interop.Excel;
 
 namespace PriraRix
@@ -36,14 +30,14 @@ namespace PriraRix
             Sheet.Range["Y1"].Value = "Reconciliation Output Tag";
             Sheet.Range["AE1"].Value = "Optimisation Output Tag";
             Sheet.Rows[2].RowHeight = 35;
-            Sheet.Range["A2"].Resize(1, headers.Length).Value2 = headers;
+            Sheet.Range["A2"].Resize[1, headers.Length].Value2 = headers;
 
             Sheet.Range["D1:Q1"].Interior.Color = System.Drawing.Color.LightCoral;
             Sheet.Range["R1:X1"].Interior.Color = System.Drawing.Color.LightYellow;
             Sheet.Range["Y1:AD1"].Interior.Color = System.Drawing.Color.LightPink;
             Sheet.Range["AE1:AJ1"].Interior.Color = System.Drawing.Color.LightSalmon;
 
-            Range header2Range = Sheet.Range["A2"].Resize(1, headers.Length);
+            Range header2Range = Sheet.Range["A2"].Resize[1, headers.Length];
             header2Range.Font.Color = System.Drawing.Color.FromArgb(255, 255, 255);
             header2Range.Font.Size = 13;
             header2Range.Interior.Color = System.Drawing.Color.FromArgb(230, 137, 13);
@@ -772,14 +766,14 @@ namespace PriraRix
                     }
                 }
             }
-            this.AUActiveWorkbook.ActiveAUSheets.DCSTagsSheet.Update(dcsTags);
+            AUActiveWorkbook.ActiveAUSheets.DCSTagsSheet.Update(dcsTags);
             var reconciledOutputTags = tagAndVariables.Where(x => !string.IsNullOrWhiteSpace(x.RVTag)).Select(x => x.ToReconciledOutputModel());
-            this.AUActiveWorkbook.ActiveAUSheets.ReconciledOutputSheet.Update(reconciledOutputTags);
+            AUActiveWorkbook.ActiveAUSheets.ReconciledOutputSheet.Update(reconciledOutputTags);
             // ToOptimizedOutputModel evidently returns null for rows without an OV tag, and those
             // rows are filtered out here. Reconciled outputs are filtered on RVTag before
             // conversion instead.
             var optimizedOutputTags = tagAndVariables.Select(x => x.ToOptimizedOutputModel()).Where(x => x != null);
-            this.AUActiveWorkbook.ActiveAUSheets.OptimizedOutputSheet.Update(optimizedOutputTags);
+            AUActiveWorkbook.ActiveAUSheets.OptimizedOutputSheet.Update(optimizedOutputTags);
 
             // This is a lazy sequence, re-evaluated for every Contains check below.
             var outputTags = reconciledOutputTags.Concat(optimizedOutputTags).Select(x => x.TagName);
@@ -795,7 +789,7 @@ namespace PriraRix
                     // fifth row when StartRow is 3, but the tag still goes to the inputs sheet.
                     if (tag.GoodWeight.HasValue && !(tag.GoodWeight.Value < 0))
                         continue;
-                    this.AUActiveWorkbook.ActiveAUSheets.ErrorAndWarningsSheet.LogError($"Please check good weight value(R{this.StartRow + tagAndVariables.IndexOf(tag)}) of {tag.TagName} in {this.Name} worksheet. It should be a number greater than or equal to zero.");
+                    AUActiveWorkbook.ActiveAUSheets.ErrorAndWarningsSheet.LogError($"Please check good weight value(R{this.StartRow + tagAndVariables.IndexOf(tag)}) of {tag.TagName} in {this.Name} worksheet. It should be a number greater than or equal to zero.");
                 }
             }
 
@@ -811,7 +805,7 @@ namespace PriraRix
                     if (outputTags.Contains(key, StringComparer.InvariantCultureIgnoreCase))
                     {
                         string info = $"Formula tag [{formulaTag.TagName}] is not added to Inputs to Model worksheet since its formula {formulaTag.Formula} contains a output tag [{key}].";
-                        this.AUActiveWorkbook.ActiveAUSheets.ErrorAndWarningsSheet.LogInformation(info);
+                        AUActiveWorkbook.ActiveAUSheets.ErrorAndWarningsSheet.LogInformation(info);
                         // A formula that depends on an output tag cannot be a model input, so its
                         // tag is dropped. The filter is stacked lazily on inputTags and applied
                         // when the inputs sheet is updated.
@@ -821,7 +815,7 @@ namespace PriraRix
                 }
             }
             var inputToModelTags = inputTags.Select(x => x.ToInputTagModel());
-            this.AUActiveWorkbook.ActiveAUSheets.InputsToModelSheet.Update(inputToModelTags);
+            AUActiveWorkbook.ActiveAUSheets.InputsToModelSheet.Update(inputToModelTags);
         }
 
         public void ExportTagsAndVariables()
@@ -864,7 +858,7 @@ namespace PriraRix
             var wrongTVs = models.Where(x => !string.IsNullOrWhiteSpace(x.TagName) && string.IsNullOrWhiteSpace(x.Units));
             foreach (var tv in wrongTVs)
             {
-                this.AUActiveWorkbook.ActiveAUSheets.ErrorAndWarningsSheet.LogError($"Tag units of tag {tv.TagName} is empty.");
+                AUActiveWorkbook.ActiveAUSheets.ErrorAndWarningsSheet.LogError($"Tag units of tag {tv.TagName} is empty.");
             }
             // wrongTVs and duplicates are lazy queries, so each is evaluated twice, once to log
             // and once to count.

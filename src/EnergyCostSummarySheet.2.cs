@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using PriraRix.LinqToSQL.TariffData;
-using PriraRix.LinqToSQL.PortData;
 using System.Data.Linq;
 
 namespace PriraRix 

@@ -6,7 +6,6 @@ using Microsoft.Office.Tools.Ribbon;
 using System.Windows.Forms;
 using Microsoft.Office.Tools.Excel;
 using Excel = Microsoft.Office.Interop.Excel;
-using PriraRix.ML_Sync;
 using PriraRix.LinqToSQL.TariffData;
 using PriraRix.Controls;
 using Excel2 = Microsoft.Office.Interop.Excel;

@@ -5,7 +5,6 @@ using System.Data;
 using Microsoft.Office.Tools.Excel;
 using Excel = Microsoft.Office.Interop.Excel;
 
-using AUAddin.Backend;
 using PriraRix.LinqToSQL.TariffData;
 using System.ComponentModel;
 using System.Linq.Expressions;
@@ -251,7 +250,7 @@ namespace PriraRix
         {
             // The array is read from A1 so array rows line up with sheet rows, and StartRow can
             // index it directly.
-            var values = (object[,])(Sheet[string.Format("A1:A{0}", LastRow)].Value2);
+            var values = (object[,])(Sheet.Range[string.Format("A1:A{0}", LastRow)].Value2);
             for (var row = StartRow; row <= LastRow; row++)
             {
                 string value;

@@ -3,7 +3,7 @@ using Excel = Microsoft.Office.Interop.Excel;
 
 namespace PriraRix
 {
-    internal class EnergyCostSummarySheet : AUSheet, ISheet
+    internal partial class EnergyCostSummarySheet : AUSheet, ISheet
     {
         #region Private Members
         private bool _isBusy;

@@ -17,7 +17,7 @@ namespace PriraRix
         /// </summary>
         public InputsToModelSheet() : base("Inputs to Model", 3)
         {
-            Headers = GetVectorHeaders<InputTagModel>(this);
+            Headers = this.GetVectorHeaders<InputTagModel>();
         }
 
         /// <summary>

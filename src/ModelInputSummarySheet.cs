@@ -2,11 +2,9 @@ using System;
 using System.Windows.Forms;
 using System.IO;
 
-using AspenHYSYSDynamicsModelBuilderSlave.EventHandlers.Excel;
 using Excel = Microsoft.Office.Interop.Excel;
 using Microsoft.Office.Interop.Excel;
 
-using EntityFrameworkLib;
 
 namespace PriraRix
 {

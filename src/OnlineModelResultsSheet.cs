@@ -36,7 +36,7 @@ namespace PriraRix
             var rngTitle = Sheet.Cells[1, 1];
             rngTitle.Value = Name;
             // Format Title
-            Sheet["A1:F1"].Merge();
+            Sheet.Range["A1:F1"].Merge();
             rngTitle.Font.Color = Color.FromArgb(192, 192, 192);
             rngTitle.Font.Size = 19;
             rngTitle.HorizontalAlignment = XlHAlign.xlHAlignCenter;
@@ -50,7 +50,7 @@ namespace PriraRix
             if (tiers == null || tiers.Count() == 0)
                 return;
 
-            var rngHeader = Sheet[string.Format("A{0}", StartRow)];
+            var rngHeader = Sheet.Range[string.Format("A{0}", StartRow)];
             rngHeader.Value = "Energy Cost Summary";
             rngHeader.Font.Color = Color.FromArgb(192, 192, 192);
             rngHeader.Font.Size = 17;
@@ -58,19 +58,19 @@ namespace PriraRix
 
             // Write header labels.
             var startRow1 = row;
-            var rngColumnLabels = Sheet[string.Format("A{0}", row)].Resize[1, 9];
+            var rngColumnLabels = Sheet.Range[string.Format("A{0}", row)].Resize[1, 9];
             rngColumnLabels.Value2 = new[] { "Legend", "Contract Type", "Tag Units", "Reconciled\nFlow Tag", "Optimized\nFlow Tag", "Delta\nFlow Tag", "Reconciled\nCost Tag", "Optimized\nCost Tag", "Delta\nCost Tag" };
             rngColumnLabels.Font.Size = 13;
             // Merge Columns
-            Sheet[string.Format("A{0}", row)].Resize[3, 1].Merge();
-            Sheet[string.Format("B{0}", row)].Resize[3, 1].Merge();
-            Sheet[string.Format("C{0}", row)].Resize[3, 1].Merge();
-            Sheet[string.Format("D{0}", row)].Resize[3, 1].Merge();
-            Sheet[string.Format("E{0}", row)].Resize[3, 1].Merge();
-            Sheet[string.Format("F{0}", row)].Resize[3, 1].Merge();
-            Sheet[string.Format("G{0}", row)].Resize[3, 1].Merge();
-            Sheet[string.Format("H{0}", row)].Resize[3, 1].Merge();
-            Sheet[string.Format("I{0}", row)].Resize[3, 1].Merge();
+            Sheet.Range[string.Format("A{0}", row)].Resize[3, 1].Merge();
+            Sheet.Range[string.Format("B{0}", row)].Resize[3, 1].Merge();
+            Sheet.Range[string.Format("C{0}", row)].Resize[3, 1].Merge();
+            Sheet.Range[string.Format("D{0}", row)].Resize[3, 1].Merge();
+            Sheet.Range[string.Format("E{0}", row)].Resize[3, 1].Merge();
+            Sheet.Range[string.Format("F{0}", row)].Resize[3, 1].Merge();
+            Sheet.Range[string.Format("G{0}", row)].Resize[3, 1].Merge();
+            Sheet.Range[string.Format("H{0}", row)].Resize[3, 1].Merge();
+            Sheet.Range[string.Format("I{0}", row)].Resize[3, 1].Merge();
 
             // Data set ids come from the first tier's Flow keys only; every tier is assumed to
             // hold the same ids in Flow, OptFlow, Cost and OptCost, otherwise the indexers below
@@ -205,13 +205,13 @@ namespace PriraRix
 
 
             // Show total cost summation.
-            Sheet[string.Format("A{0}", row)].Value = "Total";
-            Sheet[string.Format("A{0}:B{1}", row, row)].Merge();
+            Sheet.Range[string.Format("A{0}", row)].Value = "Total";
+            Sheet.Range[string.Format("A{0}:B{1}", row, row)].Merge();
 
-            Sheet[string.Format("C{0}", row)].Value = "Cost";
+            Sheet.Range[string.Format("C{0}", row)].Value = "Cost";
             for (var i = 0; i < existingDatasets; i++)
             {
-                Sheet[string.Format("D{0}:F{1}", row, row)].Merge();
+                Sheet.Range[string.Format("D{0}:F{1}", row, row)].Merge();
                 var rng = Sheet.Cells[row, 10 + i * colIndex];
                 // Each total sums the cell one column to the right across all tier rows above,
                 // reading the cost column of the reconciled, optimized and saving pairs; the merge
@@ -232,7 +232,7 @@ namespace PriraRix
 
             // Spans from the first header row through the total row and across the nine fixed
             // columns plus six per data set.
-            var borderRange = Sheet[string.Format("A{0}", startRow1)].Resize[row - startRow1 + 1, 9 + existingDatasets * colIndex];
+            var borderRange = Sheet.Range[string.Format("A{0}", startRow1)].Resize[row - startRow1 + 1, 9 + existingDatasets * colIndex];
             borderRange.Cells.Borders[XlBordersIndex.xlInsideHorizontal].Weight = XlBorderWeight.xlThin;
             borderRange.Cells.Borders[XlBordersIndex.xlInsideVertical].Weight = XlBorderWeight.xlThin;
 
@@ -285,8 +285,8 @@ namespace PriraRix
                 {
                     // Tier rows start at StartRow + 4, matching the layout written by
                     // CreateEnergyCostSummaryTable.
-                    Sheet[string.Format("B{0}", s + StartRow + 4)].Resize[e - s, 1].Merge();
-                    Sheet[string.Format("C{0}", s + StartRow + 4)].Resize[e - s, 1].Merge();
+                    Sheet.Range[string.Format("B{0}", s + StartRow + 4)].Resize[e - s, 1].Merge();
+                    Sheet.Range[string.Format("C{0}", s + StartRow + 4)].Resize[e - s, 1].Merge();
                 }
                 s = e;
             }
@@ -322,7 +322,7 @@ namespace PriraRix
 
             row += 1;
 
-            var rngHeader = Sheet[string.Format("A{0}", row)];
+            var rngHeader = Sheet.Range[string.Format("A{0}", row)];
             rngHeader.Value = "Variables";
             rngHeader.Font.Color = Color.FromArgb(192, 192, 192);
             rngHeader.Font.Size = 17;
@@ -330,18 +330,18 @@ namespace PriraRix
 
             // Write header labels.
             var startRow1 = row;
-            Sheet[string.Format("A{0}", row)].Resize[1, 6].Value2 = new[] { "Block", "Variable", "Tag Units", "Reconciled\nTag", "Optimized\nTag", "Delta\nTag" };
+            Sheet.Range[string.Format("A{0}", row)].Resize[1, 6].Value2 = new[] { "Block", "Variable", "Tag Units", "Reconciled\nTag", "Optimized\nTag", "Delta\nTag" };
             // Merge Columns
             var maxID = kpiVars.First().Value.Keys.OrderBy(x => x);
             var existingDatasets = maxID.Count(x => x <= OptimizationSummary.MaxDatasetID);
             var colIndex = 3;
 
-            Sheet[string.Format("A{0}", row)].Resize[2, 1].Merge();
-            Sheet[string.Format("B{0}", row)].Resize[2, 1].Merge();
-            Sheet[string.Format("C{0}", row)].Resize[2, 1].Merge();
-            Sheet[string.Format("D{0}", row)].Resize[2, 1].Merge();
-            Sheet[string.Format("E{0}", row)].Resize[2, 1].Merge();
-            Sheet[string.Format("F{0}", row)].Resize[2, 1].Merge();
+            Sheet.Range[string.Format("A{0}", row)].Resize[2, 1].Merge();
+            Sheet.Range[string.Format("B{0}", row)].Resize[2, 1].Merge();
+            Sheet.Range[string.Format("C{0}", row)].Resize[2, 1].Merge();
+            Sheet.Range[string.Format("D{0}", row)].Resize[2, 1].Merge();
+            Sheet.Range[string.Format("E{0}", row)].Resize[2, 1].Merge();
+            Sheet.Range[string.Format("F{0}", row)].Resize[2, 1].Merge();
 
             var index = 0;
 
@@ -442,8 +442,8 @@ namespace PriraRix
 
             // Formats every data set column for the variable rows ending at the last written row,
             // spanning three columns per data set.
-            ExcelUtility.SetNumberFormat(Sheet[string.Format("G{0}", row)].Offset[-kpiVars.Count() + 1, 0].Resize[kpiVars.Count(), existingDatasets * colIndex], "0.000");
-            var borderRange = Sheet[string.Format("A{0}", startRow1)].Resize[row - startRow1 + 1, 6 + existingDatasets * colIndex];
+            ExcelUtility.SetNumberFormat(Sheet.Range[string.Format("G{0}", row)].Offset[-kpiVars.Count() + 1, 0].Resize[kpiVars.Count(), existingDatasets * colIndex], "0.000");
+            var borderRange = Sheet.Range[string.Format("A{0}", startRow1)].Resize[row - startRow1 + 1, 6 + existingDatasets * colIndex];
 
             borderRange.Cells.Borders[XlBordersIndex.xlInsideHorizontal].Weight = XlBorderWeight.xlThin;
             borderRange.Cells.Borders[XlBordersIndex.xlInsideVertical].Weight = XlBorderWeight.xlThin;

@@ -30,7 +30,7 @@ namespace PriraRix
             Excel.Range titleCell = Sheet.Cells[1, 1];
             titleCell.Value = Name;
             // The title spans A to F and is centred across that merge.
-            Sheet["A1:F1"].Merge(Type.Missing);
+            Sheet.Range["A1:F1"].Merge(Type.Missing);
             titleCell.Font.Color = System.Drawing.Color.FromArgb(0xc0, 0xc0, 0xc0);
             titleCell.Font.Size = 19;
             titleCell.HorizontalAlignment = Excel.XlHAlign.xlHAlignCenter;
@@ -45,7 +45,7 @@ namespace PriraRix
                 return;
 
             // title
-            Excel.Range titleCell1 = Sheet[string.Format("A{0}", StartRow)];
+            Excel.Range titleCell1 = Sheet.Range[string.Format("A{0}", StartRow)];
             titleCell1.Value = @"Energy Cost Summary";
             titleCell1.Font.Color = System.Drawing.Color.FromArgb(0xc0, 0xc0, 0xc0);
             titleCell1.Font.Size = 17;
@@ -55,15 +55,15 @@ namespace PriraRix
             int copyrow = row;
 
             // legend
-            Excel.Range tableCell1 = Sheet[string.Format("A{0}", row)].Resize[1, 3];
+            Excel.Range tableCell1 = Sheet.Range[string.Format("A{0}", row)].Resize[1, 3];
             tableCell1.Value2 = new string[] { "Legend", "Contract Type", "Units" };
             tableCell1.Font.Size = 13;
 
             // Legend, Contract Type and Units span both header rows, beside the two-row
             // Before/After/Saving and Flow/Cost headings.
-            Sheet[string.Format("A{0}", row)].Resize[2, 1].Merge(Type.Missing);
-            Sheet[string.Format("B{0}", row)].Resize[2, 1].Merge(Type.Missing);
-            Sheet[string.Format("C{0}", row)].Resize[2, 1].Merge(Type.Missing);
+            Sheet.Range[string.Format("A{0}", row)].Resize[2, 1].Merge(Type.Missing);
+            Sheet.Range[string.Format("B{0}", row)].Resize[2, 1].Merge(Type.Missing);
+            Sheet.Range[string.Format("C{0}", row)].Resize[2, 1].Merge(Type.Missing);
 
             // flow value for each iteration
             IOrderedEnumerable<int> iterations = tiers.First().Flow.Keys.OrderBy(x => x);
@@ -72,9 +72,9 @@ namespace PriraRix
             int numIterations = iterations.Count(x => x <= OptimizationSummary.MaxDatasetID);
 
             const int num = 6;
-            Sheet[string.Format("A{0}", row)].Resize[2, 1].Merge(Type.Missing);
-            Sheet[string.Format("B{0}", row)].Resize[2, 1].Merge(Type.Missing);
-            Sheet[string.Format("C{0}", row)].Resize[2, 1].Merge(Type.Missing);
+            Sheet.Range[string.Format("A{0}", row)].Resize[2, 1].Merge(Type.Missing);
+            Sheet.Range[string.Format("B{0}", row)].Resize[2, 1].Merge(Type.Missing);
+            Sheet.Range[string.Format("C{0}", row)].Resize[2, 1].Merge(Type.Missing);
             for (int i = 1; i <= numIterations; ++i)
             {
                 tableCell1 = Sheet.Cells[row, 4 + num * (i - 1)].Resize[1, num];
@@ -190,7 +190,7 @@ namespace PriraRix
             ++row;
 
             Sheet.Cells[row, 1].Value = "Total";
-            Sheet[string.Format("A{0}:B{1}", row, row)].Merge(Type.Missing);
+            Sheet.Range[string.Format("A{0}:B{1}", row, row)].Merge(Type.Missing);
             Sheet.Cells[row, 3].Value = "Cost";
             for (int i = 0; i < numIterations; ++i)
             {
@@ -209,7 +209,7 @@ namespace PriraRix
             }
 
             // group table
-            Excel.Range table = Sheet[string.Format("A{0}", copyrow)].Resize[row - copyrow + 1, 3 + numIterations * num];
+            Excel.Range table = Sheet.Range[string.Format("A{0}", copyrow)].Resize[row - copyrow + 1, 3 + numIterations * num];
             table.Cells.Borders[Excel.XlBordersIndex.xlInsideHorizontal].Weight = Excel.XlBorderWeight.xlThin;
             table.Cells.Borders[Excel.XlBordersIndex.xlInsideVertical].Weight = Excel.XlBorderWeight.xlThin;
             table.BorderAround2(Type.Missing, Excel.XlBorderWeight.xlThin, Excel.XlColorIndex.xlColorIndexAutomatic, Type.Missing, Type.Missing);
@@ -259,8 +259,8 @@ namespace PriraRix
                     // Tier rows start three rows below StartRow: section title, then the two
                     // header rows. This offset must match the rows written in
                     // CreateEnergyCostSummaryTable.
-                    Sheet[string.Format("B{0}", i + StartRow + 3)].Resize[j - i, 1].Merge(Type.Missing);
-                    Sheet[string.Format("C{0}", i + StartRow + 3)].Resize[j - i, 1].Merge(Type.Missing);
+                    Sheet.Range[string.Format("B{0}", i + StartRow + 3)].Resize[j - i, 1].Merge(Type.Missing);
+                    Sheet.Range[string.Format("C{0}", i + StartRow + 3)].Resize[j - i, 1].Merge(Type.Missing);
                 }
 
                 i = j;
@@ -276,7 +276,7 @@ namespace PriraRix
                 return;
 
             // title
-            Excel.Range titleCell = Sheet[string.Format("A{0}", row)];
+            Excel.Range titleCell = Sheet.Range[string.Format("A{0}", row)];
             titleCell.Value = @"Equipment Availability";
             titleCell.Font.Color = System.Drawing.Color.FromArgb(0xc0, 0xc0, 0xc0);
             titleCell.Font.Size = 17;
@@ -286,7 +286,7 @@ namespace PriraRix
             int copyrow = row;
 
             // key
-            Sheet[string.Format("A{0}", row)].Resize[1, 4].Value2 = new string[] { "Legend", "Block Type", "Area", "Units" };
+            Sheet.Range[string.Format("A{0}", row)].Resize[1, 4].Value2 = new string[] { "Legend", "Block Type", "Area", "Units" };
 
             // export specified iterations only
             IOrderedEnumerable<int> iterations = profiles.First().Value.Keys.OrderBy(x => x);
@@ -377,10 +377,10 @@ namespace PriraRix
             }
 
             // number format for capacity cells
-            ExcelUtility.SetNumberFormat(Sheet[string.Format("E{0}", row)].Offset[-profiles.Count() + 1, 0].Resize[profiles.Count(), 3 * num], @"0.000");
+            ExcelUtility.SetNumberFormat(Sheet.Range[string.Format("E{0}", row)].Offset[-profiles.Count() + 1, 0].Resize[profiles.Count(), 3 * num], @"0.000");
 
             // group table
-            Excel.Range table = Sheet[string.Format("A{0}", copyrow)].Resize[row - copyrow + 1, 4 + numIterations * 3];
+            Excel.Range table = Sheet.Range[string.Format("A{0}", copyrow)].Resize[row - copyrow + 1, 4 + numIterations * 3];
             table.Cells.Borders[Excel.XlBordersIndex.xlInsideHorizontal].Weight = Excel.XlBorderWeight.xlThin;
             table.Cells.Borders[Excel.XlBordersIndex.xlInsideVertical].Weight = Excel.XlBorderWeight.xlThin;
             table.BorderAround2(Type.Missing, Excel.XlBorderWeight.xlThin, Excel.XlColorIndex.xlColorIndexAutomatic, Type.Missing, Type.Missing);
@@ -424,7 +424,7 @@ namespace PriraRix
             ++row;
 
             // title
-            Excel.Range titleCell = Sheet[string.Format("A{0}", row)];
+            Excel.Range titleCell = Sheet.Range[string.Format("A{0}", row)];
             titleCell.Value = @"KPI";
             titleCell.Font.Color = System.Drawing.Color.FromArgb(0xc0, 0xc0, 0xc0);
             titleCell.Font.Size = 17;
@@ -434,7 +434,7 @@ namespace PriraRix
             int copyrow = row;
 
             // key
-            Sheet[string.Format("A{0}", row)].Resize[1, 3].Value2 = new string[] { "Block", "Variable", "Units" };
+            Sheet.Range[string.Format("A{0}", row)].Resize[1, 3].Value2 = new string[] { "Block", "Variable", "Units" };
 
             // export specified iterations only
             IOrderedEnumerable<int> iterations = kpiVariables.First().Value.Keys.OrderBy(x => x);
@@ -499,10 +499,10 @@ namespace PriraRix
             }
 
             // number format
-            ExcelUtility.SetNumberFormat(Sheet[string.Format("D{0}", row)].Offset[-kpiVariables.Count() + 1, 0].Resize[kpiVariables.Count(), 3 * num], @"0.000");
+            ExcelUtility.SetNumberFormat(Sheet.Range[string.Format("D{0}", row)].Offset[-kpiVariables.Count() + 1, 0].Resize[kpiVariables.Count(), 3 * num], @"0.000");
 
             // group table
-            Excel.Range table = Sheet[string.Format("A{0}", copyrow)].Resize[row - copyrow + 1, 3 + numIterations * 3];
+            Excel.Range table = Sheet.Range[string.Format("A{0}", copyrow)].Resize[row - copyrow + 1, 3 + numIterations * 3];
             table.Cells.Borders[Excel.XlBordersIndex.xlInsideHorizontal].Weight = Excel.XlBorderWeight.xlThin;
             table.Cells.Borders[Excel.XlBordersIndex.xlInsideVertical].Weight = Excel.XlBorderWeight.xlThin;
             table.BorderAround2(Type.Missing, Excel.XlBorderWeight.xlThin, Excel.XlColorIndex.xlColorIndexAutomatic, Type.Missing, Type.Missing);

@@ -4,6 +4,7 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using Microsoft.Office.Interop.Excel;
+using Range = Microsoft.Office.Interop.Excel.Range;
 using System.Windows.Forms;
 using PriraRix.LinqToSQL.Interface;
 using PriraRix.LinqToSQL.ProfileData;

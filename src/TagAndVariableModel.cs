@@ -1,5 +1,3 @@
-using ADUA.AUNDE;
-using ADUAAUNDE;
 using System;
 using System.Collections.Generic;
 using System.Linq;

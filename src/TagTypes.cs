@@ -10,5 +10,7 @@ namespace PriraRix
         Formula = 3,
         LocalGUI = 4,
         Average = 5,
+        // The code the online program's tag list names "SSD" (see AllTagsAndVariablesSheet.GetTagTypeName).
+        ReconciledValue = 6,
     }
 }

@@ -71,7 +71,7 @@ namespace PriraRix.Controls
 
             switch (_constraintType)
             {
-                case ConstraintTypes.Profiles:
+                case ConstraintTypes.Availability:
                     // Loaded in SortOrder order so the selected list shows the same order as the
                     // worksheet columns.
                     variableSelector1.SelectedVariablePaths = _profileData.tblAvailVarMaps
@@ -122,7 +122,7 @@ namespace PriraRix.Controls
             _profileData.tblEquipmentProperties.DeleteAllOnSubmit(
                 _profileData.tblEquipmentProperties.Where(x => x.ID == string.Join(".", blockName, portName)));
 
-            if (_constraintType == ConstraintTypes.Profiles)
+            if (_constraintType == ConstraintTypes.Availability)
             {
                 RemoveAvailabilityProfile(blockName, portName);
             }
@@ -208,7 +208,7 @@ namespace PriraRix.Controls
             _profileData.SubmitChanges();
 
             // Add availability values
-            if (_constraintType == ConstraintTypes.Profiles)
+            if (_constraintType == ConstraintTypes.Availability)
             {
                 AddAvailabilityProfile(blockName, portName);
             }
@@ -297,7 +297,7 @@ namespace PriraRix.Controls
 
             switch (_constraintType)
             {
-                case ConstraintTypes.Profiles:
+                case ConstraintTypes.Availability:
                     databaseVariables = _profileData.tblAvailVarMaps.Select(x => x.EquipmentPropId).ToArray();
                     break;
                 case ConstraintTypes.Demand:
@@ -323,7 +323,7 @@ namespace PriraRix.Controls
 
             switch (_constraintType)
             {
-                case ConstraintTypes.Profiles:
+                case ConstraintTypes.Availability:
                     AUActiveWorkbook.ActiveAUSheets.AvailabilitySheet.PopulateSheet();
                     break;
                 case ConstraintTypes.Demand:
@@ -342,7 +342,7 @@ namespace PriraRix.Controls
             ProfileSheet sheet = null;
             switch (_constraintType)
             {
-                case ConstraintTypes.Profiles:
+                case ConstraintTypes.Availability:
                     sheet = AUActiveWorkbook.ActiveAUSheets.AvailabilitySheet;
                     break;
                 case ConstraintTypes.Demand:
@@ -433,7 +433,7 @@ namespace PriraRix.Controls
                 // database, so it is rebuilt from the database.
                 switch (_constraintType)
                 {
-                    case ConstraintTypes.Profiles:
+                    case ConstraintTypes.Availability:
                         AUActiveWorkbook.ActiveAUSheets.AvailabilitySheet.PopulateSheet();
                         break;
                     case ConstraintTypes.Demand:
@@ -488,7 +488,7 @@ namespace PriraRix.Controls
         {
             switch (_constraintType)
             {
-                case ConstraintTypes.Profiles:
+                case ConstraintTypes.Availability:
                     var profileColumns = AUActiveWorkbook.ActiveAUSheets.AvailabilitySheet.ToList<ProfileModel>();
                     if (profileColumns != null)
                     {

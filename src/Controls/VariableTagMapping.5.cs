@@ -2,12 +2,6 @@ using System;
 using System.Data.SqlClient;
 using System.IO;
 using System.Windows.Forms;
-using PriraRix.AUEventSheet;
-using PriraRix.Helpers.AUEventSheet;
-using AUSPASSOLELib;
-using EventPipeType = PriraRix.AUEventSheet.EventSheetValueInfo.EventPipeType;
-using AGSOPCType = PriraRix.AUGeneralSheets.OPCToAGSHeader.OPCItems;
-using ConnectionType = PriraRix.AUSrforOPCSheet.GeneralOPCSheet.ConnectionType;
 
 namespace PriraRix.Controls
 {

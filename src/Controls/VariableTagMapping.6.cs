@@ -1,10 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using AUActiveWorkbook;
-using AUActiveWorkbook.Helpers;
-using AUActiveWorkbook.Interfaces;
-using AUActiveWorkbook.Models;
+using static PriraRix.AUActiveWorkbook;
 
 namespace PriraRix.Controls
 {

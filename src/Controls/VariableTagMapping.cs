@@ -8,13 +8,12 @@ namespace PriraRix.Controls
     using System.Windows.Forms;
     using System.Text.RegularExpressions;
     using System.Threading.Tasks;
-    using Extensions;
     using PriraRix.Forms;
     using System.Drawing;
 
     public partial class VariableTagMapping : UserControl, IRefresh
     {
-        private readonly IDictionary<string, VariableMapping> _mappings = new ConcurrentDictionary<string, VariableMapping>(StringComparer.InvariantCultureIgnoreCase);
+        private IDictionary<string, VariableMapping> _mappings = new ConcurrentDictionary<string, VariableMapping>(StringComparer.InvariantCultureIgnoreCase);
         private AUHelper _au;
         private VariableMapping _mapping;
 

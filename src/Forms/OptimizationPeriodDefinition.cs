@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
+using Size = System.Drawing.Size;
 using System.Linq;
 using System.Windows.Forms;
 using PriraRix.LinqToSQL.DemandData;

@@ -1,4 +1,4 @@
-namespace PriraRix.LinqToSQL.DemandData {
+namespace PriraRix.LinqToSQL.Interface {
 	using System.Data.Linq;
 	using System.Data.Linq.Mapping;
 	using System.Data;
