@@ -342,5 +342,38 @@ namespace PriraRix
             // to factor of 4 and offset of 2, turn 3 into (3*2+10-2)/4 = 3.5.
             return ((frmValue.Value * frmFactor.Value + frmOffset.Value) - toOffset.Value)/toFactor.Value;
         }
+    
+
+        /// <summary>
+        /// The physical quantity whose unit list holds the given unit, or null.
+        /// </summary>
+        public string GetPhysicalQuantity(string units)
+        {
+            if (string.IsNullOrWhiteSpace(units))
+                return null;
+            lock (this)
+            {
+                if (_values == null)
+                {
+                    ReloadData();
+                }
+            }
+            int rowCount = _values.GetLength(0);
+            double? typeId = null;
+            for (int i = 2; i <= rowCount && _values[i, 8] is double; i++)
+            {
+                if (units.Equals(_values[i, 12] as string, StringComparison.InvariantCultureIgnoreCase))
+                {
+                    typeId = (double)_values[i, 8];
+                    break;
+                }
+            }
+            for (int i = 2; typeId.HasValue && i <= rowCount && _values[i, 3] is string; i++)
+            {
+                if (_values[i, 4] is double id && id == typeId)
+                    return (string)_values[i, 3];
+            }
+            return null;
+        }
     }
 }

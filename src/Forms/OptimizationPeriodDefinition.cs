@@ -10,6 +10,7 @@ using PriraRix.LinqToSQL.DemandData;
 using PriraRix.LinqToSQL.ProfileData;
 using PriraRix.LinqToSQL.TariffData;
 using PriraRix.LinqToSQL.Interface;
+using tblPeriod = PriraRix.LinqToSQL.ProfileData.tblPeriod;
 
 namespace PriraRix.Forms
 {
