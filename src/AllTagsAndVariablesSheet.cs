@@ -128,7 +128,7 @@ namespace PriraRix
             {
                 Clear(false);
             }
-            IEnumerable<TagDictionaryDataModel> tagDictionaries = AUActiveWorkbook.ActiveAUSheets.TagDictionarySheet.ToList();
+            IEnumerable<TagDictionaryDataModel> tagDictionaries = AUActiveWorkbook.ActiveAUSheets.TagDictionarySheet.ToList<TagDictionaryDataModel>();
             if (tagDictionaries == null)
             {
                 return;
@@ -183,7 +183,7 @@ namespace PriraRix
                 // Merge mode keeps the rows already on the sheet. A dictionary entry whose
                 // variable path is not on the sheet is appended with an order number that starts
                 // after the existing rows.
-                var currentTagAndVariables = this.ToList() ?? new List<TagAndVariableModel>();
+                var currentTagAndVariables = this.ToList<TagAndVariableModel>() ?? new List<TagAndVariableModel>();
                 var query = currentTagAndVariables.ToList();
                 int count1 = query.Count;
                 Parallel.ForEach(tagDictionaries, (tagDictionaryData, state, idx) =>
@@ -292,7 +292,7 @@ namespace PriraRix
             {
                 Clear(false);
             }
-            var models = this.ToList();
+            var models = this.ToList<TagAndVariableModel>();
             if (models == null)
             {
                 models = new List<TagAndVariableModel>();
@@ -706,7 +706,7 @@ namespace PriraRix
             {
                 AddSheet(true);
             }
-            var tagAndVariables = this.ToList();
+            var tagAndVariables = this.ToList<TagAndVariableModel>();
             if (tagAndVariables == null)
             {
                 return;
@@ -714,7 +714,7 @@ namespace PriraRix
             // Only one DCS model is kept per tag name, the first by sheet order, so duplicate
             // input rows give one DCS sheet row.
             var dcsTags = tagAndVariables.Where(x => x.TagType != null && x.TagType == "DCS").Select(x => x.ToDCSTagModel()).GroupBy(x => x.TagName).Select(x => x.First()).ToList();
-            var plantDatas = AUActiveWorkbook.ActiveAUSheets.PlantDataSheet.ToList();
+            var plantDatas = AUActiveWorkbook.ActiveAUSheets.PlantDataSheet.ToList<PlantDataModel>();
             if (plantDatas != null && plantDatas.Count > 0)
             {
                 foreach (var dcs in dcsTags)
@@ -836,7 +836,7 @@ namespace PriraRix
                 // layout handled in the export methods.
                 int v = (int)(AUActiveWorkbook.ActiveAUSheets.SettingsSheet.Sheet.Cells[30, 2].Value ?? version);
                 var path = folderBrowserDialog.SelectedPath;
-                var tags = AUActiveWorkbook.ActiveAUSheets.AllTagsAndVariablesSheet.ToList();
+                var tags = AUActiveWorkbook.ActiveAUSheets.AllTagsAndVariablesSheet.ToList<TagAndVariableModel>();
                 // The export is aborted if any tag lacks units or any variable name repeats, so
                 // neither file is written in a half-valid state.
                 if (!this.CheckTagsAndVariabeles(tags))
@@ -845,7 +845,7 @@ namespace PriraRix
                 this.ExportVariables(Path.Combine(path, "Variables.txt"), exportedVariables, v);
                 // ToExportedTagModels reads this static list, so it must be set before
                 // exportedTags is enumerated.
-                TagAndVariableModel.InputTagModels = AUActiveWorkbook.ActiveAUSheets.InputsToModelSheet.ToList();
+                TagAndVariableModel.InputTagModels = AUActiveWorkbook.ActiveAUSheets.InputsToModelSheet.ToList<InputTagModel>();
                 // Only the first exported tag per name is kept, so a tag shared by several rows is
                 // written once.
                 var exportedTags = tags.SelectMany(x => x.ToExportedTagModels()).GroupBy(x => x.Name).Select(x => x.First());
@@ -903,7 +903,7 @@ namespace PriraRix
                     {
                         variable.VariableName = variable.VariableName.Replace("\"", "\"\"");
                     }
-                    outputFile.WriteLine(string.Join(";", variable.ToArray().Select(o =>
+                    outputFile.WriteLine(string.Join(";", AUSheetExtension.ToArray(variable).Select(o =>
                     {
                         if (o is double d)
                             return d.ToString(System.Globalization.CultureInfo.InvariantCulture);
@@ -938,7 +938,7 @@ namespace PriraRix
                         tag.Description = tag.Description?.Replace("\"", "\"\"");
                         tag.Formula = tag.Formula?.Replace("\"", "\"\"");
                     }
-                    outputFile.WriteLine(string.Join(";", tag.ToArray().Select(o =>
+                    outputFile.WriteLine(string.Join(";", AUSheetExtension.ToArray(tag).Select(o =>
                     {
                         if (o is double d)
                             return d.ToString(System.Globalization.CultureInfo.InvariantCulture);

@@ -243,12 +243,12 @@ namespace PriraRix
 
         void AddTagsToTierValues(IEnumerable<Tier> tiers)
         {
-            var variables = (AUActiveWorkbook.ActiveAUSheets.AllTagsAndVariablesSheet.ToList() ?? new List<TagAndVariableModel>())
+            var variables = (AUActiveWorkbook.ActiveAUSheets.AllTagsAndVariablesSheet.ToList<TagAndVariableModel>() ?? new List<TagAndVariableModel>())
                 .Select(x => x.TagName)
                 .Where(x => !string.IsNullOrWhiteSpace(x));
 
-            var reconciledTagModels = AUActiveWorkbook.ActiveAUSheets.ReconciledOutputSheet.ToList();
-            var optTagModels = AUActiveWorkbook.ActiveAUSheets.OptimizedOutputSheet.ToList();
+            var reconciledTagModels = AUActiveWorkbook.ActiveAUSheets.ReconciledOutputSheet.ToList<OutputTagModel>();
+            var optTagModels = AUActiveWorkbook.ActiveAUSheets.OptimizedOutputSheet.ToList<OutputTagModel>();
 
             var optionsDlg = AUActiveWorkbook.ActiveOptionsDlg;
             var deltaSuffix = optionsDlg.AUODSuffix;
@@ -498,8 +498,8 @@ namespace PriraRix
             var result = new List<KPIVariable>();
 
             // Read From Tag Name Sheets
-            var reconciledTagModels = AUActiveWorkbook.ActiveAUSheets.ReconciledOutputSheet.ToList();
-            var optTagModels = AUActiveWorkbook.ActiveAUSheets.OptimizedOutputSheet.ToList();
+            var reconciledTagModels = AUActiveWorkbook.ActiveAUSheets.ReconciledOutputSheet.ToList<OutputTagModel>();
+            var optTagModels = AUActiveWorkbook.ActiveAUSheets.OptimizedOutputSheet.ToList<OutputTagModel>();
             // ToList results are concatenated. A null from either sheet would make Concat throw.
             var tagModels = reconciledTagModels.Concat(optTagModels);
 
@@ -598,12 +598,12 @@ namespace PriraRix
 
         void AddTagsToKPIVariables(IEnumerable<KPIVariable> kpiVariables)
         {
-            var variables = (AUActiveWorkbook.ActiveAUSheets.AllTagsAndVariablesSheet.ToList() ?? new List<TagAndVariableModel>())
+            var variables = (AUActiveWorkbook.ActiveAUSheets.AllTagsAndVariablesSheet.ToList<TagAndVariableModel>() ?? new List<TagAndVariableModel>())
                 .Select(x => x.TagName)
                 .Where(x => !string.IsNullOrWhiteSpace(x));
 
-            var reconciledTagModels = AUActiveWorkbook.ActiveAUSheets.ReconciledOutputSheet.ToList();
-            var optTagModels = AUActiveWorkbook.ActiveAUSheets.OptimizedOutputSheet.ToList();
+            var reconciledTagModels = AUActiveWorkbook.ActiveAUSheets.ReconciledOutputSheet.ToList<OutputTagModel>();
+            var optTagModels = AUActiveWorkbook.ActiveAUSheets.OptimizedOutputSheet.ToList<OutputTagModel>();
 
             var optionsDlg = AUActiveWorkbook.ActiveOptionsDlg;
             var deltaSuffix = optionsDlg.AUODSuffix;

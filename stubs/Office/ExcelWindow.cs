@@ -61,6 +61,8 @@ namespace OfficeStandIn
             _grid.CellValuePushed += (s, e) => EditCell(e.RowIndex + 1, e.ColumnIndex + 1, e.Value);
             _grid.SelectionChanged += (s, e) => SelectionChanged();
             _grid.CellMouseDown += GridMouseDown;
+            _grid.CellBeginEdit += (s, e) => _app.CellEditMode = true;
+            _grid.CellEndEdit += (s, e) => _app.CellEditMode = false;
             _grid.RowPostPaint += (s, e) => TextRenderer.DrawText(e.Graphics, (e.RowIndex + 1).ToString(), Font, new Rectangle(e.RowBounds.Left, e.RowBounds.Top, _grid.RowHeadersWidth, e.RowBounds.Height), SystemColors.ControlText);
 
             Controls.Add(_grid);
