@@ -65,6 +65,15 @@ namespace PriraRix
             PrintMsgEvent?.Invoke(msg);
         }
 
+        /// <summary>
+        /// Reports an optimisation failure in the message window and the status bar.
+        /// </summary>
+        private void ShowErrorMsg(string message)
+        {
+            OnPrintMsg(message);
+            Globals.ThisAddIn.Application.StatusBar = message;
+        }
+
         #endregion
     }
 }
