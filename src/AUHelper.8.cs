@@ -64,9 +64,8 @@ namespace PriraRix
         /// <summary>
         /// Used to get all the information from the PropertyRecord
         /// </summary>
-        public (string[] nameAry, string[] modelAry, string[] phaseAry, string[] basisAry,
-                 double[] lowerLimitAry, double[] upperLimitAry, string[] scaleAry,
-                (string[] variableAry, string[] variableValueAry)) GetPropertyRecordInfo()
+        public (string[] Blocks, string[] Ports, string[] Expressions, string[] Labels, double[] ValueMins,
+                double[] ValueMaxs, string[] Legends, string[] ValueTypes, string[] UnitsIds) GetPropertyRecordInfo()
         {
             int numEquipment = AMApp["AUOptimiser.Oleinterface"].GetNumEquipment();
             string[] eqData = new string[numEquipment];
@@ -91,7 +90,7 @@ namespace PriraRix
             AMApp["AUOptimiser.Oleinterface"].GetPropertyRecordInfo(ref name, ref model, ref phase, ref basis, ref lowLimit,
                 ref uppLimit, ref LowerLimit, ref UpperLimit, ref scale, ref variables, ref variableValue);
 
-            return (name, phase, lowLimit, uppLimit, LowerLimit, UpperLimit, scale, (variables, variableValue));
+            return (name, model, phase, basis, LowerLimit, UpperLimit, scale, variables, variableValue);
         }
     }
 }

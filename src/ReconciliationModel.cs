@@ -22,7 +22,7 @@ namespace PriraRix
         public string Units { get; set; }
 
         [Display(Name = "Measurement", Order = 6)]
-        public double? Estimate { get; set; }
+        public object Estimate { get; set; }
 
         [Display(Name = "Weight", Order = 7)]
         public double? WeightValue { get; set; }

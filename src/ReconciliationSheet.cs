@@ -385,16 +385,17 @@ namespace PriraRix
                 var inputTag = Sheet.Cells[row, 8].Value as string;
                 if (inputTag != null && inputTag.Equals("Y", StringComparison.InvariantCultureIgnoreCase))
                     isInput = true;
-                string item, value, unit, status;
+                object item;
+                string value, unit, status;
                 // A blank model or the Flowsheet model uses the bare name. Other models use the
                 // form model.name.
                 var declaration = string.IsNullOrWhiteSpace(model) || model.Equals("Flowsheet", StringComparison.InvariantCultureIgnoreCase) ? name : string.Join(".", model, name);
-                var dataFound = AUActiveWorkbook.ActiveAUHelper.GetReconciliationValue(declaration, isInput, out item, out value, out unit, out status, out var lower, out var upper);
+                var dataFound = AUActiveWorkbook.ActiveAUHelper.GetReconciliationValue((string)declaration, isInput, out item, out value, out unit, out status, out dynamic lower, out dynamic upper);
                 Sheet.Cells[row, 3].Value = value;
                 Sheet.Cells[row, 4].Value = item;
                 Sheet.Cells[row, 5].Value = unit;
-                Sheet.Cells[row, 7].Value = lower;
-                Sheet.Cells[row, 6].Value = upper;
+                Sheet.Cells[row, 10].Value = lower;
+                Sheet.Cells[row, 11].Value = upper;
                 Sheet.Cells[row, 9].Value = status;
                 if (status == "Fixed")
                 {
