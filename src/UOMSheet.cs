@@ -85,7 +85,7 @@ namespace PriraRix
             double? auTypeId = null;
             // Row 1 is the header. The scan stops at the first row whose column C is not text,
             // which ends the quantity list.
-            for (int i = 2; i < rowCount; i++)
+            for (int i = 2; i <= rowCount; i++)
             {
                 string pq;
                 if ((pq = _values[i, 3] as string) == null)
@@ -103,7 +103,7 @@ namespace PriraRix
                 return null;
 
             List<string> ret = new List<string>();
-            for (int i = 2; i < rowCount; i++)
+            for (int i = 2; i <= rowCount; i++)
             {
                 double tmp;
                 // Column H values are numbers, so the first non-number there ends the unit list.
@@ -138,7 +138,7 @@ namespace PriraRix
 
             int rowCount = _values.GetLength(0);
             double? auTypeId = null;
-            for (int i = 2; i < rowCount; i++)
+            for (int i = 2; i <= rowCount; i++)
             {
                 string pq;
                 if ((pq = _values[i, 3] as string) == null)
@@ -154,7 +154,7 @@ namespace PriraRix
                 return null;
 
             List<string> ret = new List<string>();
-            for (int i = 2; i < rowCount; i++)
+            for (int i = 2; i <= rowCount; i++)
             {
                 double tmp;
                 if (!((_values[i, 8]) is double))
@@ -247,7 +247,7 @@ namespace PriraRix
                 return "Dimensionles";
             }
             int rowCount = _values.GetLength(0);
-            for (int i = 2; i < rowCount; i++)
+            for (int i = 2; i <= rowCount; i++)
             {
                 string pq;
                 if ((pq = _values[i, 3] as string) == null)
@@ -275,7 +275,7 @@ namespace PriraRix
             }
 
             int rowCount = _values.GetLength(0);
-            for (int i = 2; i < rowCount; i++)
+            for (int i = 2; i <= rowCount; i++)
             {
                 string u;
                 // The scan matches the combined key in column O and stops at its first empty cell.
