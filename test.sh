@@ -11,7 +11,7 @@ if [ -n "$missing" ]; then
 fi
 
 # Projects that build so far; the add-in and its tests join once src/ compiles.
-projects="stubs/Office/Office.csproj"
+projects="stubs/Office/Office.csproj src/PriraRix.csproj"
 for p in $projects; do dotnet build "$p" -nologo -v q -clp:ErrorsOnly; done
 
 tests=$(ls bin/*.Tests.dll 2>/dev/null || true)

@@ -18,6 +18,19 @@ namespace PriraRix.Controls
 
         public object[] ListItems { get; set; }
 
+        public PopupTextBox()
+        {
+            _list = new ListBox { IntegralHeight = false };
+            _ts = new ToolStripDropDown { AutoClose = false, Padding = Padding.Empty };
+            _ts.Items.Add(new ToolStripControlHost(_list) { Padding = Padding.Empty, AutoSize = false, Size = new Size(200, 120) });
+            KeyPress += PopupTextBox_KeyPress;
+            LostFocus += PopupTextBox_LostFocus;
+            TextChanged += PopupTextBox_TextChanged;
+            _list.LostFocus += ListBox_LostFocus;
+            _list.KeyDown += _list_KeyDown;
+            _list.DoubleClick += list_DoubleClick;
+        }
+
         private void PopupTextBox_KeyPress(object sender, KeyPressEventArgs e)
         {
             if (e.KeyChar == '[')

@@ -103,6 +103,38 @@ namespace PriraRix.Controls
             return prefix;
         }
 
+        /// <summary>
+        /// Builds the mappings of one block from its template rows: each row names a variable, or
+        /// a pattern with "*", and the tag, description and tag options it gets.
+        /// </summary>
+        private IDictionary<string, VariableMapping> GetBlockMappings(dynamic blk, VariableTemplate[] templates)
+        {
+            var mappings = new Dictionary<string, VariableMapping>(StringComparer.InvariantCultureIgnoreCase);
+            foreach (var template in templates)
+            {
+                foreach (var auVar in FindVariables(blk, template.VariableName))
+                {
+                    string path = auVar.GetPath;
+                    var mapping = new VariableMapping(path);
+                    var name = GetBlockName(mapping, blk, path);
+                    var prefix = GetTagPrefix(auVar, blk);
+                    mapping.Tag = string.IsNullOrWhiteSpace(template.Tag) ? name + "_" + mapping.VariableName : name + "_" + template.Tag.Trim();
+                    mapping.Description = string.IsNullOrWhiteSpace(prefix) ? template.TagDescription : prefix + " " + template.TagDescription;
+                    mapping.IsDCSTagAdded = template.DCS;
+                    mapping.IsAVTagAdded = template.Averaged;
+                    mapping.IsManualTagAdded = template.Manual;
+                    mapping.IsVVTagAdded = template.Validated;
+                    mapping.IsSWGTFactorAdded = template.Weighting != 0;
+                    mapping.SWGTFactor = template.Weighting;
+                    mapping.IsRVTagAdded = template.Reconciled;
+                    mapping.IsOVTagAdded = template.Optimized;
+                    mapping.IsTVTagAdded = mapping.IsODTagAdded = false;
+                    mappings[path] = mapping;
+                }
+            }
+            return mappings;
+        }
+
         private void AutoSelectVars_Click(object sender, EventArgs e)
         {
             // Confirmation is asked only when there are mappings to lose.

@@ -9,6 +9,10 @@ namespace PriraRix.Controls
 	{
 		partial class VariableMapping
 		{
+			public VariableMapping()
+			{
+			}
+
 			/// <summary>
 			/// Builds the mapping for one variable path; throws if the path does not resolve to a
 			/// variable.

@@ -92,104 +92,25 @@ namespace PriraRix.Controls
             ConcurrentQueue<Exception> exceptions = new ConcurrentQueue<Exception>();
 
             // The rows are processed in parallel, so the mapping dictionary must stay concurrent.
-            // Within a handler, the sheet row is ind + 1 for Cells but ind + 2 for the "G" range
-            // addresses and for the row numbers shown in error details.
+            // The sheet's data start at row 2, so list index ind is sheet row ind + 2.
             Parallel.ForEach(tagDictionary, (tag, pls, ind) =>
             {
                 try
                 {
-                    switch (tag.Type)
+                    if (string.IsNullOrEmpty(tag.VariablePath))
                     {
-                        case VariableType.Input:
-
-                            if (string.IsNullOrEmpty(tag.VariableName))
-                            {
-                                return;
-                            }
-
-                            var variablePath = _au.GetInputVariablePath(tag.VariableName);
-                            var pMTag = new VariableMapping(variablePath);
-                            // This loop writes the variable name into every row of the sheet, not
-                            // only the current row.
-                            foreach (var item in tagDictionarySheet.Rows)
-                            {
-                                item.SetValue(1, tag.VariableName);
-                            }
-                            tagDictionarySheet.Cells[ind + 1, 5] = pMTag.Tag;
-                            // A row is flagged when the variable has no unit list, or when the
-                            // sheet's unit is not in that list. The unit comparison ignores case.
-                            if (pMTag.UnitsList == null || pMTag.UnitsList.Length == 0 || !pMTag.UnitsList.Contains(tag.Unit, StringComparer.OrdinalIgnoreCase))
-                            {
-                                tagDictionarySheet.Cells[ind + 1, 7] = "Update this field.";
-                                tagDictionarySheet.Range["G" + (ind + 2).ToString()].Style = "Errors";
-                            }
-                            _mappings[variablePath] = pMTag;
-
-                            break;
-                        case VariableType.Output:
-
-                            if (string.IsNullOrEmpty(tag.VariableName))
-                            {
-                                return;
-                            }
-
-                            variablePath = _au.GetOutputVariablePath(tag.VariableName);
-                            pMTag = new VariableMapping(variablePath);
-
-                            if (!string.IsNullOrEmpty(pMTag.Tag))
-                            {
-                                tagDictionarySheet.Cells[ind + 1, 5] = pMTag.Tag;
-                            }
-
-                            if (pMTag.UnitsList == null || pMTag.UnitsList.Length == 0 || !pMTag.UnitsList.Contains(tag.Unit, StringComparer.OrdinalIgnoreCase))
-                            {
-                                tagDictionarySheet.Cells[ind + 1, 7] = "Update this field.";
-                                tagDictionarySheet.Range["G" + (ind + 2).ToString()].Style = "Errors";
-                            }
-                            _mappings[variablePath] = pMTag;
-
-                            break;
-                        case VariableType.Measurement:
-
-                            if (string.IsNullOrEmpty(tag.VariableName))
-                            {
-                                return;
-                            }
-
-                            variablePath = _au.GetMeasurementVariablePath(tag.BlockId, tag.VariableName);
-                            pMTag = new VariableMapping(variablePath);
-                            // This branch is never taken, because rows with an empty variable name
-                            // already returned above.
-                            if (_au.RouteId == tag.BlockId && string.IsNullOrEmpty(tag.VariableName))
-                            {
-                                tagDictionarySheet.Cells[ind + 1, 7] = "Enter variable name.";
-                                tagDictionarySheet.Range["G" + (ind + 2).ToString()].Style = "Errors";
-                            }
-                            else
-                            {
-                                foreach (var item in tagDictionarySheet.Rows)
-                                {
-                                    item.SetValue(1, tag.VariableName);
-                                }
-                                if (pMTag.IsLink)
-                                {
-                                    tagDictionarySheet.Cells[ind + 1, 5] = pMTag.Tag;
-                                }
-                                if (pMTag.UnitsList == null || pMTag.UnitsList.Length == 0 || !pMTag.UnitsList.Contains(tag.Unit, StringComparer.OrdinalIgnoreCase))
-                                {
-                                    tagDictionarySheet.Cells[ind + 1, 7] = "Update this field.";
-                                    tagDictionarySheet.Range["G" + (ind + 2).ToString()].Style = "Errors";
-                                }
-                            }
-                            // A mapping is stored for a measurement only when a path was resolved.
-                            // Input and output mappings are stored without this check.
-                            if (!string.IsNullOrEmpty(variablePath))
-                            {
-                                _mappings[variablePath] = pMTag;
-                            }
-
-                            break;
+                        return;
                     }
+
+                    var pMTag = new VariableMapping(tag);
+                    // A row is flagged when the variable has no unit list, or when the sheet's
+                    // unit is not in that list. The unit comparison ignores case.
+                    if (pMTag.UnitsList == null || pMTag.UnitsList.Length == 0 || !pMTag.UnitsList.Contains(tag.TagUnits, StringComparer.OrdinalIgnoreCase))
+                    {
+                        tagDictionarySheet.Sheet.Cells[ind + 2, 4] = "Update this field.";
+                        tagDictionarySheet.Sheet.Range["D" + (ind + 2).ToString()].Style = "Errors";
+                    }
+                    _mappings[tag.VariablePath] = pMTag;
                 }
                 catch (Exception ex)
                 {
@@ -247,90 +168,20 @@ namespace PriraRix.Controls
             {
                 try
                 {
-                    switch (tag.Type)
+                    if (string.IsNullOrEmpty(tag.VariablePath))
                     {
-                        case VariableType.Input:
-
-                            if (string.IsNullOrEmpty(tag.VariableName))
-                            {
-                                return;
-                            }
-
-                            var variablePath = _au.GetInputVariablePath(tag.VariableName);
-                            var pMTag = new VariableMapping(variablePath);
-                            foreach (var item in tagDictionarySheet.Rows)
-                            {
-                                item.SetValue(1, tag.VariableName);
-                            }
-                            tagDictionarySheet.Cells[ind + 1, 5] = pMTag.Tag;
-                            if (pMTag.UnitsList == null || pMTag.UnitsList.Length == 0 || !pMTag.UnitsList.Contains(tag.Unit, StringComparer.OrdinalIgnoreCase))
-                            {
-                                tagDictionarySheet.Cells[ind + 1, 7] = "Update this field.";
-                                tagDictionarySheet.Range["G" + (ind + 2).ToString()].Style = "Errors";
-                            }
-                            _mappings[variablePath] = pMTag;
-
-                            break;
-                        case VariableType.Output:
-
-                            if (string.IsNullOrEmpty(tag.VariableName))
-                            {
-                                return;
-                            }
-
-                            variablePath = _au.GetOutputVariablePath(tag.VariableName);
-                            pMTag = new VariableMapping(variablePath);
-
-                            if (!string.IsNullOrEmpty(pMTag.Tag))
-                            {
-                                tagDictionarySheet.Cells[ind + 1, 5] = pMTag.Tag;
-                            }
-
-                            if (pMTag.UnitsList == null || pMTag.UnitsList.Length == 0 || !pMTag.UnitsList.Contains(tag.Unit, StringComparer.OrdinalIgnoreCase))
-                            {
-                                tagDictionarySheet.Cells[ind + 1, 7] = "Update this field.";
-                                tagDictionarySheet.Range["G" + (ind + 2).ToString()].Style = "Errors";
-                            }
-                            _mappings[variablePath] = pMTag;
-
-                            break;
-                        case VariableType.Measurement:
-
-                            if (string.IsNullOrEmpty(tag.VariableName))
-                            {
-                                return;
-                            }
-
-                            variablePath = _au.GetMeasurementVariablePath(tag.BlockId, tag.VariableName);
-                            pMTag = new VariableMapping(variablePath);
-                            if (_au.RouteId == tag.BlockId && string.IsNullOrEmpty(tag.VariableName))
-                            {
-                                tagDictionarySheet.Cells[ind + 1, 7] = "Enter variable name.";
-                                tagDictionarySheet.Range["G" + (ind + 2).ToString()].Style = "Errors";
-                            }
-                            else
-                            {
-                                foreach (var item in tagDictionarySheet.Rows)
-                                {
-                                    item.SetValue(1, tag.VariableName);
-                                }
-                                if (pMTag.IsLink)
-                                { 
-                                    tagDictionarySheet.Cells[ind + 1, 5] = pMTag.Tag; 
-                                }
-                                if (pMTag.UnitsList == null || pMTag.UnitsList.Length == 0 || !pMTag.UnitsList.Contains(tag.Unit, StringComparer.OrdinalIgnoreCase))
-                                {
-                                    tagDictionarySheet.Cells[ind + 1, 7] = "Update this field.";
-                                    tagDictionarySheet.Range["G" + (ind + 2).ToString()].Style = "Errors";
-                                }
-                            }
-                            if (!string.IsNullOrEmpty(variablePath))
-                            {
-                                _mappings[variablePath] = pMTag;
-                            }
-
-                            break;
+                        return;
                     }
+
+                    var pMTag = new VariableMapping(tag);
+                    // A row is flagged when the variable has no unit list, or when the sheet's
+                    // unit is not in that list. The unit comparison ignores case.
+                    if (pMTag.UnitsList == null || pMTag.UnitsList.Length == 0 || !pMTag.UnitsList.Contains(tag.TagUnits, StringComparer.OrdinalIgnoreCase))
+                    {
+                        tagDictionarySheet.Sheet.Cells[ind + 2, 4] = "Update this field.";
+                        tagDictionarySheet.Sheet.Range["D" + (ind + 2).ToString()].Style = "Errors";
+                    }
+                    _mappings[tag.VariablePath] = pMTag;
                 }
                 catch (Exception ex)
                 {

@@ -1,0 +1,96 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace PriraRix.Controls
+{
+    /// <summary>
+    /// Pane of the Energy Cost Summary sheet: shows a contract of the tariff database with its
+    /// tiers, lets them be edited, and keeps the sheet's selected contract and its own in step.
+    /// </summary>
+    public partial class ContractDefinition : UserControl, IRefresh
+    {
+        private DatabaseManager _dm;
+        private bool _selecting;
+
+        public ContractDefinition()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// The contract shown; setting it from the sheet does not select the sheet's row again.
+        /// </summary>
+        public string ContractName
+        {
+            get => Contracts.SelectedItem as string;
+            set
+            {
+                if (value != ContractName && value != null && Contracts.Items.Contains(value))
+                {
+                    _selecting = true;
+                    Contracts.SelectedItem = value;
+                    _selecting = false;
+                }
+            }
+        }
+
+        public void Refesh()
+        {
+            ReloadContract();
+        }
+
+        /// <summary>
+        /// Reads the contracts again and shows the one that was shown, if it still exists.
+        /// </summary>
+        public void ReloadContract()
+        {
+            if (_dm == null)
+            {
+                return;
+            }
+            var name = ContractName;
+            _selecting = true;
+            Contracts.BeginUpdate();
+            Contracts.Items.Clear();
+            Contracts.Items.AddRange(_dm.TariffDataDataContext.tblContracts.Select(x => x.UtilityRef).ToArray());
+            Contracts.EndUpdate();
+            if (name != null && Contracts.Items.Contains(name))
+            {
+                Contracts.SelectedItem = name;
+            }
+            else
+            {
+                ContractProperties.SelectedObject = null;
+                Tiers.DataSource = null;
+            }
+            _selecting = false;
+        }
+
+        private void ContractDefinition_Load(object sender, EventArgs e)
+        {
+            _dm = AUActiveWorkbook.ActiveDatabaseManager;
+            ReloadContract();
+        }
+
+        private void Contracts_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            var name = ContractName;
+            var tariffData = _dm.TariffDataDataContext;
+            ContractProperties.SelectedObject = tariffData.tblContracts.FirstOrDefault(x => x.UtilityRef == name);
+            Tiers.DataSource = tariffData.Tiers.Where(x => x.UtilityRef == name).OrderBy(x => x.TierID).ToList();
+            if (!_selecting)
+            {
+                AUActiveWorkbook.ActiveAUSheets.EnergyCostSummarySheet.SelectContract(name);
+            }
+        }
+
+        private void Apply_Click(object sender, EventArgs e)
+        {
+            Tiers.EndEdit();
+            _dm.TariffDataDataContext.SubmitChanges();
+            AUActiveWorkbook.ActiveAUSheets.EnergyCostSummarySheet.PopulateSheet();
+            ReloadContract();
+        }
+    }
+}

@@ -1,0 +1,46 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace PriraRix.Forms
+{
+    /// <summary>
+    /// Resets the model's online profiles and writes the chosen ones (demand, availability,
+    /// tariff) from the databases into the model's variables.
+    /// </summary>
+    public partial class SetupOnlineProfiles : Form
+    {
+        public SetupOnlineProfiles()
+        {
+            InitializeComponent();
+        }
+
+        private void Setup_Click(object sender, EventArgs e)
+        {
+            var au = AUActiveWorkbook.ActiveAUHelper;
+            if (!au.IsValid)
+            {
+                MessageBox.Show("Please open a case first.", ExcelUtility.MessageBoxTitle);
+                return;
+            }
+            Cursor = Cursors.WaitCursor;
+            au.ResetOnlineProfiles();
+            var failed = new List<string>();
+            if (Demand.Checked && !au.PrepareOnlineDemandProfiles())
+            {
+                failed.Add(Demand.Text);
+            }
+            if (Availability.Checked && !au.PrepareOnlineAvailabilityProfiles())
+            {
+                failed.Add(Availability.Text);
+            }
+            if (Tariff.Checked && !au.PrepareOnlineTariffProfiles())
+            {
+                failed.Add(Tariff.Text);
+            }
+            Cursor = Cursors.Default;
+            MessageBox.Show(failed.Count == 0 ? "Online profiles are set up." : "Setting up failed for: " + string.Join(", ", failed), ExcelUtility.MessageBoxTitle);
+            DialogResult = DialogResult.OK;
+        }
+    }
+}
