@@ -59,7 +59,7 @@ CREATE TABLE [dbo].[Contracts] (
 CREATE TABLE [dbo].[CustomFlags] (
     [FlagNumber] NVARCHAR(255) NOT NULL,
     [FlagID] NVARCHAR(255) NULL,
-    [[Flag Description]] NVARCHAR(255) NULL,
+    [Flag Description] NVARCHAR(255) NULL,
     PRIMARY KEY ([FlagNumber])
 );
 
@@ -177,7 +177,7 @@ CREATE TABLE [dbo].[MPSnames] (
 CREATE TABLE [dbo].[OptFlags] (
     [FlagNumber] NVARCHAR(255) NOT NULL,
     [FlagID] NVARCHAR(255) NULL,
-    [[Flag Description]] NVARCHAR(255) NULL,
+    [Flag Description] NVARCHAR(255) NULL,
     PRIMARY KEY ([FlagNumber])
 );
 

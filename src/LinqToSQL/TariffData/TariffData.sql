@@ -131,10 +131,10 @@ CREATE TABLE [dbo].[tblNomination] (
 CREATE TABLE [dbo].[tblNominationLogics] (
     [LogicID] NVARCHAR(255) NULL,
     [Nomination] NVARCHAR(255) NULL,
-    [[Over Use]] NVARCHAR(255) NULL,
-    [[Under Use]] NVARCHAR(255) NULL,
+    [Over Use] NVARCHAR(255) NULL,
+    [Under Use] NVARCHAR(255) NULL,
     [SupplyID] NVARCHAR(255) NULL,
-    [[Nomination Variable]] NVARCHAR(255) NULL,
+    [Nomination Variable] NVARCHAR(255) NULL,
     [Notes] NVARCHAR(255) NULL
 );
 

@@ -1,0 +1,276 @@
+// Stand-in for the simulator's flowsheet objects: the flowsheet, its blocks and streams, and their
+// variables, read from a plain text case (see Case.cs).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Dynamic;
+using System.Globalization;
+using System.Linq;
+using System.Linq.Expressions;
+using System.Text.RegularExpressions;
+
+namespace SimulatorStandIn
+{
+    public class Node : Automation
+    {
+        internal readonly Case Case;
+        internal readonly string Kind;
+
+        internal Node(Case owner, string path, string typeName, string kind)
+        {
+            Case = owner;
+            GetPath = path;
+            TypeName = typeName;
+            Kind = kind;
+        }
+
+        public string GetPath { get; }
+        public string TypeName { get; }
+        public string Name => GetPath.Length == 0 ? "Flowsheet" : GetPath;
+        public Node Parent { get; internal set; }
+        public Node Global => Case.Global;
+
+        public bool IsKindOf(string kind) =>
+            kind.Equals(Kind, StringComparison.OrdinalIgnoreCase) ||
+            (Kind == "Block" && kind.Equals("Hierarchy", StringComparison.OrdinalIgnoreCase) && TypeName.Equals("Hierarchy", StringComparison.OrdinalIgnoreCase));
+
+        public IEnumerable Blocks => Case.Nodes.Values.Where(n => n.Parent == this && n.Kind == "Block").ToList();
+        public IEnumerable Streams => Case.Nodes.Values.Where(n => n.Parent == this && n.Kind == "Stream").ToList();
+
+        internal string Full(string relative) => GetPath.Length == 0 ? relative : GetPath + "." + relative;
+
+        public object Resolve(string path)
+        {
+            var full = Full(path.Trim());
+            if (Case.Variables.TryGetValue(full, out var variable)) return variable;
+            if (Case.Nodes.TryGetValue(full, out var node)) return node;
+            throw new ArgumentException("Cannot resolve " + full);
+        }
+
+        /// <summary>
+        /// "*" gives this object's own variables, "~" every variable below it, any other pattern
+        /// the variables below it whose relative name matches (with * as wildcard). specs and
+        /// types filter by Spec and TypeName (space-separated, any case).
+        /// </summary>
+        public VariableList FindMatchingVariables(string pattern, string specs = "", string types = "", bool a = true, bool b = true, bool c = true, bool d = false)
+        {
+            IEnumerable<Variable> found = Case.Variables.Values.Where(v => GetPath.Length == 0 || v.GetPath.StartsWith(GetPath + ".", StringComparison.OrdinalIgnoreCase));
+            if (pattern == "*")
+            {
+                found = found.Where(v => v.Parent == this);
+            }
+            else if (pattern != "~")
+            {
+                var regex = new Regex("^" + Regex.Escape(pattern).Replace(@"\*", ".*") + "$", RegexOptions.IgnoreCase);
+                found = found.Where(v => regex.IsMatch(GetPath.Length == 0 ? v.GetPath : v.GetPath.Substring(GetPath.Length + 1)));
+            }
+            var specList = (specs ?? "").Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            if (specList.Length > 0) found = found.Where(v => specList.Contains(v.Spec, StringComparer.OrdinalIgnoreCase));
+            var typeList = (types ?? "").Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            if (typeList.Length > 0) found = found.Where(v => typeList.Contains(v.TypeName, StringComparer.OrdinalIgnoreCase));
+            return new VariableList(found.ToList());
+        }
+
+        public object GetVariableNames(object list) => ((VariableList)list).Items.Select(v => (object)v.GetPath).ToArray();
+
+        /// <summary>
+        /// Sets each named variable below this object; an element of an indexed variable such as
+        /// AvailabilityMax(2) is created when the case does not list it yet.
+        /// </summary>
+        public void SetVariableValues(object names, object values)
+        {
+            var keys = ((IEnumerable)names).Cast<object>().ToArray();
+            var items = ((IEnumerable)values).Cast<object>().ToArray();
+            for (int i = 0; i < keys.Length; i++)
+            {
+                var full = Full(keys[i].ToString());
+                if (!Case.Variables.TryGetValue(full, out var variable))
+                {
+                    if (!full.EndsWith(")")) throw new ArgumentException("Cannot resolve " + full);
+                    variable = Case.AddVariable(full, null, "", "", "Fixed", null, null, "", "RealVariable", null);
+                }
+                variable.SetRaw(items[i]);
+            }
+        }
+
+        public void InvokeLibraryScript(string library, string script) => Case.Log($"Script {library}.{script} run on {Name}");
+
+        public void Invoke(string script) => Case.Log($"Script {script} run on {Name}");
+
+        public override bool TryGetMember(GetMemberBinder binder, out object result)
+        {
+            if (GetType().GetProperty(binder.Name, System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.IgnoreCase) == null
+                && GetType().GetMethods().All(m => !m.Name.Equals(binder.Name, StringComparison.OrdinalIgnoreCase)))
+            {
+                result = Resolve(binder.Name);
+                return true;
+            }
+            return base.TryGetMember(binder, out result);
+        }
+    }
+
+    public class VariableList : Automation, IEnumerable
+    {
+        internal readonly List<Variable> Items;
+        internal VariableList(List<Variable> items) => Items = items;
+        public int Count => Items.Count;
+        public IEnumerator GetEnumerator() => Items.GetEnumerator();
+    }
+
+    /// <summary>
+    /// A list indexed from 1, as the simulator's collections are.
+    /// </summary>
+    public class ValueList : Automation
+    {
+        private readonly List<object> _items;
+        internal ValueList(IEnumerable<object> items) => _items = items.ToList();
+        public int Count => _items.Count;
+        public object Items(int index) => _items[index - 1];
+        public object this[int index] => _items[index - 1];
+    }
+
+    public class Variable : Automation
+    {
+        internal readonly Case Case;
+        internal object Stored;
+
+        internal Variable(Case owner, string path) { Case = owner; GetPath = path; }
+
+        public string GetPath { get; }
+        public string Name => GetPath;
+        public Node Parent { get; internal set; }
+        public string Units { get; internal set; }
+        public string PhysicalQuantity { get; internal set; }
+        public string Spec { get; set; }
+        public double? Lower { get; set; }
+        public double? Upper { get; set; }
+        public string Description { get; internal set; }
+        public string TypeName { get; internal set; }
+        public string BaseTypeName => TypeName;
+        public bool IsParameter => TypeName.EndsWith("Parameter", StringComparison.OrdinalIgnoreCase);
+        internal string[] Valid;
+
+        public bool IsKindOf(string kind) => kind.Equals("Variable", StringComparison.OrdinalIgnoreCase);
+
+        public ValueProxy Value
+        {
+            get => new ValueProxy(this);
+            set => SetRaw(value);
+        }
+
+        internal void SetRaw(object value)
+        {
+            if (value is ValueProxy proxy) value = proxy.Raw;
+            if (TypeName == "RealVariable" || TypeName == "RealParameter" || TypeName == "IntegerParameter")
+            {
+                Stored = value == null || (value is string s && s.Length == 0) ? null : (object)Convert.ToDouble(value, CultureInfo.InvariantCulture);
+            }
+            else if (TypeName == "LogicalParameter")
+            {
+                Stored = value is string t ? bool.Parse(t) : Convert.ToBoolean(value, CultureInfo.InvariantCulture);
+            }
+            else
+            {
+                Stored = value?.ToString();
+            }
+        }
+
+        /// <summary>
+        /// ValidValues["units"] lists the units this variable can be read in, its own first;
+        /// ValidValues alone lists the values a string, logical or component-list parameter takes.
+        /// </summary>
+        public object ValidValues => new ValidValuesProxy(this);
+
+        internal IEnumerable<string> UnitChoices() => new[] { Units }.Concat(Case.Conversions.Where(x => x.From.Equals(Units, StringComparison.OrdinalIgnoreCase)).Select(x => x.To))
+            .Concat(Case.Conversions.Where(x => x.To.Equals(Units, StringComparison.OrdinalIgnoreCase)).Select(x => x.From)).Where(x => !string.IsNullOrEmpty(x)).Distinct(StringComparer.OrdinalIgnoreCase);
+    }
+
+    public class ValidValuesProxy : Automation
+    {
+        private readonly Variable _variable;
+        internal ValidValuesProxy(Variable variable) => _variable = variable;
+        private ValueList List => new ValueList(_variable.Valid ?? new string[0]);
+        public int Count => List.Count;
+        public object Items(int index) => List.Items(index);
+
+        public override bool TryGetIndex(GetIndexBinder binder, object[] indexes, out object result)
+        {
+            if (indexes.Length == 1 && indexes[0] is string s && s.Equals("units", StringComparison.OrdinalIgnoreCase))
+            {
+                result = new ValueList(_variable.UnitChoices());
+                return true;
+            }
+            result = List.Items(Convert.ToInt32(indexes[0]));
+            return true;
+        }
+    }
+
+    /// <summary>
+    /// A variable's Value: converts to the plain value, and Value[units] reads or writes it in
+    /// other units ("CurrentUnits" being its own).
+    /// </summary>
+    public class ValueProxy : DynamicObject, IConvertible
+    {
+        private readonly Variable _variable;
+        internal ValueProxy(Variable variable) => _variable = variable;
+        internal object Raw => _variable.Stored;
+
+        public override bool TryGetIndex(GetIndexBinder binder, object[] indexes, out object result)
+        {
+            result = _variable.Case.ConvertUnits(Raw, _variable.Units, Units(indexes));
+            return true;
+        }
+
+        public override bool TrySetIndex(SetIndexBinder binder, object[] indexes, object value)
+        {
+            if (value is ValueProxy proxy) value = proxy.Raw;
+            _variable.SetRaw(_variable.Case.ConvertUnits(value, Units(indexes), _variable.Units));
+            return true;
+        }
+
+        private string Units(object[] indexes)
+        {
+            var units = indexes.Length > 0 ? indexes[0] as string : null;
+            return string.IsNullOrEmpty(units) || units.Equals("CurrentUnits", StringComparison.OrdinalIgnoreCase) ? _variable.Units : units;
+        }
+
+        public override bool TryConvert(ConvertBinder binder, out object result)
+        {
+            result = Automation.Coerce(Raw, binder.Type);
+            return true;
+        }
+
+        public override bool TryBinaryOperation(BinaryOperationBinder binder, object arg, out object result)
+        {
+            var left = Expression.Constant(Raw, Raw?.GetType() ?? typeof(object));
+            var other = arg is ValueProxy p ? p.Raw : arg;
+            if (Raw is double && other != null && !(other is string)) other = Convert.ToDouble(other, CultureInfo.InvariantCulture);
+            var right = Expression.Constant(other, other?.GetType() ?? typeof(object));
+            result = Expression.Lambda<Func<object>>(Expression.Convert(Expression.MakeBinary(binder.Operation, left, right), typeof(object))).Compile()();
+            return true;
+        }
+
+        public override string ToString() => Convert.ToString(Raw, CultureInfo.CurrentCulture) ?? string.Empty;
+        public override bool Equals(object obj) => Equals(Raw, obj is ValueProxy p ? p.Raw : obj);
+        public override int GetHashCode() => Raw?.GetHashCode() ?? 0;
+
+        private IConvertible C => (Raw as IConvertible) ?? string.Empty;
+        public TypeCode GetTypeCode() => Raw == null ? TypeCode.Empty : C.GetTypeCode();
+        public bool ToBoolean(IFormatProvider provider) => C.ToBoolean(provider);
+        public byte ToByte(IFormatProvider provider) => C.ToByte(provider);
+        public char ToChar(IFormatProvider provider) => C.ToChar(provider);
+        public DateTime ToDateTime(IFormatProvider provider) => C.ToDateTime(provider);
+        public decimal ToDecimal(IFormatProvider provider) => C.ToDecimal(provider);
+        public double ToDouble(IFormatProvider provider) => C.ToDouble(provider);
+        public short ToInt16(IFormatProvider provider) => C.ToInt16(provider);
+        public int ToInt32(IFormatProvider provider) => C.ToInt32(provider);
+        public long ToInt64(IFormatProvider provider) => C.ToInt64(provider);
+        public sbyte ToSByte(IFormatProvider provider) => C.ToSByte(provider);
+        public float ToSingle(IFormatProvider provider) => C.ToSingle(provider);
+        public string ToString(IFormatProvider provider) => C.ToString(provider);
+        public object ToType(Type conversionType, IFormatProvider provider) => C.ToType(conversionType, provider);
+        public ushort ToUInt16(IFormatProvider provider) => C.ToUInt16(provider);
+        public uint ToUInt32(IFormatProvider provider) => C.ToUInt32(provider);
+        public ulong ToUInt64(IFormatProvider provider) => C.ToUInt64(provider);
+    }
+}
