@@ -10,8 +10,8 @@ if [ -n "$missing" ]; then
   apt-get install -y -qq $missing >/dev/null
 fi
 
-# Projects that build so far; the add-in and its tests join once src/ compiles.
-projects="stubs/Office/Office.csproj src/PriraRix.csproj"
+# The tests project builds the add-in and the stand-ins it references.
+projects="tests/PriraRix.Tests.csproj"
 for p in $projects; do dotnet build "$p" -nologo -v q -clp:ErrorsOnly; done
 
 tests=$(ls bin/*.Tests.dll 2>/dev/null || true)

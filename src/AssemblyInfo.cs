@@ -12,3 +12,4 @@ using System.Security.Permissions;
 //      Revision
 //
 [assembly: AssemblyVersion("38.0.0.0")]
+[assembly: InternalsVisibleTo("PriraRix.Tests")]

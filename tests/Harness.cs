@@ -1,0 +1,174 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
+using OfficeStandIn;
+using Xunit;
+using Excel = Microsoft.Office.Interop.Excel;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace PriraRix.Tests
+{
+    /// <summary>
+    /// Runs all work on one thread, as Excel runs the add-in on its UI thread.
+    /// </summary>
+    internal static class Ui
+    {
+        private static readonly BlockingCollection<Action> Work = new BlockingCollection<Action>();
+
+        static Ui()
+        {
+            var thread = new Thread(() =>
+            {
+                System.Windows.Forms.Application.Idle += Dialogs.OnIdle;
+                foreach (var action in Work.GetConsumingEnumerable()) action();
+            }) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+        }
+
+        public static T Run<T>(Func<T> work)
+        {
+            T result = default(T);
+            ExceptionDispatchInfo error = null;
+            using (var done = new ManualResetEventSlim())
+            {
+                Work.Add(() =>
+                {
+                    try { result = work(); }
+                    catch (Exception ex) { error = ExceptionDispatchInfo.Capture(ex); }
+                    finally { done.Set(); }
+                });
+                done.Wait();
+            }
+            error?.Throw();
+            return result;
+        }
+
+        public static void Run(Action work) => Run(() => { work(); return 0; });
+    }
+
+    /// <summary>
+    /// Answers the modal dialogs the add-in shows, in the order queued; any other dialog is
+    /// closed with OK (message boxes) or Cancel, and every one's text is kept in Shown.
+    /// </summary>
+    internal static class Dialogs
+    {
+        private static readonly Queue<Func<Form, bool>> Answers = new Queue<Func<Form, bool>>();
+        private static readonly HashSet<Form> Done = new HashSet<Form>();
+        public static readonly List<string> Shown = new List<string>();
+
+        public static void Answer(Func<Form, bool> answer) => Answers.Enqueue(answer);
+
+        public static void Reset()
+        {
+            Answers.Clear();
+            Shown.Clear();
+        }
+
+        /// <summary>Picks a file in the next file dialog as a user types its name and clicks Open.</summary>
+        public static void File(string path) => Answer(form =>
+        {
+            if (!(form.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(form) is FileDialog dialog)) return false;
+            ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).Text = path;
+            typeof(FileDialog).GetMethod("OnClickOpenSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { null, EventArgs.Empty });
+            return true;
+        });
+
+        /// <summary>Closes the next dialog with the given result.</summary>
+        public static void Result(DialogResult result) => Answer(form => { form.DialogResult = result; return true; });
+
+        public static string Text(Form form) =>
+            form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(form) as string ?? form.Text;
+
+        public static IEnumerable<Control> All(Control control) => new[] { control }.Concat(control.Controls.Cast<Control>().SelectMany(All));
+
+        internal static void OnIdle(object sender, EventArgs e)
+        {
+            foreach (var form in System.Windows.Forms.Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !Done.Contains(f)).ToArray())
+            {
+                if (Answers.Count > 0)
+                {
+                    if (!Answers.Peek()(form)) continue;
+                    Answers.Dequeue();
+                }
+                else
+                {
+                    form.DialogResult = form.GetType().Name.Contains("MessageBox") ? DialogResult.OK : DialogResult.Cancel;
+                }
+                Done.Add(form);
+                Shown.Add(Text(form));
+            }
+        }
+    }
+
+    /// <summary>
+    /// One workbook in the Excel stand-in with the add-in loaded as the start program loads it,
+    /// and, when asked, a fresh copy of the sample case opened through the ribbon.
+    /// </summary>
+    internal sealed class Session : IDisposable
+    {
+        private static LoadedAddIn _addIn;
+        public readonly string Folder;
+        public readonly Excel.Workbook Book;
+
+        public Session(bool openCase = true)
+        {
+            Folder = Path.Combine(Path.GetTempPath(), "prirarix-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Folder);
+            var bin = Path.GetDirectoryName(typeof(Session).Assembly.Location);
+            foreach (var file in Directory.GetFiles(Path.Combine(bin, "sample"))) System.IO.File.Copy(file, Path.Combine(Folder, Path.GetFileName(file)));
+            Book = Ui.Run(() =>
+            {
+                Dialogs.Reset();
+                if (_addIn == null)
+                {
+                    var application = new Excel.Application();
+                    application.Workbooks.Add();
+                    _addIn = Host.Load(application, Path.Combine(bin, "PriraRix.dll"));
+                }
+                var book = _addIn.Application.Workbooks.Add();
+                book.Activate();
+                return book;
+            });
+            if (openCase)
+            {
+                Dialogs.File(Case);
+                Click(Ribbon.OpenCase);
+            }
+        }
+
+        public string Case => Path.Combine(Folder, "Sample.auf");
+        public static Excel.Application App => _addIn.Application;
+        public static AURibbon Ribbon => Globals.Ribbons.AURibbon;
+        public static IAddInUtilities Macro => (IAddInUtilities)_addIn.AutomationObject;
+        public static AUSheets Sheets => AUActiveWorkbook.ActiveAUSheets;
+        public static AUHelper Helper => AUActiveWorkbook.ActiveAUHelper;
+        public static DatabaseManager Databases => AUActiveWorkbook.ActiveDatabaseManager;
+
+        public static void Click(Microsoft.Office.Tools.Ribbon.RibbonButton button) => Ui.Run(() =>
+        {
+            if (button is Microsoft.Office.Tools.Ribbon.RibbonToggleButton toggle) toggle.PerformClick();
+            else button.PerformClick();
+        });
+
+        public static Excel.Worksheet Sheet(string name) => Ui.Run(() => (Excel.Worksheet)App.ActiveWorkbook.Worksheets[name]);
+
+        public static object Cell(string sheet, string address) => Ui.Run(() => (object)Sheet(sheet).Range[address].Value2);
+
+        public void Dispose()
+        {
+            Ui.Run(() =>
+            {
+                if (AUActiveWorkbook.ActiveAUHelper.IsValid) AUActiveWorkbook.ActiveAUHelper.Close();
+            });
+            try { Directory.Delete(Folder, true); } catch (IOException) { }
+        }
+    }
+}
