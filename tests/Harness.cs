@@ -21,10 +21,11 @@ namespace PriraRix.Tests
     internal static class Ui
     {
         private static readonly BlockingCollection<Action> Work = new BlockingCollection<Action>();
+        private static readonly Thread Thread;
 
         static Ui()
         {
-            var thread = new Thread(() =>
+            var thread = Thread = new Thread(() =>
             {
                 System.Windows.Forms.Application.Idle += Dialogs.OnIdle;
                 foreach (var action in Work.GetConsumingEnumerable()) action();
@@ -35,6 +36,7 @@ namespace PriraRix.Tests
 
         public static T Run<T>(Func<T> work)
         {
+            if (System.Threading.Thread.CurrentThread == Thread) return work();
             T result = default(T);
             ExceptionDispatchInfo error = null;
             using (var done = new ManualResetEventSlim())
@@ -157,6 +159,13 @@ namespace PriraRix.Tests
             if (button is Microsoft.Office.Tools.Ribbon.RibbonToggleButton toggle) toggle.PerformClick();
             else button.PerformClick();
         });
+
+        /// <summary>The control named so inside the pane the add-in shows for the active sheet.</summary>
+        public static T InPane<T>(string name) where T : Control =>
+            (T)Dialogs.All(Globals.ThisAddIn.ActiveCustomTaskPane.Control).First(c => c.Name == name);
+
+        /// <summary>Types a value into a cell as a user does: the sheet change event follows.</summary>
+        public static void Type(string sheet, string address, object value) => Ui.Run(() => App.UserEdit(Sheet(sheet).Range[address], value));
 
         public static Excel.Worksheet Sheet(string name) => Ui.Run(() => (Excel.Worksheet)App.ActiveWorkbook.Worksheets[name]);
 

@@ -114,7 +114,7 @@ namespace SimulatorStandIn
         {
             var variable = new Variable(this, path)
             {
-                Units = units, PhysicalQuantity = quantity, Spec = spec, Lower = lower, Upper = upper,
+                Units = units, PhysicalQuantity = quantity, Spec = spec, LowerBound = lower, UpperBound = upper,
                 Description = description, TypeName = type, Valid = valid, Parent = OwnerOf(path)
             };
             variable.SetRaw(value);

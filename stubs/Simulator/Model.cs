@@ -142,8 +142,15 @@ namespace SimulatorStandIn
         public string Units { get; internal set; }
         public string PhysicalQuantity { get; internal set; }
         public string Spec { get; set; }
-        public double? Lower { get; set; }
-        public double? Upper { get; set; }
+        internal double? LowerBound, UpperBound;
+        public object Lower { get => new ValueProxy(this, () => LowerBound, v => LowerBound = ToBound(v)); set => LowerBound = ToBound(value); }
+        public object Upper { get => new ValueProxy(this, () => UpperBound, v => UpperBound = ToBound(v)); set => UpperBound = ToBound(value); }
+
+        private static double? ToBound(object value)
+        {
+            if (value is ValueProxy proxy) value = proxy.Raw;
+            return value == null ? (double?)null : Convert.ToDouble(value, CultureInfo.InvariantCulture);
+        }
         public string Description { get; internal set; }
         public string TypeName { get; internal set; }
         public string BaseTypeName => TypeName;
@@ -152,9 +159,9 @@ namespace SimulatorStandIn
 
         public bool IsKindOf(string kind) => kind.Equals("Variable", StringComparison.OrdinalIgnoreCase);
 
-        public ValueProxy Value
+        public object Value
         {
-            get => new ValueProxy(this);
+            get => new ValueProxy(this, () => Stored, SetRaw);
             set => SetRaw(value);
         }
 
@@ -206,14 +213,23 @@ namespace SimulatorStandIn
     }
 
     /// <summary>
-    /// A variable's Value: converts to the plain value, and Value[units] reads or writes it in
-    /// other units ("CurrentUnits" being its own).
+    /// A variable's Value, Lower or Upper: converts to the plain value, and [units] reads or
+    /// writes it in other units ("CurrentUnits" being its own).
     /// </summary>
     public class ValueProxy : DynamicObject, IConvertible
     {
         private readonly Variable _variable;
-        internal ValueProxy(Variable variable) => _variable = variable;
-        internal object Raw => _variable.Stored;
+        private readonly Func<object> _get;
+        private readonly Action<object> _set;
+
+        internal ValueProxy(Variable variable, Func<object> get, Action<object> set)
+        {
+            _variable = variable;
+            _get = get;
+            _set = set;
+        }
+
+        internal object Raw => _get();
 
         public override bool TryGetIndex(GetIndexBinder binder, object[] indexes, out object result)
         {
@@ -224,7 +240,7 @@ namespace SimulatorStandIn
         public override bool TrySetIndex(SetIndexBinder binder, object[] indexes, object value)
         {
             if (value is ValueProxy proxy) value = proxy.Raw;
-            _variable.SetRaw(_variable.Case.ConvertUnits(value, Units(indexes), _variable.Units));
+            _set(_variable.Case.ConvertUnits(value, Units(indexes), _variable.Units));
             return true;
         }
 
