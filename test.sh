@@ -22,6 +22,7 @@ if [ -z "$tests" ]; then
 fi
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 set +e
+rm -f bin/test-results.xml
 xvfb-run -a mono "$runner" $tests -noshadow -xml bin/test-results.xml | tee bin/test-output.txt
 status=${PIPESTATUS[0]}
 set -e

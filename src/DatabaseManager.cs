@@ -177,11 +177,10 @@ namespace PriraRix
 
         /// <summary>
         /// Drops the interface context, so that the next use reads what the optimiser and direct
-        /// commands changed.
+        /// commands changed; a caller still holding the old one can go on using it.
         /// </summary>
         public void ReLoadInterface()
         {
-            _interface?.Dispose();
             _interface = null;
         }
     }

@@ -5,8 +5,8 @@ using System.Windows.Forms;
 namespace PriraRix.Controls
 {
     /// <summary>
-    /// Pane of the MP Results sheet: picks the block ports the optimiser gave results for and adds
-    /// them to the sheet, one row a port.
+    /// Pane of the MP Results sheet: picks the block ports the optimiser gave results for (contract
+    /// tiers aside) and adds them to the sheet, one row a port.
     /// </summary>
     public partial class OptimizationVariableSelection : UserControl, IRefresh
     {
@@ -19,7 +19,7 @@ namespace PriraRix.Controls
 
         public void Refesh()
         {
-            variableSelector1.Blocks = _dm.InterfaceDataContext.OptResults.Select(x => x.BlockName).Distinct().ToArray();
+            variableSelector1.Blocks = _dm.InterfaceDataContext.OptResults.Where(x => x.ResultType != "Cntrct").Select(x => x.BlockName).Distinct().ToArray();
         }
 
         private void OptimizationVariableSelection_Load(object sender, EventArgs e)
@@ -31,7 +31,7 @@ namespace PriraRix.Controls
 
         private string[] LoadPorts(string blockName)
         {
-            return _dm.InterfaceDataContext.OptResults.Where(x => x.BlockName == blockName).Select(x => x.PortName).Distinct().ToArray();
+            return _dm.InterfaceDataContext.OptResults.Where(x => x.BlockName == blockName && x.ResultType != "Cntrct").Select(x => x.PortName).Distinct().ToArray();
         }
 
         private void AddVariables_Click(object sender, EventArgs e)

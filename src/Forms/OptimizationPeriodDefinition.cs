@@ -255,8 +255,12 @@ namespace PriraRix.Forms
             for (int i = 2; i <= PeriodsView.Rows.Count; i++)
             {
                 DateTime dt = CalculateEndTime(i - 1);
-                PeriodsView.Rows[i - 1].Cells[1].Value = dt.ToShortDateString();
-                PeriodsView.Rows[i - 1].Cells[2].Value = dt.ToString("HH:mm");
+                // Each write raises CellValueChanged, which calls this again; writing only changed
+                // values ends that recursion.
+                if (!Equals(PeriodsView.Rows[i - 1].Cells[1].Value, dt.ToShortDateString()))
+                    PeriodsView.Rows[i - 1].Cells[1].Value = dt.ToShortDateString();
+                if (!Equals(PeriodsView.Rows[i - 1].Cells[2].Value, dt.ToString("HH:mm")))
+                    PeriodsView.Rows[i - 1].Cells[2].Value = dt.ToString("HH:mm");
             }
         }
 

@@ -48,22 +48,15 @@ namespace SimulatorStandIn
         }
 
         /// <summary>
-        /// "*" gives this object's own variables, "~" every variable below it, any other pattern
-        /// the variables below it whose relative name matches (with * as wildcard). specs and
-        /// types filter by Spec and TypeName (space-separated, any case).
+        /// Matches the variables below this object by their relative name: * stands for any part
+        /// of one name level, ~ for any number of levels, so "*" gives this object's own variables
+        /// and "~" all below it. specs and types filter by Spec and TypeName (space-separated).
         /// </summary>
         public VariableList FindMatchingVariables(string pattern, string specs = "", string types = "", bool a = true, bool b = true, bool c = true, bool d = false)
         {
             IEnumerable<Variable> found = Case.Variables.Values.Where(v => GetPath.Length == 0 || v.GetPath.StartsWith(GetPath + ".", StringComparison.OrdinalIgnoreCase));
-            if (pattern == "*")
-            {
-                found = found.Where(v => v.Parent == this);
-            }
-            else if (pattern != "~")
-            {
-                var regex = new Regex("^" + Regex.Escape(pattern).Replace(@"\*", ".*") + "$", RegexOptions.IgnoreCase);
-                found = found.Where(v => regex.IsMatch(GetPath.Length == 0 ? v.GetPath : v.GetPath.Substring(GetPath.Length + 1)));
-            }
+            var regex = new Regex("^" + Regex.Escape(pattern).Replace(@"\*", @"[^.]*").Replace("~", ".*") + "$", RegexOptions.IgnoreCase);
+            found = found.Where(v => regex.IsMatch(GetPath.Length == 0 ? v.GetPath : v.GetPath.Substring(GetPath.Length + 1)));
             var specList = (specs ?? "").Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
             if (specList.Length > 0) found = found.Where(v => specList.Contains(v.Spec, StringComparer.OrdinalIgnoreCase));
             var typeList = (types ?? "").Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
@@ -125,7 +118,7 @@ namespace SimulatorStandIn
         private readonly List<object> _items;
         internal ValueList(IEnumerable<object> items) => _items = items.ToList();
         public int Count => _items.Count;
-        public object Items(int index) => _items[index - 1];
+        public ValueList Items => this;
         public object this[int index] => _items[index - 1];
     }
 
@@ -143,9 +136,6 @@ namespace SimulatorStandIn
         public string PhysicalQuantity { get; internal set; }
         public string Spec { get; set; }
         internal double? LowerBound, UpperBound;
-        public object Lower { get => new ValueProxy(this, () => LowerBound, v => LowerBound = ToBound(v)); set => LowerBound = ToBound(value); }
-        public object Upper { get => new ValueProxy(this, () => UpperBound, v => UpperBound = ToBound(v)); set => UpperBound = ToBound(value); }
-
         private static double? ToBound(object value)
         {
             if (value is ValueProxy proxy) value = proxy.Raw;
@@ -159,18 +149,54 @@ namespace SimulatorStandIn
 
         public bool IsKindOf(string kind) => kind.Equals("Variable", StringComparison.OrdinalIgnoreCase);
 
-        public object Value
+        /// <summary>
+        /// Value, Lower and Upper read as the plain value, or, when indexed at once as in
+        /// Value["kg/hr"], as an object that reads and writes them in those units: COM tells the
+        /// two apart the same way.
+        /// </summary>
+        public override bool TryGetMember(GetMemberBinder binder, out object result)
         {
-            get => new ValueProxy(this, () => Stored, SetRaw);
-            set => SetRaw(value);
+            var indexed = binder is IInvokeOnGetBinder get && !get.InvokeOnGet;
+            switch (binder.Name.ToLowerInvariant())
+            {
+                case "value":
+                    result = indexed ? new ValueProxy(this, () => Stored, SetRaw) : Stored;
+                    return true;
+                case "lower":
+                    result = indexed ? new ValueProxy(this, () => LowerBound, v => LowerBound = ToBound(v)) : LowerBound;
+                    return true;
+                case "upper":
+                    result = indexed ? new ValueProxy(this, () => UpperBound, v => UpperBound = ToBound(v)) : UpperBound;
+                    return true;
+            }
+            return base.TryGetMember(binder, out result);
+        }
+
+        public override bool TrySetMember(SetMemberBinder binder, object value)
+        {
+            switch (binder.Name.ToLowerInvariant())
+            {
+                case "value": SetRaw(value); return true;
+                case "lower": LowerBound = ToBound(value); return true;
+                case "upper": UpperBound = ToBound(value); return true;
+            }
+            return base.TrySetMember(binder, value);
         }
 
         internal void SetRaw(object value)
         {
             if (value is ValueProxy proxy) value = proxy.Raw;
-            if (TypeName == "RealVariable" || TypeName == "RealParameter" || TypeName == "IntegerParameter")
+            if (TypeName == "RealVariable" || TypeName == "RealParameter")
             {
                 Stored = value == null || (value is string s && s.Length == 0) ? null : (object)Convert.ToDouble(value, CultureInfo.InvariantCulture);
+            }
+            else if (TypeName == "IntegerParameter")
+            {
+                Stored = value == null || (value is string s && s.Length == 0) ? null : (object)Convert.ToInt32(value, CultureInfo.InvariantCulture);
+            }
+            else if (TypeName == "StringSet")
+            {
+                Stored = new ValueList((value?.ToString() ?? "").Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries));
             }
             else if (TypeName == "LogicalParameter")
             {
@@ -198,7 +224,7 @@ namespace SimulatorStandIn
         internal ValidValuesProxy(Variable variable) => _variable = variable;
         private ValueList List => new ValueList(_variable.Valid ?? new string[0]);
         public int Count => List.Count;
-        public object Items(int index) => List.Items(index);
+        public object Items(int index) => List[index];
 
         public override bool TryGetIndex(GetIndexBinder binder, object[] indexes, out object result)
         {
@@ -207,7 +233,7 @@ namespace SimulatorStandIn
                 result = new ValueList(_variable.UnitChoices());
                 return true;
             }
-            result = List.Items(Convert.ToInt32(indexes[0]));
+            result = List[Convert.ToInt32(indexes[0])];
             return true;
         }
     }

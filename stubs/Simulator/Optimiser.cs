@@ -65,14 +65,23 @@ namespace SimulatorStandIn
         /// </summary>
         public void UpdateFlowsheet(int period)
         {
-            var results = Query(GetInterfaceDB(), "SELECT BlockName, PortName, Flow FROM OptResults WHERE TimePeriod = @p0", period);
+            var results = Query(GetInterfaceDB(), "SELECT BlockName, PortName, PortID, Flow, ResultType FROM OptResults WHERE TimePeriod = @p0", period);
             foreach (var port in Case.Ports.Where(p => !string.IsNullOrEmpty(p.VariablePath)))
             {
-                var row = results.Rows.Cast<DataRow>().FirstOrDefault(r => r["BlockName"].ToString() == port.Block && r["PortName"].ToString() == port.Name);
+                var row = results.Rows.Cast<DataRow>().FirstOrDefault(r => r["BlockName"].ToString() == port.Block && r["PortName"].ToString() == port.Name && r["ResultType"].ToString() != "Cntrct");
                 if (row != null && Case.Variables.TryGetValue(port.VariablePath, out var variable))
                 {
                     variable.Stored = Convert.ToDouble(row["Flow"]);
                 }
+            }
+            var prices = Query(GetTariffDB(), "SELECT t.TierID, t.VariableCost, c.BlockName FROM Tiers t JOIN tblContracts c ON c.UtilityRef = t.UtilityRef");
+            foreach (DataRow row in results.Rows.Cast<DataRow>().Where(r => r["ResultType"].ToString() == "Cntrct"))
+            {
+                var tier = prices.Rows.Cast<DataRow>().FirstOrDefault(p => p["TierID"].ToString() == row["PortName"].ToString());
+                if (tier == null) continue;
+                var flow = Convert.ToDouble(row["Flow"]);
+                if (Case.Variables.TryGetValue($"{tier["BlockName"]}.ContractFlow(\"{tier["TierID"]}\")", out var flowVariable)) flowVariable.Stored = flow;
+                if (Case.Variables.TryGetValue($"{tier["BlockName"]}.ContractCost(\"{tier["TierID"]}\")", out var costVariable) && tier["VariableCost"] is double price) costVariable.Stored = flow * price;
             }
             Case.Log($"Flowsheet updated with the results of period {period}");
         }
@@ -84,7 +93,13 @@ namespace SimulatorStandIn
             using (var reader = command.ExecuteReader())
             {
                 var table = new DataTable();
-                table.Load(reader);
+                for (int i = 0; i < reader.FieldCount; i++) table.Columns.Add(reader.GetName(i), typeof(object));
+                while (reader.Read())
+                {
+                    var row = new object[reader.FieldCount];
+                    reader.GetValues(row);
+                    table.Rows.Add(row);
+                }
                 return table;
             }
         }
@@ -151,6 +166,8 @@ namespace SimulatorStandIn
             var availability = Optimiser.Query(profile, "SELECT m.ID, e.EquipmentID, e.PortName, v.OrderNumber, v.AvailabilityMax FROM tblAvailVarMaps m JOIN tblEquipmentProperties e ON e.ID = m.EquipmentPropId JOIN tblAvailabilityProfileValues v ON v.AvailabilityVarId = m.ID");
             var contracts = Optimiser.Query(tariff, "SELECT UtilityRef, BlockName, PortName FROM tblContracts");
             var tiers = Optimiser.Query(tariff, "SELECT TierID, UtilityRef, VariableCost, FixedCost, MaxRate, Priority FROM Tiers");
+            var lengths = Optimiser.Query(_optimiser.GetDemandDB(), "SELECT PeriodNo, PeriodLength FROM Period");
+            var prices = new Dictionary<int, double>();
             for (int period = 1; period <= _periods; period++)
             {
                 if (only > 0 && period != only) continue;
@@ -159,12 +176,12 @@ namespace SimulatorStandIn
                 {
                     var flow = row["DemandMax"] == DBNull.Value ? 0 : Convert.ToDouble(row["DemandMax"]);
                     load += flow;
-                    _results.Add(new object[] { period, row["EquipmentID"], row["PortName"], row["ID"], flow, "Demand" });
+                    _results.Add(new object[] { period, row["EquipmentID"], row["PortName"], row["PortName"], flow, "Demand" });
                 }
                 foreach (DataRow row in availability.Rows.Cast<DataRow>().Where(r => Convert.ToInt32(r["OrderNumber"]) == period))
                 {
                     var flow = row["AvailabilityMax"] == DBNull.Value ? 0 : Convert.ToDouble(row["AvailabilityMax"]);
-                    _results.Add(new object[] { period, row["EquipmentID"], row["PortName"], row["ID"], flow, "Availability" });
+                    _results.Add(new object[] { period, row["EquipmentID"], row["PortName"], row["PortName"], flow, "Availability" });
                 }
                 foreach (DataRow contract in contracts.Rows)
                 {
@@ -179,9 +196,14 @@ namespace SimulatorStandIn
                         remaining -= flow;
                         cost += flow * price + (tier["FixedCost"] == DBNull.Value ? 0 : Convert.ToDouble(tier["FixedCost"]));
                         if (flow > 0) marginal = price;
-                        _results.Add(new object[] { period, contract["BlockName"], contract["PortName"], tier["TierID"], flow, "Tier" });
+                        _results.Add(new object[] { period, contract["UtilityRef"], tier["TierID"], tier["TierID"], flow, "Cntrct" });
                     }
-                    _marginal.Add(new object[] { period, contract["BlockName"], contract["PortName"], contract["UtilityRef"], marginal });
+                    prices[period] = Math.Max(prices.TryGetValue(period, out var p) ? p : 0, marginal);
+                }
+                var hours = lengths.Rows.Cast<DataRow>().Where(r => Convert.ToInt32(r["PeriodNo"]) == period).Select(r => r["PeriodLength"]).FirstOrDefault();
+                foreach (var port in _results.Where(r => (int)r[0] == period && (string)r[5] != "Cntrct").ToList())
+                {
+                    _marginal.Add(new object[] { period, port[1], port[2], port[1] + "." + port[2], prices.TryGetValue(period, out var price) ? price * (hours is double h ? h : 1) : 0 });
                 }
                 Case.Log($"Period {period}: load {load}, cost {cost}");
             }
@@ -212,7 +234,7 @@ namespace SimulatorStandIn
                 foreach (var m in _marginal)
                 {
                     Optimiser.Command(connection, "DELETE FROM MargCost WHERE TimePeriod = @p0 AND BlockName = @p1 AND PortName = @p2", m[0], m[1], m[2]).ExecuteNonQuery();
-                    Optimiser.Command(connection, "INSERT INTO MargCost (TimePeriod, BlockID, PortID, MPSname, BlockName, PortName, UpperCost, LowerCost, CostUp, CostDown) VALUES (@p0, @p1, @p2, @p3, @p1, @p2, @p4, @p4, @p4, @p4)", m).ExecuteNonQuery();
+                    Optimiser.Command(connection, "INSERT INTO MargCost (TimePeriod, BlockID, PortID, MPSname, BlockName, PortName, UpperCost, LowerCost, CostUp, CostDown, Type) VALUES (@p0, @p1, @p2, @p3, @p1, @p2, @p4, @p4, @p4, @p4, 0)", m).ExecuteNonQuery();
                 }
             }
             Case.Log("Marginal costs calculated");

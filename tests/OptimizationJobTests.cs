@@ -1,0 +1,108 @@
+using System.Linq;
+using System.Windows.Forms;
+using PriraRix.Controls;
+using Xunit;
+
+namespace PriraRix.Tests
+{
+    public class OptimizationJobTests
+    {
+        /// <summary>Waits for the optimisation message window to finish, keeps its messages and closes it.</summary>
+        internal static string[] Optimize(Microsoft.Office.Tools.Ribbon.RibbonButton button)
+        {
+            string messages = null;
+            Dialogs.Answer(form =>
+            {
+                if (!(form is Forms.OptMessageMosel window) || window.IsRunning) return false;
+                var close = Dialogs.All(form).OfType<Button>().First(b => b.Name == "CloseButton");
+                messages = Dialogs.All(form).First(c => c.Name == "Messages").Text;
+                close.PerformClick();
+                return true;
+            });
+            Session.Click(button);
+            return (messages ?? string.Empty).Split(new[] { '\r', '\n' }, System.StringSplitOptions.RemoveEmptyEntries);
+        }
+
+        [Fact]
+        public void Job09_SpecifyPeriods_SavesThePeriodsToTheDatabases()
+        {
+            using (new Session())
+            {
+                Dialogs.Answer(form =>
+                {
+                    var view = Dialogs.All(form).OfType<DataGridView>().First();
+                    Dialogs.All(form).OfType<NumericUpDown>().First().Value = 4;
+                    view.Rows[3].Cells[3].Value = "6";
+                    Dialogs.All(form).OfType<Button>().First(b => b.Text == "OK").PerformClick();
+                    return true;
+                });
+                Session.Click(Session.Ribbon.SetPeriods);
+                Assert.Equal(4, Ui.Run(() => Session.Databases.GetNumPeriods()));
+                Assert.Equal(6.0, Ui.Run(() => Session.Databases.GetPeriodLength(4)));
+                Assert.Equal(4, Ui.Run(() => Session.Databases.ProfileDataDataContext.tblPeriods.Count()));
+            }
+        }
+
+        [Fact]
+        public void Job10_LoadEditors_AddsTheProfileAndCostSheetsWithTheirPanes()
+        {
+            using (new Session())
+            {
+                Session.Click(Session.Ribbon.LoadOptimizationEditors);
+                Assert.Equal("Boiler1", Session.Cell("Availability", "A4"));
+                Assert.Equal("Site", Session.Cell("Demand", "A4"));
+                Assert.Equal("Gas", Session.Cell("Energy Cost Summary", "A4"));
+                Ui.Run(() => Session.Sheet("Availability").Range["A4"].Select());
+                Assert.Equal("Availability Profile Definition", Ui.Run(() => Globals.ThisAddIn.ActiveCustomTaskPane.Title));
+                Assert.True(Ui.Run(() => Globals.ThisAddIn.ActiveCustomTaskPane.Visible));
+            }
+        }
+
+        [Fact]
+        public void Job12_Optimize_RunsTheOptimiserAndWritesResultsBack()
+        {
+            using (new Session())
+            {
+                Session.Click(Session.Ribbon.LoadOptimizationEditors);
+                var messages = Optimize(Session.Ribbon.OfflineOptimize);
+                Assert.Contains("Optimal solution found", messages);
+                Assert.Equal("Optimization Complete", messages.Last());
+                Assert.Equal(45.0, Ui.Run(() => Session.Databases.InterfaceDataContext.OptResults.Where(r => r.TimePeriod == 2 && r.PortName == "SteamDemand").Select(r => r.Flow).ToList().Single()));
+            }
+        }
+
+        [Fact]
+        public void Job11_LoadMPResults_PaneAddsPortsWithTheirResultsPerPeriod()
+        {
+            using (new Session())
+            {
+                Session.Click(Session.Ribbon.LoadOptimizationEditors);
+                Optimize(Session.Ribbon.OfflineOptimize);
+                Session.Click(Session.Ribbon.GetOptimizationResults);
+                Ui.Run(() =>
+                {
+                    Session.Sheet("MP Results").Range["A4"].Select();
+                    Session.InPane<VariableSelector>("variableSelector1").AddVariablePaths(new[] { "Site.SteamDemand" });
+                    Session.InPane<Button>("AddVariables").PerformClick();
+                });
+                Assert.Equal("Site", Session.Cell("MP Results", "A4"));
+                Assert.Equal(30.0, Session.Cell("MP Results", "F4"));
+                Assert.Equal(60.0, Session.Cell("MP Results", "H4"));
+            }
+        }
+
+        [Fact]
+        public void Job13_ShowReport_AsksForARunFirstThenShowsTheSummary()
+        {
+            using (new Session())
+            {
+                Session.Click(Session.Ribbon.ShowReport);
+                Assert.Contains("Please run optimization first.", Dialogs.Shown);
+                Session.Click(Session.Ribbon.LoadOptimizationEditors);
+                Optimize(Session.Ribbon.OfflineOptimize);
+                Session.Click(Session.Ribbon.ShowReport);
+                Assert.Equal("Optimization Summary", Ui.Run(() => (string)Session.App.ActiveSheet.Name));
+            }
+        }
+    }
+}
