@@ -27,8 +27,11 @@ namespace PriraRix
         [Display(Name = "Weight", Order = 7)]
         public double? WeightValue { get; set; }
 
+        /// <summary>
+        /// "Y" puts the row's measurement into the estimation; rows start measured.
+        /// </summary>
         [Display(Name = "Measured", Order = 8)]
-        public string Measured { get; set; }
+        public string Measured { get; set; } = "Y";
 
         [Display(Name = "Spec", Order = 9)]
         public string Spec { get; set; }

@@ -57,8 +57,9 @@ namespace PriraRix.Tests
     }
 
     /// <summary>
-    /// Answers the modal dialogs the add-in shows, in the order queued; any other dialog is
-    /// closed with OK (message boxes) or Cancel, and every one's text is kept in Shown.
+    /// Answers the modal dialogs the add-in shows, in the order queued; a message box the next
+    /// answer does not take is closed with OK, any other dialog with Cancel once no answer waits,
+    /// and every one's text is kept in Shown.
     /// </summary>
     internal static class Dialogs
     {
@@ -95,15 +96,19 @@ namespace PriraRix.Tests
         {
             foreach (var form in System.Windows.Forms.Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !Done.Contains(f)).ToArray())
             {
-                if (Answers.Count > 0)
+                if (Answers.Count > 0 && Answers.Peek()(form))
                 {
-                    if (!Answers.Peek()(form)) continue;
                     Answers.Dequeue();
                 }
-                else
+                else if (form.GetType().Name.Contains("MessageBox"))
                 {
-                    form.DialogResult = form.GetType().Name.Contains("MessageBox") ? DialogResult.OK : DialogResult.Cancel;
+                    form.DialogResult = DialogResult.OK;
                 }
+                else if (Answers.Count == 0)
+                {
+                    form.DialogResult = DialogResult.Cancel;
+                }
+                else continue;
                 Done.Add(form);
                 Shown.Add(Text(form));
             }
@@ -168,6 +173,13 @@ namespace PriraRix.Tests
         public static void Type(string sheet, string address, object value) => Ui.Run(() => App.UserEdit(Sheet(sheet).Range[address], value));
 
         public static Excel.Worksheet Sheet(string name) => Ui.Run(() => (Excel.Worksheet)App.ActiveWorkbook.Worksheets[name]);
+
+        /// <summary>Every value of the sheet's used range, as text.</summary>
+        public static string[] Texts(string sheet) => Ui.Run(() =>
+        {
+            var values = Sheet(sheet).UsedRange.Value2;
+            return values is object[,] block ? block.Cast<object>().Where(v => v != null).Select(v => v.ToString()).ToArray() : new[] { (object)values }.Where(v => v != null).Select(v => v.ToString()).ToArray();
+        });
 
         public static object Cell(string sheet, string address) => Ui.Run(() => (object)Sheet(sheet).Range[address].Value2);
 

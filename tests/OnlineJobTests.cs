@@ -9,7 +9,7 @@ namespace PriraRix.Tests
     {
         private const string Dictionary = "Tag Dictionary Data";
 
-        /// <summary>Maps the boiler's fuel flow to a tag in the Variable-Tag Mapping pane and adds it to the dictionary.</summary>
+        /// <summary>Maps the boiler's fuel flow to a tag, weighted 1, in the Variable-Tag Mapping pane and adds it to the dictionary.</summary>
         internal static void MapFuelFlow()
         {
             Session.Click(Session.Ribbon.LoadTagDictionary);
@@ -17,8 +17,86 @@ namespace PriraRix.Tests
             {
                 Session.InPane<VariableSelector>("variableSelector1").AddVariablePaths(new[] { "Boiler1.FuelFlow" });
                 Session.InPane<TextBox>("TagName").Text = "B1_FUEL";
+                Session.InPane<TextBox>("SWTFactor").Text = "1";
                 Session.InPane<Button>("AddVariables").PerformClick();
             });
+        }
+
+        /// <summary>
+        /// Maps the fuel flow, imports the dictionary, loads the plant data, types the tag's current
+        /// value (the stand-in leaves the sheet's formulas uncalculated) and sets the online model up.
+        /// </summary>
+        private static void SetupOnlineModel()
+        {
+            MapFuelFlow();
+            Session.Click(Session.Ribbon.ImportTagDictionary);
+            Session.Click(Session.Ribbon.LoadPlantData);
+            Session.Type("Plant Data", "D3", 12);
+            Session.Type("Plant Data", "E3", "Good");
+            Session.Click(Session.Ribbon.SetupOnlineModel);
+        }
+
+        [Fact]
+        public void Job19_ImportFromTagDictionary_BuildsAllTagsAndVariables()
+        {
+            using (new Session())
+            {
+                MapFuelFlow();
+                Session.Click(Session.Ribbon.ImportTagDictionary);
+                Assert.Equal("All Tags and Variables", Ui.Run(() => (string)Session.App.ActiveSheet.Name));
+                Assert.Contains(Session.Texts("All Tags and Variables"), t => t.StartsWith("B1_FUEL"));
+            }
+        }
+
+        [Fact]
+        public void Job21_LoadPlantData_ListsTheDcsTags()
+        {
+            using (new Session())
+            {
+                MapFuelFlow();
+                Session.Click(Session.Ribbon.ImportTagDictionary);
+                Session.Click(Session.Ribbon.LoadPlantData);
+                Assert.Equal("Plant Data", Ui.Run(() => (string)Session.App.ActiveSheet.Name));
+                Assert.Contains(Session.Texts("Plant Data"), t => t.StartsWith("B1_FUEL"));
+            }
+        }
+
+        [Fact]
+        public void Job22_SetupOnlineModel_BuildsTheInputSheetsAndOnlineReconciliation()
+        {
+            using (new Session())
+            {
+                SetupOnlineModel();
+                Assert.Equal("Reconciliation", Ui.Run(() => (string)Session.App.ActiveSheet.Name));
+                Assert.Contains("12", Session.Texts("Inputs to Model"));
+                Assert.Equal("FuelFlow", Session.Cell("Reconciliation", "B3"));
+                Assert.Equal(12.0, Session.Cell("Reconciliation", "F3"));
+            }
+        }
+
+        [Fact]
+        public void Job23_TestOnlineModel_ReconcilesThenOptimisesOnline()
+        {
+            using (new Session())
+            {
+                SetupOnlineModel();
+                var messages = OptimizationJobTests.Optimize(Session.Ribbon.TestOnlineModel);
+                Assert.Equal("Optimization Complete", messages.Last());
+            }
+        }
+
+        [Fact]
+        public void Job24_ShowOnlineReport_AsksForATestFirstThenShowsTheResults()
+        {
+            using (new Session())
+            {
+                Session.Click(Session.Ribbon.ShowOnlineReport);
+                Assert.Contains("Please test online model first.", Dialogs.Shown);
+                SetupOnlineModel();
+                OptimizationJobTests.Optimize(Session.Ribbon.TestOnlineModel);
+                Session.Click(Session.Ribbon.ShowOnlineReport);
+                Assert.Equal("Online Model Results", Ui.Run(() => (string)Session.App.ActiveSheet.Name));
+            }
         }
 
         [Fact]
