@@ -84,6 +84,23 @@ namespace PriraRix.Tests
             return true;
         });
 
+        /// <summary>Picks a folder in the next folder dialog.</summary>
+        public static void Folder(string path) => Answer(form =>
+        {
+            if (!(form.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(form) is FolderBrowserDialog dialog)) return false;
+            dialog.SelectedPath = path;
+            form.DialogResult = DialogResult.OK;
+            return true;
+        });
+
+        /// <summary>Clicks the button with the given text in the next dialog that has one.</summary>
+        public static void Click(string text) => Answer(form =>
+        {
+            var button = All(form).OfType<Button>().FirstOrDefault(b => b.Text == text);
+            button?.PerformClick();
+            return button != null;
+        });
+
         /// <summary>Closes the next dialog with the given result.</summary>
         public static void Result(DialogResult result) => Answer(form => { form.DialogResult = result; return true; });
 

@@ -111,5 +111,80 @@ namespace PriraRix.Tests
                 Assert.Null(Session.Cell(Dictionary, "A3"));
             }
         }
+    
+        private static object Value(string path) => Ui.Run(() => (object)Session.Helper.Resolve(path).Value);
+
+        [Fact]
+        public void Job17_SetupOnlineProfiles_WritesProfilesAndTariffsIntoTheModel()
+        {
+            using (new Session())
+            {
+                Dialogs.Click("Setup");
+                Session.Click(Session.Ribbon.SetupOnlineProfiles);
+                Assert.Contains("Online profiles are set up.", Dialogs.Shown);
+                Assert.Equal(true, Value("Site.OptInputFlag"));
+                Assert.Equal(1, Value("Boiler1.nAvailabilities"));
+                Assert.Equal("Boiler1.Steam.A1", Value("Boiler1.AvailabilityID(1)"));
+                Assert.Equal(1.0, Value("Boiler1.AvailabilityMax(1)"));
+                Assert.Equal(2, Value("GasSupply.nTiers"));
+                Assert.Equal("Gas.T2", Value("GasSupply.TierID(2)"));
+                Assert.Equal(8.0, Value("GasSupply.TierVarCost(2)"));
+            }
+        }
+
+        [Fact]
+        public void Job25_MeasurementSettings_DialogWritesTheSettingsSheet()
+        {
+            using (new Session())
+            {
+                Dialogs.Answer(form =>
+                {
+                    if (!(form is Forms.MeasurementSettings)) return false;
+                    Dialogs.All(form).OfType<TextBox>().First(t => t.Name == "TagPrefixText").Text = "SITE_";
+                    form.DialogResult = DialogResult.OK;
+                    return true;
+                });
+                Ui.Run(() => Session.Ribbon.GrpOnlineModelSetup.PerformDialogLauncherClick());
+                Assert.Contains("SITE_", Session.Texts("Settings"));
+                Assert.Equal("SITE_", Ui.Run(() => AUActiveWorkbook.ActiveOptionsDlg.TagPrefix));
+            }
+        }
+
+        [Fact]
+        public void Job26_Export_WritesTagsAndVariablesFiles()
+        {
+            using (var session = new Session())
+            {
+                SetupOnlineModel();
+                Dialogs.Folder(session.Folder);
+                Session.Click(Session.Ribbon.Export);
+                var variables = System.IO.File.ReadAllText(System.IO.Path.Combine(session.Folder, "Variables.txt"));
+                var tags = System.IO.File.ReadAllText(System.IO.Path.Combine(session.Folder, "Tags.txt"));
+                Assert.Contains("Boiler1.FuelFlow", variables);
+                Assert.Contains("B1_FUEL.VV", tags);
+            }
+        }
+
+        [Fact]
+        public void Job27_StartOnlineProgram_RunsTheInstalledProgram()
+        {
+            var bin = System.IO.Path.GetDirectoryName(typeof(Session).Assembly.Location);
+            System.Diagnostics.Process.Start("mono", "\"" + System.IO.Path.Combine(bin, "AspenOnLine.exe") + "\" --install").WaitForExit();
+            using (new Session())
+            {
+                Assert.True(Ui.Run(() => Session.Ribbon.AspenOnLine.Enabled));
+                Session.Click(Session.Ribbon.AspenOnLine);
+                int pid = 0;
+                for (int i = 0; i < 100 && pid == 0; i++)
+                {
+                    System.Threading.Thread.Sleep(100);
+                    pid = System.IO.Directory.GetDirectories("/proc").Select(d => System.IO.Path.GetFileName(d)).Where(n => n.All(char.IsDigit))
+                        .Where(n => { try { var c = System.IO.File.ReadAllText("/proc/" + n + "/cmdline"); return c.Contains("AspenOnLine.exe") && !c.Contains("--install"); } catch (System.IO.IOException) { return false; } })
+                        .Select(int.Parse).FirstOrDefault();
+                }
+                Assert.NotEqual(0, pid);
+                System.Diagnostics.Process.GetProcessById(pid).Kill();
+            }
+        }
     }
 }

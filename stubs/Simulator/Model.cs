@@ -80,7 +80,8 @@ namespace SimulatorStandIn
                 if (!Case.Variables.TryGetValue(full, out var variable))
                 {
                     if (!full.EndsWith(")")) throw new ArgumentException("Cannot resolve " + full);
-                    variable = Case.AddVariable(full, null, "", "", "Fixed", null, null, "", "RealVariable", null);
+                    var type = items[i] is string ? "StringParameter" : items[i] is bool ? "LogicalParameter" : "RealVariable";
+                    variable = Case.AddVariable(full, null, "", "", "Fixed", null, null, "", type, null);
                 }
                 variable.SetRaw(items[i]);
             }

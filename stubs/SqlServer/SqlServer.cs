@@ -1,7 +1,8 @@
 // Stand-in for SQL Server, which cannot be had here: an ADO.NET provider whose connections are
 // SQLite databases (Mono.Data.Sqlite). It is registered in the host program's .config under the
 // invariant name "SqlServerStandIn" and turns the T-SQL forms that LINQ to SQL and the add-in send,
-// and SQLite lacks, into SQLite's: TOP (n), CONVERT(NVarChar, x), the dbo schema, NVARCHAR(MAX).
+// and SQLite lacks, into SQLite's: TOP (n), CONVERT(NVarChar, x), the dbo schema, NVARCHAR(MAX), and
+// the OUTER APPLY of a one-table TOP (1) lookup.
 using System;
 using System.Data;
 using System.Data.Common;
@@ -120,10 +121,56 @@ namespace SqlServerStandIn
             sql = Regex.Replace(sql, @"(\[dbo\]|\bdbo)\.", string.Empty, RegexOptions.IgnoreCase);
             sql = Regex.Replace(sql, @"\(\s*MAX\s*\)", string.Empty, RegexOptions.IgnoreCase);
             sql = ReplaceConvert(sql);
-            var top = Regex.Match(sql, @"^(\s*SELECT\s+(?:DISTINCT\s+)?)TOP\s*\(?\s*(\d+|@\w+)\s*\)?\s*", RegexOptions.IgnoreCase);
-            if (top.Success)
+            sql = ReplaceApply(sql);
+            return ReplaceTop(sql.TrimEnd().TrimEnd(';'));
+        }
+
+        private static readonly Regex Top = new Regex(@"(SELECT\s+(?:DISTINCT\s+)?)TOP\s*\(?\s*(\d+|@\w+)\s*\)?\s*", RegexOptions.IgnoreCase);
+
+        /// <summary>
+        /// "SELECT TOP (n) ..." becomes "SELECT ... LIMIT n", the LIMIT closing the same query
+        /// level, wherever the SELECT is nested.
+        /// </summary>
+        private static string ReplaceTop(string sql)
+        {
+            Match m;
+            while ((m = Top.Match(sql)).Success)
             {
-                sql = top.Groups[1].Value + sql.Substring(top.Length).TrimEnd().TrimEnd(';') + " LIMIT " + top.Groups[2].Value;
+                int depth = 0, i = m.Index + m.Length;
+                for (; i < sql.Length; i++)
+                {
+                    if (sql[i] == '(') depth++;
+                    else if (sql[i] == ')' && depth-- == 0) break;
+                }
+                sql = sql.Substring(0, m.Index) + m.Groups[1].Value + sql.Substring(m.Index + m.Length, i - m.Index - m.Length).TrimEnd() + " LIMIT " + m.Groups[2].Value + " " + sql.Substring(i);
+            }
+            return sql.TrimEnd();
+        }
+
+        private static readonly Regex Apply = new Regex(
+            @"(?<kind>OUTER|CROSS) APPLY \(\s*SELECT TOP \(1\) (?<columns>.*?)\s+FROM (?<table>\[\w+\]) AS (?<inner>\[t\d+\])\s+WHERE (?<condition>.*?)\s*\) AS (?<outer>\[t\d+\])",
+            RegexOptions.IgnoreCase | RegexOptions.Singleline);
+
+        /// <summary>
+        /// "OUTER APPLY (SELECT TOP (1) columns FROM table AS [a] WHERE condition) AS [b]", the way
+        /// LINQ to SQL looks up one row by key, becomes "LEFT JOIN table AS [a] ON condition"
+        /// (CROSS APPLY a JOIN), and [b]'s columns are read from [a].
+        /// </summary>
+        private static string ReplaceApply(string sql)
+        {
+            Match m;
+            while ((m = Apply.Match(sql)).Success)
+            {
+                var join = (m.Groups["kind"].Value.Equals("OUTER", StringComparison.OrdinalIgnoreCase) ? "LEFT JOIN " : "JOIN ") +
+                    m.Groups["table"].Value + " AS " + m.Groups["inner"].Value + " ON " + m.Groups["condition"].Value;
+                sql = sql.Substring(0, m.Index) + join + sql.Substring(m.Index + m.Length);
+                foreach (var column in m.Groups["columns"].Value.Split(','))
+                {
+                    var parts = Regex.Match(column.Trim(), @"^(?<expression>.+?)(\s+AS\s+(?<alias>\[\w+\]))?$", RegexOptions.IgnoreCase);
+                    var expression = parts.Groups["expression"].Value;
+                    var alias = parts.Groups["alias"].Success ? parts.Groups["alias"].Value : Regex.Match(expression, @"\[\w+\]$").Value;
+                    sql = sql.Replace(m.Groups["outer"].Value + "." + alias, expression);
+                }
             }
             return sql;
         }
