@@ -157,6 +157,9 @@ namespace PriraRix.Tests
                     application.Workbooks.Add();
                     _addIn = Host.Load(application, Path.Combine(bin, "PriraRix.dll"));
                 }
+                // Each test starts as a user would after a fresh start, whatever an earlier one left.
+                _addIn.Application.EnableEvents = true;
+                _addIn.Application.ScreenUpdating = true;
                 var book = _addIn.Application.Workbooks.Add();
                 book.Activate();
                 return book;
@@ -186,8 +189,13 @@ namespace PriraRix.Tests
         public static T InPane<T>(string name) where T : Control =>
             (T)Dialogs.All(Globals.ThisAddIn.ActiveCustomTaskPane.Control).First(c => c.Name == name);
 
-        /// <summary>Types a value into a cell as a user does: the sheet change event follows.</summary>
-        public static void Type(string sheet, string address, object value) => Ui.Run(() => App.UserEdit(Sheet(sheet).Range[address], value));
+        /// <summary>Selects a cell and types a value into it as a user does: the selection and sheet change events follow.</summary>
+        public static void Type(string sheet, string address, object value) => Ui.Run(() =>
+        {
+            var cell = Sheet(sheet).Range[address];
+            cell.Select();
+            App.UserEdit(cell, value);
+        });
 
         public static Excel.Worksheet Sheet(string name) => Ui.Run(() => (Excel.Worksheet)App.ActiveWorkbook.Worksheets[name]);
 

@@ -73,8 +73,15 @@ namespace SimulatorStandIn
         private readonly Case _case;
         internal Document(Case owner, string file) { _case = owner; FullName = file; }
         public string FullName { get; }
+        public string Name => Path.GetFileName(FullName);
+        public bool Saved => !_case.Changed;
         public Node Flowsheet => _case.Flowsheet;
-        public void SaveDocument() => _case.Log("Saved " + FullName);
+
+        public void SaveDocument()
+        {
+            _case.Save(FullName);
+            _case.Log("Saved " + FullName);
+        }
     }
 
     public class OutputLogger : Automation

@@ -80,6 +80,7 @@ namespace SimulatorStandIn
                         throw new FormatException("Unknown case line: " + line);
                 }
             }
+            Changed = false;
         }
 
         private static double? Number(string s) => string.IsNullOrWhiteSpace(s) ? (double?)null : double.Parse(s, CultureInfo.InvariantCulture);
@@ -124,6 +125,32 @@ namespace SimulatorStandIn
 
         internal void Log(string message) => Messages.Add(message);
 
+        /// <summary>Set when a value changes; cleared when the case is saved.</summary>
+        internal bool Changed;
+
+        /// <summary>
+        /// Writes the case back with each variable's current value, and the variables added since
+        /// it was read.
+        /// </summary>
+        internal void Save(string file)
+        {
+            var written = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+            var lines = File.ReadAllLines(file).Select(line =>
+            {
+                var f = line.Split('|');
+                if (f[0] != "Variable" || !Variables.TryGetValue(f[1], out var variable)) return line;
+                written.Add(f[1]);
+                f[2] = Text(variable.Stored);
+                return string.Join("|", f);
+            }).ToList();
+            lines.AddRange(Variables.Values.Where(v => !written.Contains(v.GetPath)).Select(v => string.Join("|", "Variable", v.GetPath, Text(v.Stored), v.Units, v.PhysicalQuantity, v.Spec,
+                Text(v.LowerBound), Text(v.UpperBound), v.Description, v.TypeName, v.Valid == null ? "" : string.Join(";", v.Valid))));
+            File.WriteAllLines(file, lines);
+            Changed = false;
+        }
+
+        private static string Text(object value) => value is ValueList list ? string.Join(";", Enumerable.Range(1, list.Count).Select(i => list[i])) : Convert.ToString(value, CultureInfo.InvariantCulture);
+
         internal object ConvertUnits(object value, string from, string to)
         {
             if (!(value is double d) || string.Equals(from, to, StringComparison.OrdinalIgnoreCase) || string.IsNullOrEmpty(from) || string.IsNullOrEmpty(to)) return value;
@@ -161,6 +188,7 @@ namespace SimulatorStandIn
                     return false;
                 }
                 Variables[equation.Key].Stored = result;
+                Changed = true;
             }
             return true;
         }

@@ -39,8 +39,12 @@ namespace SimulatorStandIn
 
         internal string Full(string relative) => GetPath.Length == 0 ? relative : GetPath + "." + relative;
 
+        public string BaseTypeName => TypeName;
+
+        /// <summary>A path below this object; an empty path is the object itself.</summary>
         public object Resolve(string path)
         {
+            if (string.IsNullOrWhiteSpace(path)) return this;
             var full = Full(path.Trim());
             if (Case.Variables.TryGetValue(full, out var variable)) return variable;
             if (Case.Nodes.TryGetValue(full, out var node)) return node;
@@ -186,6 +190,7 @@ namespace SimulatorStandIn
 
         internal void SetRaw(object value)
         {
+            Case.Changed = true;
             if (value is ValueProxy proxy) value = proxy.Raw;
             if (TypeName == "RealVariable" || TypeName == "RealParameter")
             {

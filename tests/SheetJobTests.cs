@@ -1,0 +1,156 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Microsoft.Office.Core;
+using PriraRix.Controls;
+using Xunit;
+
+namespace PriraRix.Tests
+{
+    public class SheetJobTests
+    {
+        [Fact]
+        public void Job28_EditProfileSheets_StoresLegendAndAreaEdits()
+        {
+            using (new Session())
+            {
+                Session.Click(Session.Ribbon.LoadOptimizationEditors);
+                Session.Type("Availability", "C4", "Boiler steam");
+                Session.Type("Availability", "D4", "Boiler house");
+                Session.Type("Availability", "A4", "Renamed");
+                var db = Ui.Run(() => Session.Databases.ProfileDataDataContext);
+                Assert.Equal("Boiler steam", Ui.Run(() => db.tblEquipmentProperties.Where(x => x.ID == "Boiler1.Steam").Select(x => x.Legend).ToList().Single()));
+                Assert.Equal(1, Ui.Run(() => db.tblAreas.Count(x => x.AreaName == "Boiler house")));
+                Assert.Equal("Boiler1", Session.Cell("Availability", "A4"));
+                Assert.Contains("Block Name change is not allowed.", Dialogs.Shown);
+            }
+        }
+
+        [Fact]
+        public void Job29_EditEnergyCostSummary_StoresTierEdits()
+        {
+            using (new Session())
+            {
+                Session.Click(Session.Ribbon.LoadOptimizationEditors);
+                Assert.Equal("Gas.T1", Session.Cell("Energy Cost Summary", "E4"));
+                Session.Type("Energy Cost Summary", "G4", 3);
+                Session.Type("Energy Cost Summary", "E4", "Gas.Base");
+                var db = Ui.Run(() => Session.Databases.TariffDataDataContext);
+                Assert.Equal(3, Ui.Run(() => db.Tiers.Where(x => x.TierID == "Gas.Base").Select(x => x.Priority).ToList().Single()));
+                Assert.Equal(0, Ui.Run(() => db.Tiers.Count(x => x.TierID == "Gas.T1")));
+            }
+        }
+
+        [Fact]
+        public void Job30_MPResults_PeriodLoadsTheFlowsheetAndUnitsConvertTheRow()
+        {
+            using (new Session())
+            {
+                Session.Click(Session.Ribbon.LoadOptimizationEditors);
+                OptimizationJobTests.Optimize(Session.Ribbon.OfflineOptimize);
+                Session.Click(Session.Ribbon.GetOptimizationResults);
+                Ui.Run(() =>
+                {
+                    Session.Sheet("MP Results").Range["A4"].Select();
+                    Session.InPane<VariableSelector>("variableSelector1").AddVariablePaths(new[] { "Site.SteamDemand" });
+                    Session.InPane<Button>("AddVariables").PerformClick();
+                });
+                Session.Type("MP Results", "E3", 2);
+                Assert.Equal(45.0, Ui.Run(() => (double)Session.Helper.Resolve("Site.SteamDemand").Value));
+                Ui.Run(() => Session.Sheet("MP Results").Range["D4"].Select());
+                Session.Type("MP Results", "D4", "kg/hr");
+                Assert.Equal(30000.0, (double)Session.Cell("MP Results", "F4"), 6);
+            }
+        }
+
+        [Fact]
+        public void Job31_TagSheets_SelectionAndTagEditsReachTheMappingPane()
+        {
+            using (new Session())
+            {
+                OnlineJobTests.MapFuelFlow();
+                Ui.Run(() => Session.Sheet("Tag Dictionary Data").Range["A2"].Select());
+                Assert.Equal("Boiler1.FuelFlow", Ui.Run(() => Session.InPane<TextBox>("VariablePath").Text));
+                Session.Type("Tag Dictionary Data", "C2", "B1_GAS");
+                Assert.Equal("B1_GAS", Ui.Run(() => Session.InPane<TextBox>("TagName").Text));
+            }
+        }
+
+        [Fact]
+        public void Job32_RenameArea_RenamesItInTheDatabaseAndBothSheets()
+        {
+            using (new Session())
+            {
+                Session.Click(Session.Ribbon.LoadOptimizationEditors);
+                Assert.Equal("Utilities", Session.Cell("Availability", "D4"));
+                Ui.Run(() =>
+                {
+                    var cell = Session.Sheet("Availability").Range["D4"];
+                    cell.Select();
+                    Session.App.RightClick(cell);
+                });
+                var popup = Ui.Run(() => (CommandBarPopup)Session.App.CommandBars["Cell"].Controls["Area"]);
+                Assert.True(Ui.Run(() => popup.Visible && popup.Controls["Rename Area"].Enabled));
+                Dialogs.Answer(form =>
+                {
+                    if (!(form is Forms.RenameArea)) return false;
+                    Dialogs.All(form).OfType<TextBox>().Single().Text = "Steam raising";
+                    Dialogs.All(form).OfType<Button>().First(b => b.Name == "_ok").PerformClick();
+                    return true;
+                });
+                Ui.Run(() => ((CommandBarButton)popup.Controls["Rename Area"]).Execute());
+                Assert.Equal("Steam raising", Session.Cell("Availability", "D4"));
+                var db = Ui.Run(() => Session.Databases.ProfileDataDataContext);
+                Assert.Equal(0, Ui.Run(() => db.tblAreas.Count(x => x.AreaName == "Utilities")));
+                Assert.Equal(1, Ui.Run(() => db.tblAreas.Count(x => x.AreaName == "Steam raising")));
+            }
+        }
+
+        [Fact]
+        public void Job33_SaveWorkbook_SavesProfilesAndOffersToSaveTheCase()
+        {
+            using (var session = new Session())
+            {
+                Session.Click(Session.Ribbon.LoadOptimizationEditors);
+                Session.Type("Demand", "K4", 50);
+                Ui.Run(() => Session.Helper.SetValue("Boiler1.FuelFlow", 11.0, null));
+                Dialogs.Result(DialogResult.Yes);
+                Ui.Run(() => session.Book.Save());
+                Assert.Contains("Do you want to save changes to Sample.auf?", Dialogs.Shown);
+                var db = Ui.Run(() => Session.Databases.ProfileDataDataContext);
+                Assert.Equal(50.0, Ui.Run(() => db.tblDemandProfileValues.Where(x => x.DemandProfileVarId == "Site.SteamDemand.D1" && x.OrderNumber == 2).Select(x => x.DemandMax).ToList().Single()));
+                Assert.Contains("Variable|Boiler1.FuelFlow|11|", File.ReadAllText(session.Case));
+            }
+        }
+
+        [Fact]
+        public void Job34_CloseWorkbook_ClosesTheCase()
+        {
+            using (var session = new Session())
+            {
+                Ui.Run(() => session.Book.Close());
+                Assert.False(Ui.Run(() => Session.Helper.IsValid));
+            }
+        }
+
+        [Fact]
+        public void Job35_PanesFollowColumnASelectionAndEachWindowKeepsItsState()
+        {
+            using (var first = new Session())
+            {
+                Session.Click(Session.Ribbon.LoadSimLinks);
+                var pane = Ui.Run(() => AUActiveWorkbook.ActiveSimulationPane);
+                Ui.Run(() => Session.Sheet("Simulation Links").Range["C5"].Select());
+                Assert.False(Ui.Run(() => pane.Visible));
+                Ui.Run(() => Session.Sheet("Simulation Links").Range["A5"].Select());
+                Assert.True(Ui.Run(() => pane.Visible));
+                using (new Session(openCase: false))
+                {
+                    Assert.False(Ui.Run(() => Session.Ribbon.CloseCase.Enabled));
+                    Ui.Run(() => first.Book.Activate());
+                    Assert.True(Ui.Run(() => Session.Ribbon.CloseCase.Enabled && Session.Helper.IsValid));
+                }
+            }
+        }
+    }
+}
