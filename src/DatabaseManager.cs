@@ -149,19 +149,14 @@ namespace PriraRix
 
         /// <summary>
         /// Tells the optimiser which period a multi-run optimises next (special setting PeriodToRun).
+        /// The table has no key, so its row is written by command rather than tracked.
         /// </summary>
         public void SetPeriodToRun(int period)
         {
-            var row = InterfaceDataContext.SpecialSettings.Where(s => s.Param == "PeriodToRun").ToList().FirstOrDefault();
-            if (row == null)
+            if (InterfaceDataContext.ExecuteCommand("UPDATE SpecialSettings SET Value = {0} WHERE Param = {1}", period, "PeriodToRun") == 0)
             {
-                InterfaceDataContext.SpecialSettings.InsertOnSubmit(new LinqToSQL.Interface.SpecialSetting { Param = "PeriodToRun", Value = period });
+                InterfaceDataContext.ExecuteCommand("INSERT INTO SpecialSettings (Param, Value) VALUES ({0}, {1})", "PeriodToRun", period);
             }
-            else
-            {
-                row.Value = period;
-            }
-            InterfaceDataContext.SubmitChanges();
         }
 
         /// <summary>
