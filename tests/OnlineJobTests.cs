@@ -36,13 +36,41 @@ namespace PriraRix.Tests
             Session.Click(Session.Ribbon.SetupOnlineModel);
         }
 
-        [Fact]
-        public void Job19_ImportFromTagDictionary_BuildsAllTagsAndVariables()
+        /// <summary>Writes a one-sheet .xlsx workbook whose cells hold the given rows as text.</summary>
+        private static void WriteWorkbook(string path, string sheet, params string[][] rows)
         {
-            using (new Session())
+            string Column(int i) => ((char)('A' + i)).ToString();
+            var data = string.Concat(rows.Select((row, r) => $"<row r=\"{r + 1}\">" + string.Concat(row.Select((v, c) =>
+                $"<c r=\"{Column(c)}{r + 1}\" t=\"inlineStr\"><is><t>{System.Security.SecurityElement.Escape(v)}</t></is></c>")) + "</row>"));
+            var parts = new System.Collections.Generic.Dictionary<string, string>
             {
-                MapFuelFlow();
+                ["[Content_Types].xml"] = "<?xml version=\"1.0\"?><Types xmlns=\"http://schemas.openxmlformats.org/package/2006/content-types\"><Default Extension=\"rels\" ContentType=\"application/vnd.openxmlformats-package.relationships+xml\"/><Default Extension=\"xml\" ContentType=\"application/xml\"/><Override PartName=\"/xl/workbook.xml\" ContentType=\"application/vnd.openxmlformats-officedocument.spreadsheetml.sheet.main+xml\"/><Override PartName=\"/xl/worksheets/sheet1.xml\" ContentType=\"application/vnd.openxmlformats-officedocument.spreadsheetml.worksheet+xml\"/></Types>",
+                ["_rels/.rels"] = "<?xml version=\"1.0\"?><Relationships xmlns=\"http://schemas.openxmlformats.org/package/2006/relationships\"><Relationship Id=\"rId1\" Type=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships/officeDocument\" Target=\"xl/workbook.xml\"/></Relationships>",
+                ["xl/workbook.xml"] = $"<?xml version=\"1.0\"?><workbook xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\" xmlns:r=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships\"><sheets><sheet name=\"{sheet}\" sheetId=\"1\" r:id=\"rId1\"/></sheets></workbook>",
+                ["xl/_rels/workbook.xml.rels"] = "<?xml version=\"1.0\"?><Relationships xmlns=\"http://schemas.openxmlformats.org/package/2006/relationships\"><Relationship Id=\"rId1\" Type=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships/worksheet\" Target=\"worksheets/sheet1.xml\"/></Relationships>",
+                ["xl/worksheets/sheet1.xml"] = $"<?xml version=\"1.0\"?><worksheet xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\"><sheetData>{data}</sheetData></worksheet>",
+            };
+            using (var zip = new System.IO.Compression.ZipArchive(System.IO.File.Create(path), System.IO.Compression.ZipArchiveMode.Create))
+            {
+                foreach (var part in parts)
+                {
+                    using (var writer = new System.IO.StreamWriter(zip.CreateEntry(part.Key).Open())) writer.Write(part.Value);
+                }
+            }
+        }
+
+        [Fact]
+        public void Job19_ImportFromTagDictionary_ImportsAChosenWorkbookAndBuildsAllTagsAndVariables()
+        {
+            using (var session = new Session())
+            {
+                var book = System.IO.Path.Combine(session.Folder, "Dictionary.xlsx");
+                WriteWorkbook(book, Dictionary,
+                    Ui.Run(() => Session.Sheets.TagDictionarySheet.GetVectorHeaders<TagDictionaryDataModel>()),
+                    new[] { "Boiler1.FuelFlow", "Boiler fuel flow", "B1_FUEL", "tonne/hr", "B1_FUEL.PV", "B1_FUEL.AV", "B1_FUEL.VV", "[B1_FUEL.AV]", "", "", "B1_FUEL.RV", "1" });
+                Dialogs.File(book);
                 Session.Click(Session.Ribbon.ImportTagDictionary);
+                Assert.Equal("Boiler1.FuelFlow", Session.Cell(Dictionary, "A2"));
                 Assert.Equal("All Tags and Variables", Ui.Run(() => (string)Session.App.ActiveSheet.Name));
                 Assert.Contains(Session.Texts("All Tags and Variables"), t => t.StartsWith("B1_FUEL"));
             }

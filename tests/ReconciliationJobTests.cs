@@ -42,9 +42,15 @@ namespace PriraRix.Tests
             using (new Session())
             {
                 LoadVariables();
+                Session.Type(Recon, "F3", 11);
+                Session.Type(Recon, "G3", 2);
                 Ui.Run(() => Session.Helper.SetValue("Boiler1.FuelFlow", 12.5, null));
                 Session.Click(Session.Ribbon.RefreshReconciliation);
+                Assert.Equal("Boiler fuel flow", Session.Cell(Recon, "C3"));
                 Assert.Equal(12.5, Session.Cell(Recon, "D3"));
+                Assert.Equal(11.0, Session.Cell(Recon, "F3"));
+                Assert.Equal(2.0, Session.Cell(Recon, "G3"));
+                Assert.Equal(0.0, Session.Cell(Recon, "J3"));
                 Assert.Equal("tonne/hr", Session.Cell(Recon, "E3"));
                 Assert.Equal("Fixed", Session.Cell(Recon, "I3"));
                 Assert.Equal(50.0, Session.Cell(Recon, "K3"));
