@@ -214,5 +214,25 @@ namespace PriraRix.Tests
                 System.Diagnostics.Process.GetProcessById(pid).Kill();
             }
         }
+    
+        [Fact]
+        public void MappingPane_AutoSelectMapsEachBlockFromTheTemplate()
+        {
+            using (new Session())
+            {
+                Session.Click(Session.Ribbon.LoadTagDictionary);
+                Ui.Run(() =>
+                {
+                    Session.InPane<Button>("AutoSelectVars").PerformClick();
+                    Session.InPane<Button>("AddVariables").PerformClick();
+                });
+                var rows = Ui.Run(() => Session.Sheets.TagDictionarySheet.ToList<TagDictionaryDataModel>());
+                Assert.Equal("Boiler1_FUEL", rows.Single(r => r.VariablePath == "Boiler1.FuelFlow").Tag);
+                Assert.Equal("Boiler1_STAT", rows.Single(r => r.VariablePath == "Boiler1.OperationalStatus").Tag);
+                Assert.Equal("Feed_Pump_SW", rows.Single(r => r.VariablePath == "Drives.Shaftwork(1)").Tag);
+                Assert.Equal("Feed_Pump shaft work", rows.Single(r => r.VariablePath == "Drives.Shaftwork(1)").Description);
+                Assert.Equal(5, rows.Count);
+            }
+        }
     }
 }

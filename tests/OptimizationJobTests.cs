@@ -104,5 +104,26 @@ namespace PriraRix.Tests
                 Assert.Equal("Optimization Summary", Ui.Run(() => (string)Session.App.ActiveSheet.Name));
             }
         }
+    
+        [Fact]
+        public void ContractPane_FollowsTheSheetAndStoresTierEdits()
+        {
+            using (new Session())
+            {
+                Session.Click(Session.Ribbon.LoadOptimizationEditors);
+                Ui.Run(() => Session.Sheet("Energy Cost Summary").Range["A4"].Select());
+                Assert.Equal("Contract Definition", Ui.Run(() => Globals.ThisAddIn.ActiveCustomTaskPane.Title));
+                Assert.Equal("Gas", Ui.Run(() => Session.InPane<ComboBox>("Contracts").SelectedItem));
+                Ui.Run(() =>
+                {
+                    var tiers = Session.InPane<DataGridView>("Tiers");
+                    Assert.Equal(2, tiers.Rows.Count);
+                    tiers.Rows[0].Cells["VariableCost"].Value = 7.0;
+                    Session.InPane<Button>("Apply").PerformClick();
+                });
+                var db = Ui.Run(() => Session.Databases.TariffDataDataContext);
+                Assert.Equal(7.0, Ui.Run(() => db.Tiers.Where(x => x.TierID == "Gas.T1").Select(x => x.VariableCost).ToList().Single()));
+            }
+        }
     }
 }

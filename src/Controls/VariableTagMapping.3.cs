@@ -118,7 +118,8 @@ namespace PriraRix.Controls
                     var mapping = new VariableMapping(path);
                     var name = GetBlockName(mapping, blk, path);
                     var prefix = GetTagPrefix(auVar, blk);
-                    mapping.Tag = string.IsNullOrWhiteSpace(template.Tag) ? name + "_" + mapping.VariableName : name + "_" + template.Tag.Trim();
+                    // A blank template tag keeps the mapping's own (a status variable's _STAT tag).
+                    mapping.Tag = !string.IsNullOrWhiteSpace(template.Tag) ? name + "_" + template.Tag.Trim() : mapping.Tag ?? name + "_" + mapping.VariableName;
                     mapping.Description = string.IsNullOrWhiteSpace(prefix) ? template.TagDescription : prefix + " " + template.TagDescription;
                     mapping.IsDCSTagAdded = template.DCS;
                     mapping.IsAVTagAdded = template.Averaged;
