@@ -234,5 +234,24 @@ namespace PriraRix.Tests
                 Assert.Equal(5, rows.Count);
             }
         }
+    
+        [Fact]
+        public void MappingPane_LoadsExistingRowsAndFlagsUnitsItCannotOffer()
+        {
+            using (var session = new Session())
+            {
+                var book = System.IO.Path.Combine(session.Folder, "Dictionary.xlsx");
+                WriteWorkbook(book, Dictionary,
+                    Ui.Run(() => Session.Sheets.TagDictionarySheet.GetVectorHeaders<TagDictionaryDataModel>()),
+                    new[] { "Boiler1.FuelFlow", "Boiler fuel flow", "B1_FUEL", "tonne/hr" },
+                    new[] { "Boiler1.SteamFlow", "Boiler steam flow", "B1_STEAM", "furlong/hr" });
+                Dialogs.File(book);
+                Session.Click(Session.Ribbon.ImportTagDictionary);
+                Session.Click(Session.Ribbon.LoadTagDictionary);
+                Assert.Equal(new[] { "Boiler1.FuelFlow", "Boiler1.SteamFlow" }, Ui.Run(() => Session.InPane<VariableSelector>("variableSelector1").SelectedVariablePaths.OrderBy(p => p).ToArray()));
+                Assert.Equal("tonne/hr", Session.Cell(Dictionary, "D2"));
+                Assert.Equal("Update this field.", Session.Cell(Dictionary, "D3"));
+            }
+        }
     }
 }
