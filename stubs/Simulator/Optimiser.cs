@@ -162,20 +162,20 @@ namespace SimulatorStandIn
             var tariff = _optimiser.GetTariffDB();
             var run = Optimiser.Query(_optimiser.GetInterfaceDB(), "SELECT Value FROM SpecialSettings WHERE Param = @p0", "PeriodToRun");
             var only = run.Rows.Count > 0 && run.Rows[0][0] != DBNull.Value ? Convert.ToInt32(run.Rows[0][0]) : 0;
-            var demand = Optimiser.Query(profile, "SELECT m.ID, e.EquipmentID, e.PortName, v.OrderNumber, v.DemandMax FROM tblDemandVarMaps m JOIN tblEquipmentProperties e ON e.ID = m.EquipmentPropId JOIN tblDemandProfileValues v ON v.DemandProfileVarId = m.ID");
+            var demand = Optimiser.Query(profile, "SELECT m.ID, e.EquipmentID, e.PortName, e.UnitsId, v.OrderNumber, v.DemandMax FROM tblDemandVarMaps m JOIN tblEquipmentProperties e ON e.ID = m.EquipmentPropId JOIN tblDemandProfileValues v ON v.DemandProfileVarId = m.ID");
             var availability = Optimiser.Query(profile, "SELECT m.ID, e.EquipmentID, e.PortName, v.OrderNumber, v.AvailabilityMax FROM tblAvailVarMaps m JOIN tblEquipmentProperties e ON e.ID = m.EquipmentPropId JOIN tblAvailabilityProfileValues v ON v.AvailabilityVarId = m.ID");
-            var contracts = Optimiser.Query(tariff, "SELECT UtilityRef, BlockName, PortName FROM tblContracts");
+            var contracts = Optimiser.Query(tariff, "SELECT UtilityRef, BlockName, PortName, ContractType FROM tblContracts");
             var tiers = Optimiser.Query(tariff, "SELECT TierID, UtilityRef, VariableCost, FixedCost, MaxRate, Priority FROM Tiers");
             var lengths = Optimiser.Query(_optimiser.GetDemandDB(), "SELECT PeriodNo, PeriodLength FROM Period");
             var prices = new Dictionary<int, double>();
             for (int period = 1; period <= _periods; period++)
             {
                 if (only > 0 && period != only) continue;
-                double load = 0, cost = 0;
+                double power = 0, load = 0, cost = 0;
                 foreach (DataRow row in demand.Rows.Cast<DataRow>().Where(r => Convert.ToInt32(r["OrderNumber"]) == period))
                 {
                     var flow = row["DemandMax"] == DBNull.Value ? 0 : Convert.ToDouble(row["DemandMax"]);
-                    load += flow;
+                    if (row["UnitsId"].ToString() == "MW(e)") power += flow; else load += flow;
                     _results.Add(new object[] { period, row["EquipmentID"], row["PortName"], row["PortName"], flow, "Demand" });
                 }
                 foreach (DataRow row in availability.Rows.Cast<DataRow>().Where(r => Convert.ToInt32(r["OrderNumber"]) == period))
@@ -185,7 +185,7 @@ namespace SimulatorStandIn
                 }
                 foreach (DataRow contract in contracts.Rows)
                 {
-                    var remaining = load;
+                    var remaining = contract["ContractType"].ToString() == "Elec" ? power : load;
                     double marginal = 0;
                     foreach (var tier in tiers.Rows.Cast<DataRow>().Where(t => t["UtilityRef"].ToString() == contract["UtilityRef"].ToString())
                         .OrderBy(t => t["Priority"] == DBNull.Value ? int.MaxValue : Convert.ToInt32(t["Priority"])))
@@ -205,7 +205,7 @@ namespace SimulatorStandIn
                 {
                     _marginal.Add(new object[] { period, port[1], port[2], port[1] + "." + port[2], prices.TryGetValue(period, out var price) ? price * (hours is double h ? h : 1) : 0 });
                 }
-                Case.Log($"Period {period}: load {load}, cost {cost}");
+                Case.Log($"Period {period}: steam {load}, power {power}, cost {cost}");
             }
             _solved = true;
             Case.Log("Optimal solution found");

@@ -1,5 +1,5 @@
--- Sample profile data: the domains the profile panes look up, two areas, a demand profile for the
--- site's steam and an availability profile for the boiler's steam, over three periods.
+-- Sample profile data: the domains the profile panes look up, two areas, demand profiles for the
+-- site's steam and power and availability profiles for the boiler and the turbine, over three periods.
 INSERT INTO [dbo].[tblDomain] ([ID], [DomainDefId], [Name], [Description]) VALUES ('1', 12, 'Availability', 'Availability profile');
 INSERT INTO [dbo].[tblDomain] ([ID], [DomainDefId], [Name], [Description]) VALUES ('2', 12, 'Demand', 'Demand profile');
 INSERT INTO [dbo].[tblDomain] ([ID], [DomainDefId], [Name], [Description]) VALUES ('10', 10, 'Flow', 'Flow');
@@ -9,6 +9,10 @@ INSERT INTO [dbo].[tblAreas] ([ID], [AreaName], [AreaDescription]) VALUES ('1', 
 INSERT INTO [dbo].[tblAreas] ([ID], [AreaName], [AreaDescription]) VALUES ('2', 'Process', 'Site users');
 INSERT INTO [dbo].[tblEquipmentProperties] ([ID], [EquipmentID], [PortName], [ProfileType], [OptTypeId], [DefaultValueMin], [DefaultValueMax], [Legend], [ValueTypeId], [UnitsId], [AreaName]) VALUES ('Site.SteamDemand', 'Site', 'SteamDemand', 2, 11, 0, 100, 'Site Steam Demand', 20, 'tonnes/hr', 2);
 INSERT INTO [dbo].[tblEquipmentProperties] ([ID], [EquipmentID], [PortName], [ProfileType], [OptTypeId], [DefaultValueMin], [DefaultValueMax], [Legend], [ValueTypeId], [UnitsId], [AreaName]) VALUES ('Boiler1.Steam', 'Boiler1', 'Steam', 1, 10, 0, 200, 'Boiler1 Steam', 20, 'tonnes/hr', 1);
+INSERT INTO [dbo].[tblEquipmentProperties] ([ID], [EquipmentID], [PortName], [ProfileType], [OptTypeId], [DefaultValueMin], [DefaultValueMax], [Legend], [ValueTypeId], [UnitsId], [AreaName]) VALUES ('Site.PowerDemand', 'Site', 'PowerDemand', 2, 11, 0, 50, 'Site Power Demand', 20, 'MW(e)', 2);
+INSERT INTO [dbo].[tblEquipmentProperties] ([ID], [EquipmentID], [PortName], [ProfileType], [OptTypeId], [DefaultValueMin], [DefaultValueMax], [Legend], [ValueTypeId], [UnitsId], [AreaName]) VALUES ('Turbines.Turbine1.Power', 'Turbines.Turbine1', 'Power', 1, 10, 0, 20, 'Turbine1 Power', 20, 'MW(e)', 1);
+INSERT INTO [dbo].[tblDemandVarMaps] ([ID], [DemandProfileId], [EquipmentPropId], [SortOrder]) VALUES ('Site.PowerDemand.D1', 'D1', 'Site.PowerDemand', 2);
+INSERT INTO [dbo].[tblAvailVarMaps] ([ID], [AvailabilityProfileId], [EquipmentPropId], [SortOrder]) VALUES ('Turbines.Turbine1.Power.A1', 'A1', 'Turbines.Turbine1.Power', 2);
 INSERT INTO [dbo].[tblDemandVarMaps] ([ID], [DemandProfileId], [EquipmentPropId], [SortOrder]) VALUES ('Site.SteamDemand.D1', 'D1', 'Site.SteamDemand', 1);
 INSERT INTO [dbo].[tblAvailVarMaps] ([ID], [AvailabilityProfileId], [EquipmentPropId], [SortOrder]) VALUES ('Boiler1.Steam.A1', 'A1', 'Boiler1.Steam', 1);
 INSERT INTO [dbo].[tblDemandProfileValues] ([DemandProfileVarId], [OrderNumber], [DemandMin], [DemandMax]) VALUES ('Site.SteamDemand.D1', 1, 30, 30);
@@ -20,3 +24,9 @@ INSERT INTO [dbo].[tblAvailabilityProfileValues] ([AvailabilityVarId], [OrderNum
 INSERT INTO [dbo].[tblPeriods] ([ID], [Description], [TsBegin], [TsEnd], [DomainId], [PeriodSet], [OrderNumber]) VALUES ('P1', 'Night', '2026-01-01 00:00:00', '2026-01-01 08:00:00', '1', '1', 1);
 INSERT INTO [dbo].[tblPeriods] ([ID], [Description], [TsBegin], [TsEnd], [DomainId], [PeriodSet], [OrderNumber]) VALUES ('P2', 'Day', '2026-01-01 08:00:00', '2026-01-01 20:00:00', '1', '1', 2);
 INSERT INTO [dbo].[tblPeriods] ([ID], [Description], [TsBegin], [TsEnd], [DomainId], [PeriodSet], [OrderNumber]) VALUES ('P3', 'Evening', '2026-01-01 20:00:00', '2026-01-02 00:00:00', '1', '1', 3);
+INSERT INTO [dbo].[tblDemandProfileValues] ([DemandProfileVarId], [OrderNumber], [DemandMin], [DemandMax]) VALUES ('Site.PowerDemand.D1', 1, 4, 4);
+INSERT INTO [dbo].[tblDemandProfileValues] ([DemandProfileVarId], [OrderNumber], [DemandMin], [DemandMax]) VALUES ('Site.PowerDemand.D1', 2, 8, 8);
+INSERT INTO [dbo].[tblDemandProfileValues] ([DemandProfileVarId], [OrderNumber], [DemandMin], [DemandMax]) VALUES ('Site.PowerDemand.D1', 3, 6, 6);
+INSERT INTO [dbo].[tblAvailabilityProfileValues] ([AvailabilityVarId], [OrderNumber], [AvailabilityMin], [AvailabilityMax]) VALUES ('Turbines.Turbine1.Power.A1', 1, 1, 1);
+INSERT INTO [dbo].[tblAvailabilityProfileValues] ([AvailabilityVarId], [OrderNumber], [AvailabilityMin], [AvailabilityMax]) VALUES ('Turbines.Turbine1.Power.A1', 2, 1, 1);
+INSERT INTO [dbo].[tblAvailabilityProfileValues] ([AvailabilityVarId], [OrderNumber], [AvailabilityMin], [AvailabilityMax]) VALUES ('Turbines.Turbine1.Power.A1', 3, 0, 1);
