@@ -67,6 +67,7 @@ namespace PriraRix.Controls
             // AddVariables
             // 
             this.AddVariables.Anchor = System.Windows.Forms.AnchorStyles.Right;
+            this.AddVariables.AutoSize = true;
             this.AddVariables.Name = "AddVariables";
             this.AddVariables.Size = new System.Drawing.Size(120, 30);
             this.AddVariables.TabIndex = 2;
