@@ -125,5 +125,28 @@ namespace PriraRix.Tests
                 Assert.Equal(7.0, Ui.Run(() => db.Tiers.Where(x => x.TierID == "Gas.T1").Select(x => x.VariableCost).ToList().Single()));
             }
         }
+    
+        [Fact]
+        public void ProfilePane_AddsAndRemovesProfilesInTheDatabaseAndTheSheet()
+        {
+            using (new Session())
+            {
+                Session.Click(Session.Ribbon.LoadOptimizationEditors);
+                Ui.Run(() =>
+                {
+                    Session.Sheet("Availability").Range["A4"].Select();
+                    var selector = Session.InPane<VariableSelector>("variableSelector1");
+                    selector.AddVariablePaths(new[] { "GasSupply.Fuel" });
+                    Session.InPane<Button>("Apply").PerformClick();
+                    selector.RemoveVariables(new[] { "Boiler1.Steam" });
+                    Session.InPane<Button>("Apply").PerformClick();
+                });
+                var db = Ui.Run(() => Session.Databases.ProfileDataDataContext);
+                Assert.Equal(new[] { "GasSupply.Fuel", "Turbines.Turbine1.Power" }, Ui.Run(() => db.tblAvailVarMaps.Select(x => x.EquipmentPropId).ToList().OrderBy(x => x).ToArray()));
+                Assert.Equal("Gas Fuel", Ui.Run(() => db.tblEquipmentProperties.Where(x => x.ID == "GasSupply.Fuel").Select(x => x.Legend).ToList().Single()));
+                Assert.Contains("GasSupply", Session.Texts("Availability"));
+                Assert.DoesNotContain("Boiler1", Session.Texts("Availability"));
+            }
+        }
     }
 }
