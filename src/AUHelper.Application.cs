@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using Microsoft.VisualBasic;
 
@@ -30,8 +29,8 @@ namespace PriraRix
         public string Path { get; private set; }
 
         /// <summary>
-        /// "Flowsheet" followed by the path of every block, sub-blocks included; read once per
-        /// case until Refresh.
+        /// "Flowsheet" followed by the blocks and streams GetBlockNames lists; read once per case
+        /// until Refresh.
         /// </summary>
         public string[] Blocks
         {
@@ -39,20 +38,9 @@ namespace PriraRix
             {
                 if (_blocks == null && IsValid)
                 {
-                    var paths = new List<string> { "Flowsheet" };
-                    AddBlocks(AMApp.Simulation.Flowsheet, paths);
-                    _blocks = paths.ToArray();
+                    _blocks = new[] { "Flowsheet" }.Concat(GetBlockNames()).ToArray();
                 }
                 return _blocks ?? new string[0];
-            }
-        }
-
-        private static void AddBlocks(dynamic parent, List<string> paths)
-        {
-            foreach (dynamic block in parent.Blocks)
-            {
-                paths.Add((string)block.GetPath());
-                AddBlocks(block, paths);
             }
         }
 

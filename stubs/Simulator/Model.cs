@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Dynamic;
 using System.Globalization;
 using System.Linq;
-using System.Linq.Expressions;
 using System.Text.RegularExpressions;
 
 namespace SimulatorStandIn
@@ -143,7 +142,6 @@ namespace SimulatorStandIn
         internal double? LowerBound, UpperBound;
         private static double? ToBound(object value)
         {
-            if (value is ValueProxy proxy) value = proxy.Raw;
             return value == null ? (double?)null : Convert.ToDouble(value, CultureInfo.InvariantCulture);
         }
         public string Description { get; internal set; }
@@ -191,7 +189,6 @@ namespace SimulatorStandIn
         internal void SetRaw(object value)
         {
             Case.Changed = true;
-            if (value is ValueProxy proxy) value = proxy.Raw;
             if (TypeName == "RealVariable" || TypeName == "RealParameter")
             {
                 Stored = value == null || (value is string s && s.Length == 0) ? null : (object)Convert.ToDouble(value, CultureInfo.InvariantCulture);
@@ -245,10 +242,10 @@ namespace SimulatorStandIn
     }
 
     /// <summary>
-    /// A variable's Value, Lower or Upper: converts to the plain value, and [units] reads or
-    /// writes it in other units ("CurrentUnits" being its own).
+    /// A variable's Value, Lower or Upper read as Value[units]: reads or writes it in those units
+    /// ("CurrentUnits" being its own).
     /// </summary>
-    public class ValueProxy : DynamicObject, IConvertible
+    public class ValueProxy : DynamicObject
     {
         private readonly Variable _variable;
         private readonly Func<object> _get;
@@ -271,7 +268,6 @@ namespace SimulatorStandIn
 
         public override bool TrySetIndex(SetIndexBinder binder, object[] indexes, object value)
         {
-            if (value is ValueProxy proxy) value = proxy.Raw;
             _set(_variable.Case.ConvertUnits(value, Units(indexes), _variable.Units));
             return true;
         }
@@ -281,44 +277,5 @@ namespace SimulatorStandIn
             var units = indexes.Length > 0 ? indexes[0] as string : null;
             return string.IsNullOrEmpty(units) || units.Equals("CurrentUnits", StringComparison.OrdinalIgnoreCase) ? _variable.Units : units;
         }
-
-        public override bool TryConvert(ConvertBinder binder, out object result)
-        {
-            result = Automation.Coerce(Raw, binder.Type);
-            return true;
-        }
-
-        public override bool TryBinaryOperation(BinaryOperationBinder binder, object arg, out object result)
-        {
-            var left = Expression.Constant(Raw, Raw?.GetType() ?? typeof(object));
-            var other = arg is ValueProxy p ? p.Raw : arg;
-            if (Raw is double && other != null && !(other is string)) other = Convert.ToDouble(other, CultureInfo.InvariantCulture);
-            var right = Expression.Constant(other, other?.GetType() ?? typeof(object));
-            result = Expression.Lambda<Func<object>>(Expression.Convert(Expression.MakeBinary(binder.Operation, left, right), typeof(object))).Compile()();
-            return true;
-        }
-
-        public override string ToString() => Convert.ToString(Raw, CultureInfo.CurrentCulture) ?? string.Empty;
-        public override bool Equals(object obj) => Equals(Raw, obj is ValueProxy p ? p.Raw : obj);
-        public override int GetHashCode() => Raw?.GetHashCode() ?? 0;
-
-        private IConvertible C => (Raw as IConvertible) ?? string.Empty;
-        public TypeCode GetTypeCode() => Raw == null ? TypeCode.Empty : C.GetTypeCode();
-        public bool ToBoolean(IFormatProvider provider) => C.ToBoolean(provider);
-        public byte ToByte(IFormatProvider provider) => C.ToByte(provider);
-        public char ToChar(IFormatProvider provider) => C.ToChar(provider);
-        public DateTime ToDateTime(IFormatProvider provider) => C.ToDateTime(provider);
-        public decimal ToDecimal(IFormatProvider provider) => C.ToDecimal(provider);
-        public double ToDouble(IFormatProvider provider) => C.ToDouble(provider);
-        public short ToInt16(IFormatProvider provider) => C.ToInt16(provider);
-        public int ToInt32(IFormatProvider provider) => C.ToInt32(provider);
-        public long ToInt64(IFormatProvider provider) => C.ToInt64(provider);
-        public sbyte ToSByte(IFormatProvider provider) => C.ToSByte(provider);
-        public float ToSingle(IFormatProvider provider) => C.ToSingle(provider);
-        public string ToString(IFormatProvider provider) => C.ToString(provider);
-        public object ToType(Type conversionType, IFormatProvider provider) => C.ToType(conversionType, provider);
-        public ushort ToUInt16(IFormatProvider provider) => C.ToUInt16(provider);
-        public uint ToUInt32(IFormatProvider provider) => C.ToUInt32(provider);
-        public ulong ToUInt64(IFormatProvider provider) => C.ToUInt64(provider);
     }
 }
