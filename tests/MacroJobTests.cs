@@ -49,6 +49,8 @@ namespace PriraRix.Tests
                 Assert.Equal("MultiRun", Ui.Run(() => db.OptFlags.Where(x => x.FlagNumber == "10").Select(x => x.FlagID).ToList().Single()));
                 Assert.Equal(2.0, Ui.Run(() => db.SpecialSettings.Where(x => x.Param == "PeriodToRun").Select(x => x.Value).ToList().Single()));
                 Assert.Equal(3, Ui.Run(() => Session.Macro.GetNumPeriods()));
+                Ui.Run(() => Session.Macro.RunOptimisation(1, 3));
+                Assert.Equal(3, Ui.Run(() => db.OptResults.Count(r => r.PortName == "SteamDemand")));
                 string profile = null, tariff = null, demand = null, face = null;
                 Ui.Run(() => Session.Macro.GetDatabaseLocation(out profile, out tariff, out demand, out face));
                 Assert.EndsWith(System.IO.Path.Combine(session.Folder, "tariff.db"), tariff);
@@ -74,13 +76,13 @@ namespace PriraRix.Tests
             {
                 Session.Click(Session.Ribbon.LoadOptimizationEditors);
                 Session.Type("Demand", "K4", 52);
-                Session.Type("Energy Cost Summary", "L4", 6);
+                Session.Type("Energy Cost Summary", "R4", 6);
                 Ui.Run(() => Session.Macro.SaveProfilesInDatabase());
                 Ui.Run(() => Session.Macro.SaveTariffInDatabase());
                 var profiles = Ui.Run(() => Session.Databases.ProfileDataDataContext);
                 Assert.Equal(52.0, Ui.Run(() => profiles.tblDemandProfileValues.Where(x => x.DemandProfileVarId == "Site.SteamDemand.D1" && x.OrderNumber == 2).Select(x => x.DemandMax).ToList().Single()));
                 var tariff = Ui.Run(() => Session.Databases.TariffDataDataContext);
-                Assert.Equal(6.0, Ui.Run(() => tariff.ProfileValues.Where(x => x.TierID == "Gas.T1" && x.PeriodID == "1").Select(x => x.VariableCost).ToList().Single()));
+                Assert.Equal(6.0, Ui.Run(() => tariff.Tiers.Where(x => x.TierID == "Gas.T1").Select(x => x.VariableCost).ToList().Single()));
             }
         }
     }

@@ -114,6 +114,37 @@ namespace PriraRix.Tests
         }
 
         [Fact]
+        public void Job23_TestOnlineModel_TakesTagsOnTheOnlineProfileVariables()
+        {
+            using (new Session())
+            {
+                Dialogs.Click("Setup");
+                Session.Click(Session.Ribbon.SetupOnlineProfiles);
+                Session.Click(Session.Ribbon.LoadTagDictionary);
+                Ui.Run(() =>
+                {
+                    foreach (var path in new[] { "Boiler1.AvailabilityMax(1)", "Grid.TierMax(1)" })
+                    {
+                        Session.InPane<VariableSelector>("variableSelector1").AddVariablePaths(new[] { path });
+                        Session.InPane<TextBox>("TagName").Text = path.Split('.')[0].ToUpperInvariant() + "_MAX";
+                        Session.InPane<TextBox>("SWTFactor").Text = "1";
+                    }
+                    Session.InPane<Button>("AddVariables").PerformClick();
+                });
+                Assert.Equal("MW", Session.Cell(Dictionary, "D3"));
+                Session.Click(Session.Ribbon.ImportTagDictionary);
+                Session.Click(Session.Ribbon.LoadPlantData);
+                foreach (var row in new[] { "3", "4" })
+                {
+                    Session.Type("Plant Data", "D" + row, 1);
+                    Session.Type("Plant Data", "E" + row, "Good");
+                }
+                Session.Click(Session.Ribbon.SetupOnlineModel);
+                Assert.Equal("Optimization Complete", OptimizationJobTests.Optimize(Session.Ribbon.TestOnlineModel).Last());
+            }
+        }
+
+        [Fact]
         public void Job24_ShowOnlineReport_AsksForATestFirstThenShowsTheResults()
         {
             using (new Session())

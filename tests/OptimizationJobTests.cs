@@ -40,6 +40,10 @@ namespace PriraRix.Tests
                 Assert.Equal(4, Ui.Run(() => Session.Databases.GetNumPeriods()));
                 Assert.Equal(6.0, Ui.Run(() => Session.Databases.GetPeriodLength(4)));
                 Assert.Equal(4, Ui.Run(() => Session.Databases.ProfileDataDataContext.tblPeriods.Count()));
+                Session.Click(Session.Ribbon.LoadOptimizationEditors);
+                Assert.Equal("Period 4", Session.Cell("Availability", "R2"));
+                Assert.Equal(200.0, Session.Cell("Availability", "S4"));
+                Assert.Equal(5.0, Session.Cell("Energy Cost Summary", "U4"));
             }
         }
 
@@ -64,8 +68,13 @@ namespace PriraRix.Tests
             using (new Session())
             {
                 Session.Click(Session.Ribbon.LoadOptimizationEditors);
+                Session.Type("Energy Cost Summary", "J6", 3);
+                Session.Type("Demand", "E5", "kW");
+                Session.Type("Demand", "G5", 4500);
                 var messages = Optimize(Session.Ribbon.OfflineOptimize);
                 Assert.Contains("Optimal solution found", messages);
+                var tier2 = Ui.Run(() => Session.Databases.InterfaceDataContext.OptResults.Where(r => r.TimePeriod == 1 && r.PortName == "Elec.T2").Select(r => r.Flow).ToList().Single());
+                Assert.Equal(1.5, tier2.Value, 6);
                 Assert.Equal("Optimization Complete", messages.Last());
                 Assert.Equal(45.0, Ui.Run(() => Session.Databases.InterfaceDataContext.OptResults.Where(r => r.TimePeriod == 2 && r.PortName == "SteamDemand").Select(r => r.Flow).ToList().Single()));
             }
@@ -102,6 +111,7 @@ namespace PriraRix.Tests
                 Optimize(Session.Ribbon.OfflineOptimize);
                 Session.Click(Session.Ribbon.ShowReport);
                 Assert.Equal("Optimization Summary", Ui.Run(() => (string)Session.App.ActiveSheet.Name));
+                Assert.Equal(new object[] { "Power tier 1", "Boiler1 Steam", 90.0, 1.0 }, new[] { "A8", "A15", "E15", "F15" }.Select(a => Session.Cell("Optimization Summary", a)));
             }
         }
     

@@ -30,6 +30,8 @@ namespace PriraRix.Tests
                 Assert.Equal("FuelFlow", Session.Cell(Recon, "B3"));
                 Assert.Equal(10.0, Session.Cell(Recon, "D3"));
                 Assert.Equal("SteamFlow", Session.Cell(Recon, "B4"));
+                Ui.Run(() => Session.InPane<ListBox>("BlockList").SelectedItem = "Boiler1");
+                Assert.DoesNotContain("OperationalStatus", Ui.Run(() => Session.InPane<ListBox>("VariableList").Items.Cast<string>().ToArray()));
                 Ui.Run(() => Session.InPane<RadioButton>("Variance").Checked = true);
                 Assert.Equal("Variance", Session.Cell(Recon, "G2"));
                 Assert.Equal("Variance", Ui.Run(() => Session.Sheets.ReconciliationSheet.WeightMethod));

@@ -24,7 +24,7 @@ namespace PriraRix.Tests
                     Assert.NotEqual(dm.GetUnitsType("kg/hr"), dm.GetUnitsType("MW"));
                     Assert.Equal(new[] { "kg/hr", "lb/hr", "tonne/hr", "tonnes/hr" }, Session.Sheets.UOMSheet.GetAUUnitsList("MassFlow"));
                     Assert.Null(Session.Sheets.UOMSheet.GetAUUnitsList("NoSuchQuantity"));
-                    Assert.Equal(new[] { "none" }, Session.Sheets.UOMSheet.GetAUUnitsList("Dimensionless"));
+                    Assert.Equal(new[] { "$" }, Session.Sheets.UOMSheet.GetAUUnitsList("Fiscal"));
                     Assert.Equal(new[] { "Unitless" }, Session.Sheets.UOMSheet.GetAOLUnitsList(null));
                     Assert.Throws<System.ArgumentException>(() => Session.Sheets.UOMSheet.Convert("MassFlow", "tonne/hr", "furlong", 1.0));
                 });

@@ -82,11 +82,15 @@ namespace PriraRix.Tests
                 Session.Type(Links, "E3", "kg/hr");
                 Session.Click(Session.Ribbon.SendSimLinks);
                 Assert.Equal(0.002, Value("Boiler1.FuelFlow"), 9);
+                Session.Type(Links, "E3", "tonnes/hr");
+                Session.Type(Links, "D3", 2);
+                Session.Click(Session.Ribbon.SendSimLinks);
+                Assert.Equal(2.0, Value("Boiler1.FuelFlow"), 9);
 
                 Session.Type(Links, "E3", "tonne/hr");
                 Session.Type(Links, "D3", 80);
                 Session.Click(Session.Ribbon.SendSimLinks);
-                Assert.Equal(0.002, Value("Boiler1.FuelFlow"), 9);
+                Assert.Equal(2.0, Value("Boiler1.FuelFlow"), 9);
                 Assert.Equal(36, Ui.Run(() => (int)Session.Sheet(Links).Range["D3"].Interior.ColorIndex));
                 Assert.Contains("The variables highlighted are out of range in current Aspen Utilities file.", Dialogs.Shown);
             }

@@ -53,9 +53,10 @@ namespace SimulatorStandIn
         /// <summary>
         /// Matches the variables below this object by their relative name: * stands for any part
         /// of one name level, ~ for any number of levels, so "*" gives this object's own variables
-        /// and "~" all below it. specs and types filter by Spec and TypeName (space-separated).
+        /// and "~" all below it. specs and types filter by Spec and TypeName (space-separated);
+        /// without includeParameters only variables proper (RealVariable) are matched.
         /// </summary>
-        public VariableList FindMatchingVariables(string pattern, string specs = "", string types = "", bool a = true, bool b = true, bool c = true, bool d = false)
+        public VariableList FindMatchingVariables(string pattern, string specs = "", string types = "", bool includeParameters = true, bool b = true, bool c = true, bool d = false)
         {
             IEnumerable<Variable> found = Case.Variables.Values.Where(v => GetPath.Length == 0 || v.GetPath.StartsWith(GetPath + ".", StringComparison.OrdinalIgnoreCase));
             var regex = new Regex("^" + Regex.Escape(pattern).Replace(@"\*", @"[^.]*").Replace("~", ".*") + "$", RegexOptions.IgnoreCase);
@@ -64,6 +65,7 @@ namespace SimulatorStandIn
             if (specList.Length > 0) found = found.Where(v => specList.Contains(v.Spec, StringComparer.OrdinalIgnoreCase));
             var typeList = (types ?? "").Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
             if (typeList.Length > 0) found = found.Where(v => typeList.Contains(v.TypeName, StringComparer.OrdinalIgnoreCase));
+            if (!includeParameters) found = found.Where(v => v.TypeName.EndsWith("Variable", StringComparison.OrdinalIgnoreCase));
             return new VariableList(found.ToList());
         }
 
@@ -71,7 +73,9 @@ namespace SimulatorStandIn
 
         /// <summary>
         /// Sets each named variable below this object; an element of an indexed variable such as
-        /// AvailabilityMax(2) is created when the case does not list it yet.
+        /// AvailabilityMax(2) is created when the case does not list it yet, a number taking the
+        /// units, quantity and bounds of the port variable it indexes: the port its ID (here
+        /// AvailabilityID(2)) names, else this block's first port.
         /// </summary>
         public void SetVariableValues(object names, object values)
         {
@@ -84,7 +88,13 @@ namespace SimulatorStandIn
                 {
                     if (!full.EndsWith(")")) throw new ArgumentException("Cannot resolve " + full);
                     var type = items[i] is string ? "StringParameter" : items[i] is bool ? "LogicalParameter" : "RealVariable";
-                    variable = Case.AddVariable(full, null, "", "", "Fixed", null, null, "", type, null);
+                    var index = full.Substring(full.LastIndexOf('('));
+                    var id = keys.Select((k, j) => k.ToString().EndsWith("ID" + index) ? items[j] : null).FirstOrDefault(v => v != null)?.ToString() ?? "";
+                    var ports = Case.Ports.Where(p => p.Block.Equals(GetPath, StringComparison.OrdinalIgnoreCase)).ToList();
+                    var port = ports.FirstOrDefault(p => id.StartsWith(p.Block + "." + p.Name + ".", StringComparison.OrdinalIgnoreCase)) ?? ports.FirstOrDefault();
+                    Variable model = null;
+                    if (type == "RealVariable" && port != null) Case.Variables.TryGetValue(port.VariablePath, out model);
+                    variable = Case.AddVariable(full, null, model?.Units ?? "", model?.PhysicalQuantity ?? "", "Fixed", model?.LowerBound, model?.UpperBound, "", type, null);
                 }
                 variable.SetRaw(items[i]);
             }

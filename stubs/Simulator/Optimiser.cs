@@ -73,6 +73,10 @@ namespace SimulatorStandIn
                 {
                     variable.Stored = Convert.ToDouble(row["Flow"]);
                 }
+                if (row != null && Case.Variables.TryGetValue($"{port.Block}.PDvalue(\"{port.Name}\")", out var plantData))
+                {
+                    plantData.Stored = Convert.ToDouble(row["Flow"]);
+                }
             }
             var prices = Query(GetTariffDB(), "SELECT t.TierID, t.VariableCost, c.BlockName FROM Tiers t JOIN tblContracts c ON c.UtilityRef = t.UtilityRef");
             foreach (DataRow row in results.Rows.Cast<DataRow>().Where(r => r["ResultType"].ToString() == "Cntrct"))
@@ -161,8 +165,10 @@ namespace SimulatorStandIn
             var profile = _optimiser.GetProfileDB();
             var tariff = _optimiser.GetTariffDB();
             var run = Optimiser.Query(_optimiser.GetInterfaceDB(), "SELECT Value FROM SpecialSettings WHERE Param = @p0", "PeriodToRun");
-            var only = run.Rows.Count > 0 && run.Rows[0][0] != DBNull.Value ? Convert.ToInt32(run.Rows[0][0]) : 0;
-            var demand = Optimiser.Query(profile, "SELECT m.ID, e.EquipmentID, e.PortName, e.UnitsId, v.OrderNumber, v.DemandMax FROM tblDemandVarMaps m JOIN tblEquipmentProperties e ON e.ID = m.EquipmentPropId JOIN tblDemandProfileValues v ON v.DemandProfileVarId = m.ID");
+            var mode = Optimiser.Query(_optimiser.GetInterfaceDB(), "SELECT FlagID FROM OptFlags WHERE FlagNumber = @p0", "10");
+            var multiRun = mode.Rows.Count > 0 && mode.Rows[0][0].ToString() == "MultiRun";
+            var only = multiRun && run.Rows.Count > 0 && run.Rows[0][0] != DBNull.Value ? Convert.ToInt32(run.Rows[0][0]) : 0;
+            var demand = Optimiser.Query(profile, "SELECT m.ID, e.EquipmentID, e.PortName, v.OrderNumber, v.DemandMax FROM tblDemandVarMaps m JOIN tblEquipmentProperties e ON e.ID = m.EquipmentPropId JOIN tblDemandProfileValues v ON v.DemandProfileVarId = m.ID");
             var availability = Optimiser.Query(profile, "SELECT m.ID, e.EquipmentID, e.PortName, v.OrderNumber, v.AvailabilityMax FROM tblAvailVarMaps m JOIN tblEquipmentProperties e ON e.ID = m.EquipmentPropId JOIN tblAvailabilityProfileValues v ON v.AvailabilityVarId = m.ID");
             var contracts = Optimiser.Query(tariff, "SELECT UtilityRef, BlockName, PortName, ContractType FROM tblContracts");
             var tiers = Optimiser.Query(tariff, "SELECT TierID, UtilityRef, VariableCost, FixedCost, MaxRate, Priority FROM Tiers");
@@ -175,7 +181,7 @@ namespace SimulatorStandIn
                 foreach (DataRow row in demand.Rows.Cast<DataRow>().Where(r => Convert.ToInt32(r["OrderNumber"]) == period))
                 {
                     var flow = row["DemandMax"] == DBNull.Value ? 0 : Convert.ToDouble(row["DemandMax"]);
-                    if (row["UnitsId"].ToString() == "MW(e)") power += flow; else load += flow;
+                    if (IsPower(row["EquipmentID"].ToString(), row["PortName"].ToString())) power += flow; else load += flow;
                     _results.Add(new object[] { period, row["EquipmentID"], row["PortName"], row["PortName"], flow, "Demand" });
                 }
                 foreach (DataRow row in availability.Rows.Cast<DataRow>().Where(r => Convert.ToInt32(r["OrderNumber"]) == period))
@@ -209,6 +215,15 @@ namespace SimulatorStandIn
             }
             _solved = true;
             Case.Log("Optimal solution found");
+        }
+
+        /// <summary>
+        /// A power port is one whose variable in the case has the Power quantity.
+        /// </summary>
+        private bool IsPower(string block, string portName)
+        {
+            var port = Case.Ports.FirstOrDefault(p => p.Block == block && p.Name == portName);
+            return port != null && Case.Variables.TryGetValue(port.VariablePath, out var variable) && variable.PhysicalQuantity == "Power";
         }
 
         public void UpdateOptResults()

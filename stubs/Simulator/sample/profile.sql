@@ -1,16 +1,16 @@
 -- Sample profile data: the domains the profile panes look up, two areas, demand profiles for the
 -- site's steam and power and availability profiles for the boiler and the turbine, over three periods.
-INSERT INTO [dbo].[tblDomain] ([ID], [DomainDefId], [Name], [Description]) VALUES ('1', 12, 'Availability', 'Availability profile');
-INSERT INTO [dbo].[tblDomain] ([ID], [DomainDefId], [Name], [Description]) VALUES ('2', 12, 'Demand', 'Demand profile');
+INSERT INTO [dbo].[tblDomain] ([ID], [DomainDefId], [Name], [Description]) VALUES ('107', 12, 'Availability', 'Availability profile');
+INSERT INTO [dbo].[tblDomain] ([ID], [DomainDefId], [Name], [Description]) VALUES ('108', 12, 'Demand', 'Demand profile');
 INSERT INTO [dbo].[tblDomain] ([ID], [DomainDefId], [Name], [Description]) VALUES ('10', 10, 'Flow', 'Flow');
 INSERT INTO [dbo].[tblDomain] ([ID], [DomainDefId], [Name], [Description]) VALUES ('11', 10, 'Pdata', 'Profile data');
 INSERT INTO [dbo].[tblDomain] ([ID], [DomainDefId], [Name], [Description]) VALUES ('20', 2, 'Real', 'Real value');
 INSERT INTO [dbo].[tblAreas] ([ID], [AreaName], [AreaDescription]) VALUES ('1', 'Utilities', 'Steam raising');
 INSERT INTO [dbo].[tblAreas] ([ID], [AreaName], [AreaDescription]) VALUES ('2', 'Process', 'Site users');
-INSERT INTO [dbo].[tblEquipmentProperties] ([ID], [EquipmentID], [PortName], [ProfileType], [OptTypeId], [DefaultValueMin], [DefaultValueMax], [Legend], [ValueTypeId], [UnitsId], [AreaName]) VALUES ('Site.SteamDemand', 'Site', 'SteamDemand', 2, 11, 0, 100, 'Site Steam Demand', 20, 'tonnes/hr', 2);
-INSERT INTO [dbo].[tblEquipmentProperties] ([ID], [EquipmentID], [PortName], [ProfileType], [OptTypeId], [DefaultValueMin], [DefaultValueMax], [Legend], [ValueTypeId], [UnitsId], [AreaName]) VALUES ('Boiler1.Steam', 'Boiler1', 'Steam', 1, 10, 0, 200, 'Boiler1 Steam', 20, 'tonnes/hr', 1);
-INSERT INTO [dbo].[tblEquipmentProperties] ([ID], [EquipmentID], [PortName], [ProfileType], [OptTypeId], [DefaultValueMin], [DefaultValueMax], [Legend], [ValueTypeId], [UnitsId], [AreaName]) VALUES ('Site.PowerDemand', 'Site', 'PowerDemand', 2, 11, 0, 50, 'Site Power Demand', 20, 'MW(e)', 2);
-INSERT INTO [dbo].[tblEquipmentProperties] ([ID], [EquipmentID], [PortName], [ProfileType], [OptTypeId], [DefaultValueMin], [DefaultValueMax], [Legend], [ValueTypeId], [UnitsId], [AreaName]) VALUES ('Turbines.Turbine1.Power', 'Turbines.Turbine1', 'Power', 1, 10, 0, 20, 'Turbine1 Power', 20, 'MW(e)', 1);
+INSERT INTO [dbo].[tblEquipmentProperties] ([ID], [EquipmentID], [PortName], [ProfileType], [OptTypeId], [DefaultValueMin], [DefaultValueMax], [Legend], [ValueTypeId], [UnitsId], [AreaName]) VALUES ('Site.SteamDemand', 'Site', 'SteamDemand', 108, 11, 0, 100, 'Site Steam Demand', 20, 'tonnes/hr', 2);
+INSERT INTO [dbo].[tblEquipmentProperties] ([ID], [EquipmentID], [PortName], [ProfileType], [OptTypeId], [DefaultValueMin], [DefaultValueMax], [Legend], [ValueTypeId], [UnitsId], [AreaName]) VALUES ('Boiler1.Steam', 'Boiler1', 'Steam', 107, 10, 0, 200, 'Boiler1 Steam', 20, 'tonnes/hr', 1);
+INSERT INTO [dbo].[tblEquipmentProperties] ([ID], [EquipmentID], [PortName], [ProfileType], [OptTypeId], [DefaultValueMin], [DefaultValueMax], [Legend], [ValueTypeId], [UnitsId], [AreaName]) VALUES ('Site.PowerDemand', 'Site', 'PowerDemand', 108, 11, 0, 50, 'Site Power Demand', 20, 'MW(e)', 2);
+INSERT INTO [dbo].[tblEquipmentProperties] ([ID], [EquipmentID], [PortName], [ProfileType], [OptTypeId], [DefaultValueMin], [DefaultValueMax], [Legend], [ValueTypeId], [UnitsId], [AreaName]) VALUES ('Turbines.Turbine1.Power', 'Turbines.Turbine1', 'Power', 107, 10, 0, 20, 'Turbine1 Power', 20, 'MW(e)', 1);
 INSERT INTO [dbo].[tblDemandVarMaps] ([ID], [DemandProfileId], [EquipmentPropId], [SortOrder]) VALUES ('Site.PowerDemand.D1', 'D1', 'Site.PowerDemand', 2);
 INSERT INTO [dbo].[tblAvailVarMaps] ([ID], [AvailabilityProfileId], [EquipmentPropId], [SortOrder]) VALUES ('Turbines.Turbine1.Power.A1', 'A1', 'Turbines.Turbine1.Power', 2);
 INSERT INTO [dbo].[tblDemandVarMaps] ([ID], [DemandProfileId], [EquipmentPropId], [SortOrder]) VALUES ('Site.SteamDemand.D1', 'D1', 'Site.SteamDemand', 1);
