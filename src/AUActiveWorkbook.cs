@@ -175,6 +175,10 @@ namespace PriraRix
                 {
                     mpResultsPane = Globals.ThisAddIn.CustomTaskPanes.Add(new OptimizationVariableSelection(), "Optimization Variable Selection");
                     mpResultsPane.Width = 500;
+                    // The blocks with results change with each optimisation, so they are listed
+                    // again each time the pane is shown.
+                    var pane = mpResultsPane;
+                    pane.VisibleChanged += (sender, e) => { if (pane.Visible) (pane.Control as IRefresh).Refesh(); };
                     _mpResultsPanes.Add(ID, mpResultsPane);
                 }
                 return mpResultsPane;

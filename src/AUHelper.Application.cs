@@ -45,12 +45,11 @@ namespace PriraRix
         }
 
         /// <summary>
-        /// Starts the simulator and opens the case in it; a failure is thrown with a readable message.
+        /// Starts the simulator and opens the case in it, then closes the case open before; a
+        /// failure is thrown with a readable message and leaves the open case as it was.
         /// </summary>
         public void OpenFile(string fileName)
         {
-            if (IsValid)
-                Close();
             dynamic app;
             try
             {
@@ -69,6 +68,8 @@ namespace PriraRix
                 app.Quit();
                 throw new InvalidOperationException("The case " + fileName + " could not be opened: " + ex.Message, ex);
             }
+            if (IsValid)
+                Close();
             AMApp = app;
             Path = fileName;
             _blocks = null;

@@ -44,6 +44,11 @@ namespace PriraRix
             {
                 return false;
             }
+            finally
+            {
+                // Once the estimation is done, runs are steady-state runs again.
+                sim.runmode = "Steady State";
+            }
         }
 
         /// <summary>

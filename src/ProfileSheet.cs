@@ -219,6 +219,9 @@ namespace PriraRix
 
             // disable update
             ExcelUtility.DisableUpdate();
+            // Set so that SheetChange ignores the change events that rebuilding the sheet raises,
+            // such as the deletes of removed profiles' rows below.
+            this._isBusy = true;
             Globals.ThisAddIn.Application.StatusBar = "Populating worksheet " + this.Name + "...";
 
             // profiles are generated from existing flowsheet only
@@ -275,6 +278,7 @@ namespace PriraRix
             if (orgLastCol < 5 + numPeriods * 4)
             {
                 this.FormatHeader();
+                this._isBusy = true;
             }
             else if (orgLastCol > 5 + numPeriods * 4)
             {
@@ -340,6 +344,7 @@ namespace PriraRix
 
             // format worksheet
             this.FormatBody();
+            this._isBusy = false;
 
             // re-enable update
             ExcelUtility.EnableUpdate();

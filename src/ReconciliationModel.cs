@@ -25,7 +25,7 @@ namespace PriraRix
         public object Estimate { get; set; }
 
         [Display(Name = "Weight", Order = 7)]
-        public double? WeightValue { get; set; }
+        public object WeightValue { get; set; }
 
         /// <summary>
         /// "Y" puts the row's measurement into the estimation; rows start measured.
@@ -49,13 +49,13 @@ namespace PriraRix
         public double? RelativeError { get; set; }
 
         [Display(Name = "Relative", Order = 14)]
-        public double? RelativeWeight { get; set; }
+        public object RelativeWeight { get; set; }
 
         [Display(Name = "Variance", Order = 15)]
-        public double? VarianceWeight { get; set; }
+        public object VarianceWeight { get; set; }
 
         [Display(Name = "Confidence", Order = 16)]
-        public double? ConfidenceWeight { get; set; }
+        public object ConfidenceWeight { get; set; }
 
         public override bool Equals(object obj)
         {

@@ -415,7 +415,6 @@ namespace PriraRix
             {
                 return;
             }
-            _isFired = false;
             if (!AUActiveWorkbook.ActiveAUHelper.IsValid)
             {
                 return;
@@ -443,6 +442,9 @@ namespace PriraRix
 
         private void Application_WindowActivate(Workbook Wb, Window Wn)
         {
+            // A saved workbook's close has gone through once another window is active, so the
+            // next workbook's close is handled again.
+            _isFired = false;
             var currentID = Wn.Hwnd;
             AUActiveWorkbook.ID = currentID;
             if (AUActiveWorkbook.ActiveAUHelper.IsValid)

@@ -85,9 +85,11 @@ namespace PriraRix.Tests
         {
             using (new Session())
             {
+                Session.Click(Session.Ribbon.GetOptimizationResults);
                 Session.Click(Session.Ribbon.LoadOptimizationEditors);
                 Optimize(Session.Ribbon.OfflineOptimize);
                 Session.Click(Session.Ribbon.GetOptimizationResults);
+                Assert.Contains("Site", Ui.Run(() => Session.InPane<ListBox>("BlockList").Items.Cast<string>().ToArray()));
                 Ui.Run(() =>
                 {
                     Session.Sheet("MP Results").Range["A4"].Select();
@@ -147,7 +149,6 @@ namespace PriraRix.Tests
                     Session.Sheet("Availability").Range["A4"].Select();
                     var selector = Session.InPane<VariableSelector>("variableSelector1");
                     selector.AddVariablePaths(new[] { "GasSupply.Fuel" });
-                    Session.InPane<Button>("Apply").PerformClick();
                     selector.RemoveVariables(new[] { "Boiler1.Steam" });
                     Session.InPane<Button>("Apply").PerformClick();
                 });

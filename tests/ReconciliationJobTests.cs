@@ -35,6 +35,14 @@ namespace PriraRix.Tests
                 Ui.Run(() => Session.InPane<RadioButton>("Variance").Checked = true);
                 Assert.Equal("Variance", Session.Cell(Recon, "G2"));
                 Assert.Equal("Variance", Ui.Run(() => Session.Sheets.ReconciliationSheet.WeightMethod));
+                Ui.Run(() => Session.InPane<RadioButton>("Confidence").Checked = true);
+                Session.Type(Recon, "G3", "HIGH");
+                Ui.Run(() =>
+                {
+                    Session.InPane<VariableSelector>("variableSelector1").AddVariablePaths(new[] { "Boiler1.SteamTemp" });
+                    Session.InPane<Button>("AddVariables").PerformClick();
+                });
+                Assert.Equal("HIGH", Session.Cell(Recon, "G3"));
             }
         }
 
@@ -72,6 +80,9 @@ namespace PriraRix.Tests
                 Assert.Contains("Estimation Completed.  Status: Solution Convergence", Dialogs.Shown);
                 Assert.Equal(12.0, Ui.Run(() => (double)Session.Helper.Resolve("Boiler1.FuelFlow").Value));
                 Assert.Equal(108.0, (double)Session.Cell(Recon, "D4"), 6);
+                Ui.Run(() => Session.Helper.SetValue("Boiler1.FuelFlow", 16.0, null));
+                Assert.True(Ui.Run(() => Session.Macro.RunSimulation()));
+                Assert.Equal(144.0, Ui.Run(() => (double)Session.Helper.Resolve("Boiler1.SteamFlow").Value), 6);
             }
         }
     }

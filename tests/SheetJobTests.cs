@@ -128,8 +128,16 @@ namespace PriraRix.Tests
         {
             using (var session = new Session())
             {
+                Ui.Run(() => session.Book.Save());
+                var helper = Session.Helper;
                 Ui.Run(() => session.Book.Close());
-                Assert.False(Ui.Run(() => Session.Helper.IsValid));
+                Assert.False(Ui.Run(() => helper.IsValid));
+            }
+            using (var session = new Session())
+            {
+                var helper = Session.Helper;
+                Ui.Run(() => session.Book.Close());
+                Assert.False(Ui.Run(() => helper.IsValid));
             }
         }
 
