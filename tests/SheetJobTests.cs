@@ -38,6 +38,13 @@ namespace PriraRix.Tests
                 var db = Ui.Run(() => Session.Databases.TariffDataDataContext);
                 Assert.Equal(3, Ui.Run(() => db.Tiers.Where(x => x.TierID == "Gas.Base").Select(x => x.Priority).ToList().Single()));
                 Assert.Equal(0, Ui.Run(() => db.Tiers.Count(x => x.TierID == "Gas.T1")));
+                Ui.Run(() =>
+                {
+                    var rows = Session.Sheet("Energy Cost Summary").Range["5:5"];
+                    rows.Select();
+                    rows.Insert();
+                });
+                Assert.Equal(3, Ui.Run(() => db.Tiers.Count(x => x.UtilityRef == "Gas")));
             }
         }
 
@@ -73,6 +80,9 @@ namespace PriraRix.Tests
                 Assert.Equal("Boiler1.FuelFlow", Ui.Run(() => Session.InPane<TextBox>("VariablePath").Text));
                 Session.Type("Tag Dictionary Data", "C2", "B1_GAS");
                 Assert.Equal("B1_GAS", Ui.Run(() => Session.InPane<TextBox>("TagName").Text));
+                Session.Click(Session.Ribbon.ImportTagDictionary);
+                Ui.Run(() => Session.Sheet("All Tags and Variables").Range["F4"].Select());
+                Assert.Equal("DCS,Formula,Local GUI,Manual,Average", Ui.Run(() => (string)Session.Sheet("All Tags and Variables").Range["F4"].Validation.Formula1));
             }
         }
 
@@ -83,6 +93,7 @@ namespace PriraRix.Tests
             {
                 Session.Click(Session.Ribbon.LoadOptimizationEditors);
                 Assert.Equal("Utilities", Session.Cell("Availability", "D4"));
+                Session.Type("Demand", "D5", "Utilities");
                 Ui.Run(() =>
                 {
                     var cell = Session.Sheet("Availability").Range["D4"];
@@ -103,6 +114,8 @@ namespace PriraRix.Tests
                 var db = Ui.Run(() => Session.Databases.ProfileDataDataContext);
                 Assert.Equal(0, Ui.Run(() => db.tblAreas.Count(x => x.AreaName == "Utilities")));
                 Assert.Equal(1, Ui.Run(() => db.tblAreas.Count(x => x.AreaName == "Steam raising")));
+                Assert.Equal("Steam raising", Session.Cell("Demand", "D5"));
+                Assert.Equal(2, Ui.Run(() => db.tblAreas.Count()));
             }
         }
 
