@@ -307,6 +307,9 @@ namespace PriraRix
                     AUActiveWorkbook.ActiveAUSheets.DemandSheet.Refresh();
                     AUActiveWorkbook.ActiveAUSheets.EnergyCostSummarySheet.Refresh();
                     AUActiveWorkbook.ActiveAUSheets.MPResultsSheet.Refresh();
+                    // A results pane already shown lists the blocks of the new results.
+                    if (AUActiveWorkbook.ActiveMPResultsPane.Visible)
+                        (AUActiveWorkbook.ActiveMPResultsPane.Control as IRefresh).Refesh();
                     AUActiveWorkbook.ActiveAUSheets.OptimizationSummarySheet.PopulateSheet();
                 }
                 else

@@ -54,7 +54,9 @@ namespace PriraRix.Tests
             using (new Session())
             {
                 Session.Click(Session.Ribbon.LoadOptimizationEditors);
+                Session.Click(Session.Ribbon.GetOptimizationResults);
                 OptimizationJobTests.Optimize(Session.Ribbon.OfflineOptimize);
+                Assert.Contains("Site", Ui.Run(() => Session.InPane<ListBox>("BlockList").Items.Cast<string>().ToArray()));
                 Session.Click(Session.Ribbon.GetOptimizationResults);
                 Ui.Run(() =>
                 {
