@@ -347,15 +347,9 @@ namespace OfficeStandIn
                     return;
                 }
                 var parameters = method.GetParameters();
-                bool placeholders = parameters.Length == args.Length;
+                var given = parameters.Length == args.Length ? args.Where((a, i) => !parameters[i].IsOut).ToArray() : args;
                 int next = 0;
-                var values = parameters.Select(p =>
-                {
-                    if (p.IsOut && !placeholders) return null;
-                    string arg = args[next++];
-                    var type = p.ParameterType.IsByRef ? p.ParameterType.GetElementType() : p.ParameterType;
-                    return p.IsOut ? null : Convert.ChangeType(arg, type, CultureInfo.InvariantCulture);
-                }).ToArray();
+                var values = parameters.Select(p => p.IsOut ? null : Convert.ChangeType(given[next++], p.ParameterType, CultureInfo.InvariantCulture)).ToArray();
                 object result = null;
                 bool done = false;
                 Do(() => { result = method.Invoke(target, values); done = true; });
@@ -364,7 +358,7 @@ namespace OfficeStandIn
                     _macroResult.Text = "Failed.";
                     return;
                 }
-                var outs = parameters.Where(p => p.ParameterType.IsByRef).Select(p => p.Name + " = " + (values[p.Position] ?? "(null)")).ToArray();
+                var outs = parameters.Where(p => p.IsOut).Select(p => p.Name + " = " + (values[p.Position] ?? "(null)")).ToArray();
                 _macroResult.Text = (method.ReturnType == typeof(void) ? "Done." : "Returned: " + (result ?? "(null)")) + (outs.Length > 0 ? " " + string.Join("; ", outs) : "");
             }
             catch (Exception ex)
