@@ -316,9 +316,6 @@ namespace PriraRix
                 {
                     AUActiveWorkbook.ActiveAUSheets.OnlineModelResultsSheet.PopulateSheet();
                 }
-                // IsOnline is cleared only after a full run, so the next call works offline unless
-                // the flag is set again.
-                IsOnline = false;
                 OnPrintMsg("Optimization Complete");
                 Globals.ThisAddIn.Application.StatusBar = false;
                 #endregion
@@ -326,6 +323,11 @@ namespace PriraRix
             catch (Exception)
             {
 
+            }
+            finally
+            {
+                // Every run, complete or not, leaves the next call offline unless the flag is set again.
+                IsOnline = false;
             }
             ExcelUtility.EnableUpdate();
         }

@@ -500,8 +500,8 @@ namespace PriraRix
             // Read From Tag Name Sheets
             var reconciledTagModels = AUActiveWorkbook.ActiveAUSheets.ReconciledOutputSheet.ToList<OutputTagModel>();
             var optTagModels = AUActiveWorkbook.ActiveAUSheets.OptimizedOutputSheet.ToList<OutputTagModel>();
-            // ToList results are concatenated. A null from either sheet would make Concat throw.
-            var tagModels = reconciledTagModels.Concat(optTagModels);
+            // ToList results are concatenated; a sheet with no rows gives null and adds nothing.
+            var tagModels = (reconciledTagModels ?? Enumerable.Empty<OutputTagModel>()).Concat(optTagModels ?? Enumerable.Empty<OutputTagModel>());
 
             if (tagModels == null || tagModels.Count() == 0)
                 return result;
@@ -552,8 +552,8 @@ namespace PriraRix
 
                 foreach (var kpiVariable in result)
                 {
-                    // Rows before 4 are headers.
-                    for (int row = 4; row <= kgvSetValues.GetLength(0); row++)
+                    // Rows before 4 are headers; a sheet without the data set table has none.
+                    for (int row = 4; kgvSetValues != null && row <= kgvSetValues.GetLength(0); row++)
                     {
                         var modelName = kgvSetValues[row, 1] as string;
                         if (modelName != null && modelName == kpiVariable.BlockName)

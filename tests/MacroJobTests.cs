@@ -17,6 +17,7 @@ namespace PriraRix.Tests
                 Ui.Run(() => Session.Helper.SetValue("Boiler1.FuelFlow", 20.0, null));
                 Assert.True(Ui.Run(() => Session.Macro.RunSimulation()));
                 Assert.Equal(180.0, Value("Boiler1.SteamFlow"), 6);
+                Ui.Run(() => Session.Macro.OnlineOptimize());
                 Ui.Run(() => Session.Macro.RunOptimisation(1, 3));
                 Ui.Run(() => Session.Macro.UpdateFlowsheet(3));
                 Assert.Equal(60.0, Value("Site.SteamDemand"));

@@ -151,10 +151,13 @@ namespace PriraRix.Tests
             {
                 Session.Click(Session.Ribbon.ShowOnlineReport);
                 Assert.Contains("Please test online model first.", Dialogs.Shown);
-                SetupOnlineModel();
-                OptimizationJobTests.Optimize(Session.Ribbon.TestOnlineModel);
+                Ui.Run(() => Session.Macro.OnlineOptimize());
                 Session.Click(Session.Ribbon.ShowOnlineReport);
                 Assert.Equal("Online Model Results", Ui.Run(() => (string)Session.App.ActiveSheet.Name));
+                SetupOnlineModel();
+                Assert.Equal("Optimization Complete", OptimizationJobTests.Optimize(Session.Ribbon.TestOnlineModel).Last());
+                Session.Click(Session.Ribbon.ShowOnlineReport);
+                Assert.Contains("FuelFlow", Session.Texts("Online Model Results"));
             }
         }
 
