@@ -10,7 +10,10 @@ namespace PriraRix
 	internal partial class EnergyCostSummarySheet : AUSheet, ISheet
 	{
         #region Methods
-        public void PopulateSheet()
+        public void PopulateSheet() => PopulateSheet(null);
+
+        /// <summary>Rebuilds the sheet; the tiers of contract reloaded take their database values, not the sheet's.</summary>
+        public void PopulateSheet(string reloaded)
         {
             if (Sheet == null)
             {
@@ -49,6 +52,8 @@ namespace PriraRix
                             // edited limits, fixed cost and variable costs. Tiers are matched by
                             // TierName alone, not by contract.
                             newModel.OrderNumber = existingModel.IndexOf(oldEnergyCostSummaryModel);
+                            if (newModel.ContractName == reloaded)
+                                continue;
                             MyValues[i].Min = oldEnergyCostSummaryModel.Min;
                             MyValues[i].Max = oldEnergyCostSummaryModel.Max;
                             MyValues[i].FixedCost = oldEnergyCostSummaryModel.FixedCost;

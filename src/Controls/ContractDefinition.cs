@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
+using PriraRix.LinqToSQL.TariffData;
 
 namespace PriraRix.Controls
 {
@@ -88,8 +89,21 @@ namespace PriraRix.Controls
         private void Apply_Click(object sender, EventArgs e)
         {
             Tiers.EndEdit();
-            _dm.TariffDataDataContext.SubmitChanges();
-            AUActiveWorkbook.ActiveAUSheets.EnergyCostSummarySheet.PopulateSheet();
+            var tariffData = _dm.TariffDataDataContext;
+            // A tier made time dependant gets a price row, at its own price, for each period that lacks one.
+            foreach (var tier in ((System.Collections.Generic.IEnumerable<Tier>)Tiers.DataSource ?? new Tier[0]).Where(x => x.TimeDependant == 1))
+            {
+                for (int period = 1; period <= _dm.GetNumPeriods(); period++)
+                {
+                    if (!tariffData.ProfileValues.Any(x => x.TierID == tier.TierID && x.PeriodID == period.ToString()))
+                    {
+                        tariffData.ProfileValues.InsertOnSubmit(new ProfileValue { ID = tier.TierID + "." + period, TierID = tier.TierID, PeriodID = period.ToString(), FixedCost = tier.FixedCost, VariableCost = tier.VariableCost });
+                    }
+                }
+            }
+            tariffData.SubmitChanges();
+            // The sheet shows the contract as saved, not the values it held before.
+            AUActiveWorkbook.ActiveAUSheets.EnergyCostSummarySheet.PopulateSheet(ContractName);
             ReloadContract();
         }
     }
