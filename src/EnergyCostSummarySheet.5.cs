@@ -139,7 +139,7 @@ namespace PriraRix
                                 }
                                 else if (col == 5) //tier name
                                 {
-                                    OnTierNameChanged(cell, oldVal == null ? null : oldVal.ToString(), val.ToString());
+                                    OnTierNameChanged(cell, oldVal == null ? null : oldVal.ToString(), val == null ? null : val.ToString());
                                 }
                                 else if (col == 6)  //legend
                                 {

@@ -38,6 +38,9 @@ namespace PriraRix.Tests
                 var db = Ui.Run(() => Session.Databases.TariffDataDataContext);
                 Assert.Equal(3, Ui.Run(() => db.Tiers.Where(x => x.TierID == "Gas.Base").Select(x => x.Priority).ToList().Single()));
                 Assert.Equal(0, Ui.Run(() => db.Tiers.Count(x => x.TierID == "Gas.T1")));
+                Session.Type("Energy Cost Summary", "E6", null);
+                Assert.Contains("The Tier ID is empty.", Dialogs.Shown);
+                Assert.Equal("Elec.T1", Session.Cell("Energy Cost Summary", "E6"));
                 Ui.Run(() =>
                 {
                     var rows = Session.Sheet("Energy Cost Summary").Range["5:5"];
