@@ -31,7 +31,9 @@ namespace PriraRix.Tests
                 Assert.Equal(10.0, Session.Cell(Recon, "D3"));
                 Assert.Equal("SteamFlow", Session.Cell(Recon, "B4"));
                 Ui.Run(() => Session.InPane<ListBox>("BlockList").SelectedItem = "Boiler1");
-                Assert.DoesNotContain("OperationalStatus", Ui.Run(() => Session.InPane<ListBox>("VariableList").Items.Cast<string>().ToArray()));
+                var offered = Ui.Run(() => Session.InPane<ListBox>("VariableList").Items.Cast<string>().ToArray());
+                Assert.DoesNotContain("OperationalStatus", offered);
+                Assert.DoesNotContain("nTiers", offered);
                 Ui.Run(() => Session.InPane<RadioButton>("Variance").Checked = true);
                 Assert.Equal("Variance", Session.Cell(Recon, "G2"));
                 Assert.Equal("Variance", Ui.Run(() => Session.Sheets.ReconciliationSheet.WeightMethod));

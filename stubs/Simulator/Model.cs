@@ -54,9 +54,9 @@ namespace SimulatorStandIn
         /// Matches the variables below this object by their relative name: * stands for any part
         /// of one name level, ~ for any number of levels, so "*" gives this object's own variables
         /// and "~" all below it. specs and types filter by Spec and TypeName (space-separated);
-        /// without includeNonNumeric only numbers (real and integer variables and parameters) match.
+        /// without includeNonReal only real variables and parameters, the ones reconciliation takes, match.
         /// </summary>
-        public VariableList FindMatchingVariables(string pattern, string specs = "", string types = "", bool includeNonNumeric = true, bool b = true, bool c = true, bool d = false)
+        public VariableList FindMatchingVariables(string pattern, string specs = "", string types = "", bool includeNonReal = true, bool b = true, bool c = true, bool d = false)
         {
             IEnumerable<Variable> found = Case.Variables.Values.Where(v => GetPath.Length == 0 || v.GetPath.StartsWith(GetPath + ".", StringComparison.OrdinalIgnoreCase));
             var regex = new Regex("^" + Regex.Escape(pattern).Replace(@"\*", @"[^.]*").Replace("~", ".*") + "$", RegexOptions.IgnoreCase);
@@ -65,7 +65,7 @@ namespace SimulatorStandIn
             if (specList.Length > 0) found = found.Where(v => specList.Contains(v.Spec, StringComparer.OrdinalIgnoreCase));
             var typeList = (types ?? "").Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
             if (typeList.Length > 0) found = found.Where(v => typeList.Contains(v.TypeName, StringComparer.OrdinalIgnoreCase));
-            if (!includeNonNumeric) found = found.Where(v => v.TypeName.StartsWith("Real") || v.TypeName.StartsWith("Integer"));
+            if (!includeNonReal) found = found.Where(v => v.TypeName.StartsWith("Real"));
             return new VariableList(found.ToList());
         }
 
