@@ -141,6 +141,7 @@ namespace PriraRix.Tests
                 }
                 Session.Click(Session.Ribbon.SetupOnlineModel);
                 Assert.Equal("Optimization Complete", OptimizationJobTests.Optimize(Session.Ribbon.TestOnlineModel).Last());
+                Assert.Equal(1.0, Ui.Run(() => (double)Session.Helper.Resolve("Grid.ContractFlow(\"Elec.T1\")").Value), 6);
             }
         }
 

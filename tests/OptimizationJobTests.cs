@@ -78,6 +78,13 @@ namespace PriraRix.Tests
             using (new Session())
             {
                 Session.Click(Session.Ribbon.LoadOptimizationEditors);
+                Ui.Run(() =>
+                {
+                    Session.Sheet("Energy Cost Summary").Range["A7"].Select();
+                    ((System.Collections.Generic.List<LinqToSQL.TariffData.Tier>)Session.InPane<DataGridView>("Tiers").DataSource)[1].TimeDependant = 1;
+                    Session.InPane<Button>("Apply").PerformClick();
+                });
+                Session.Type("Energy Cost Summary", "L7", 200);
                 Session.Type("Energy Cost Summary", "J6", 3);
                 Session.Type("Demand", "E5", "kW");
                 Session.Type("Demand", "G5", 4500);
@@ -85,6 +92,7 @@ namespace PriraRix.Tests
                 Assert.Contains("Optimal solution found", messages);
                 var tier2 = Ui.Run(() => Session.Databases.InterfaceDataContext.OptResults.Where(r => r.TimePeriod == 1 && r.PortName == "Elec.T2").Select(r => r.Flow).ToList().Single());
                 Assert.Equal(1.5, tier2.Value, 6);
+                Assert.Equal(300.0, Ui.Run(() => (double)Session.Helper.Resolve("Grid.ContractCost(\"Elec.T2\")").Value), 6);
                 Assert.Equal("Optimization Complete", messages.Last());
                 Assert.Equal(45.0, Ui.Run(() => Session.Databases.InterfaceDataContext.OptResults.Where(r => r.TimePeriod == 2 && r.PortName == "SteamDemand").Select(r => r.Flow).ToList().Single()));
             }
