@@ -41,6 +41,9 @@ namespace PriraRix.Tests
                 Session.Type("Energy Cost Summary", "E6", null);
                 Assert.Contains("The Tier ID is empty.", Dialogs.Shown);
                 Assert.Equal("Elec.T1", Session.Cell("Energy Cost Summary", "E6"));
+                Session.Type("Energy Cost Summary", "H4", "MWh");
+                OptimizationJobTests.Optimize(Session.Ribbon.OfflineOptimize);
+                Assert.Equal(8.0, Ui.Run(() => db.Tiers.Where(x => x.TierID == "Gas.T2").Select(x => x.VariableCost).ToList().Single()).Value, 6);
                 Ui.Run(() =>
                 {
                     var rows = Session.Sheet("Energy Cost Summary").Range["5:5"];
