@@ -27,7 +27,9 @@ namespace PriraRix
             Sheet.Range["A1"].Resize[1, 4].Merge();
 
 
-            Sheet.Range["A3"].Resize[1, 4].Value2 = new string[] { "Block Name", "Port Name", "Legend", "Units" };
+            // A to C are merged over rows 2 and 3 below, which keeps only row 2's text.
+            Sheet.Range["A2"].Resize[1, 3].Value2 = new string[] { "Block Name", "Port Name", "Legend" };
+            Sheet.Range["D3"].Value = "Units";
 
             Sheet.Range["D2"].Value = "Period Length(hr)";
             Sheet.Range["E1"].Value = "Current Period";

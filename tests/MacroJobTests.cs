@@ -66,7 +66,7 @@ namespace PriraRix.Tests
                 Ui.Run(() => Session.Macro.CostsUpdate());
                 Assert.Contains("Gas.T2", Session.Texts("Costs"));
                 Ui.Run(() => Session.Macro.MPUpdate());
-                Assert.Equal("Block Name", Session.Cell("MP Results", "A3"));
+                Assert.Equal("Block Name", Session.Cell("MP Results", "A2"));
             }
         }
 
