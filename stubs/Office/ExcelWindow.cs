@@ -233,7 +233,13 @@ namespace OfficeStandIn
             strip.Items.Add("Insert", null, (s, a) => Do(() => rows.Insert()));
             strip.Items.Add("Delete", null, (s, a) => Do(() => rows.Delete()));
             strip.Items.Add("Copy", null, (s, a) => _copiedRows = RowsContent(sheet, rows.First));
-            strip.Items.Add("Paste", null, (s, a) => Do(() => sheet.Range[$"{rows.Row}:{rows.Row + _copiedRows.GetLength(0) - 1}"].Value2 = _copiedRows)).Enabled = _copiedRows != null;
+            // As in Excel, the pasted rows are selected when the change is raised.
+            strip.Items.Add("Paste", null, (s, a) => Do(() =>
+            {
+                var pasted = sheet.Range[$"{rows.Row}:{rows.Row + _copiedRows.GetLength(0) - 1}"];
+                pasted.Select();
+                pasted.Value2 = _copiedRows;
+            })).Enabled = _copiedRows != null;
             strip.Show(_grid, _grid.PointToClient(Cursor.Position));
         }
 
