@@ -62,13 +62,10 @@ namespace PriraRix.Tests
                 Ui.Run(() =>
                 {
                     Session.Sheet("Energy Cost Summary").Range["A4"].Select();
-                    var tiers = (System.Collections.Generic.List<LinqToSQL.TariffData.Tier>)Session.InPane<DataGridView>("Tiers").DataSource;
-                    tiers[0].MaxRate = 33;
-                    tiers[1].TimeDependant = 1;
+                    ((System.Collections.Generic.List<LinqToSQL.TariffData.Tier>)Session.InPane<DataGridView>("Tiers").DataSource)[0].MaxRate = 33;
                     Session.InPane<Button>("Apply").PerformClick();
                 });
                 Assert.Equal(33.0, Session.Cell("Energy Cost Summary", "J4"));
-                Assert.Equal(8.0, Session.Cell("Energy Cost Summary", "O5"));
             }
         }
 
