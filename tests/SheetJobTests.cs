@@ -46,11 +46,14 @@ namespace PriraRix.Tests
                 Assert.Equal(8.0, Ui.Run(() => db.Tiers.Where(x => x.TierID == "Gas.T2").Select(x => x.VariableCost).ToList().Single()).Value, 6);
                 Ui.Run(() =>
                 {
-                    var rows = Session.Sheet("Energy Cost Summary").Range["5:5"];
+                    var rows = Session.Sheet("Energy Cost Summary").Range["7:7"];
                     rows.Select();
                     rows.Insert();
                 });
-                Assert.Equal(3, Ui.Run(() => db.Tiers.Count(x => x.UtilityRef == "Gas")));
+                Assert.Equal(3, Ui.Run(() => db.Tiers.Count(x => x.UtilityRef == "Elec")));
+                Dialogs.Click("OK");
+                Session.Click(Session.Ribbon.SetPeriods);
+                Assert.Equal("Total", Session.Cell("Energy Cost Summary", "M9"));
             }
         }
 
