@@ -62,7 +62,7 @@ namespace PriraRix.Tests
                 Ui.Run(() =>
                 {
                     Session.Sheet("Energy Cost Summary").Range["A4"].Select();
-                    ((System.Collections.Generic.List<LinqToSQL.TariffData.Tier>)Session.InPane<DataGridView>("Tiers").DataSource)[0].MaxRate = 33;
+                    ((System.Collections.Generic.IList<LinqToSQL.TariffData.Tier>)Session.InPane<DataGridView>("Tiers").DataSource)[0].MaxRate = 33;
                     Session.InPane<Button>("Apply").PerformClick();
                 });
                 Assert.Equal(33.0, Session.Cell("Energy Cost Summary", "J4"));
@@ -78,7 +78,7 @@ namespace PriraRix.Tests
                 Ui.Run(() =>
                 {
                     Session.Sheet("Energy Cost Summary").Range["A7"].Select();
-                    ((System.Collections.Generic.List<LinqToSQL.TariffData.Tier>)Session.InPane<DataGridView>("Tiers").DataSource)[1].TimeDependant = 1;
+                    ((System.Collections.Generic.IList<LinqToSQL.TariffData.Tier>)Session.InPane<DataGridView>("Tiers").DataSource)[1].TimeDependant = 1;
                     Session.InPane<Button>("Apply").PerformClick();
                 });
                 Session.Type("Energy Cost Summary", "L7", 200);
@@ -145,7 +145,12 @@ namespace PriraRix.Tests
                 {
                     var tiers = Session.InPane<DataGridView>("Tiers");
                     Assert.Equal(2, tiers.Rows.Count);
-                    tiers.Rows[0].Cells["VariableCost"].Value = 7.0;
+                    tiers.CurrentCell = tiers.Rows[0].Cells["TierID"];
+                    Assert.False(tiers.BeginEdit(true));
+                    tiers.CurrentCell = tiers.Rows[0].Cells["VariableCost"];
+                    Assert.True(tiers.BeginEdit(true));
+                    tiers.EditingControl.Text = "7";
+                    tiers.EndEdit();
                     Session.InPane<Button>("Apply").PerformClick();
                 });
                 var db = Ui.Run(() => Session.Databases.TariffDataDataContext);

@@ -79,7 +79,9 @@ namespace PriraRix.Controls
             var name = ContractName;
             var tariffData = _dm.TariffDataDataContext;
             ContractProperties.SelectedObject = tariffData.tblContracts.FirstOrDefault(x => x.UtilityRef == name);
-            Tiers.DataSource = tariffData.Tiers.Where(x => x.UtilityRef == name).OrderBy(x => x.TierID).ToList();
+            // A BindingList keeps the grid editable; a tier is renamed on the sheet, so its identity stays read-only here.
+            Tiers.DataSource = new System.ComponentModel.BindingList<Tier>(tariffData.Tiers.Where(x => x.UtilityRef == name).OrderBy(x => x.TierID).ToList());
+            Tiers.Columns["TierID"].ReadOnly = Tiers.Columns["UtilityRef"].ReadOnly = true;
             if (!_selecting)
             {
                 AUActiveWorkbook.ActiveAUSheets.EnergyCostSummarySheet.SelectContract(name);
