@@ -139,19 +139,20 @@ namespace PriraRix
                         continue;
                     }
 
+                    // A tier with no value in a data set bought nothing there, and shows 0.
                     // flow
-                    double flow = tier.Flow[iter];
+                    tier.Flow.TryGetValue(iter, out double flow);
                     flow = dbManager.Convert(tier.Units, modelFlowUnits, flow);
 
                     // optimized flow
-                    double optFlow = tier.OptFlow[iter];
+                    tier.OptFlow.TryGetValue(iter, out double optFlow);
                     optFlow = dbManager.Convert(tier.Units, modelFlowUnits, optFlow);
 
                     // cost
-                    double cost = tier.Cost[iter];
+                    tier.Cost.TryGetValue(iter, out double cost);
 
                     // optimized cost
-                    double optCost = tier.OptCost[iter];
+                    tier.OptCost.TryGetValue(iter, out double optCost);
 
                     // energy costs
                     Sheet.Cells[row, 4 + column * num].Value = flow;

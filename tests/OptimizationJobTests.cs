@@ -129,6 +129,14 @@ namespace PriraRix.Tests
                 Session.Click(Session.Ribbon.ShowReport);
                 Assert.Equal("Optimization Summary", Ui.Run(() => (string)Session.App.ActiveSheet.Name));
                 Assert.Equal(new object[] { "Power tier 1", "Boiler1 Steam", 90.0, 1.0 }, new[] { "A8", "A15", "E15", "F15" }.Select(a => Session.Cell("Optimization Summary", a)));
+                Ui.Run(() =>
+                {
+                    var rows = Session.Sheet("Energy Cost Summary").Range["5:5"];
+                    rows.Select();
+                    rows.Insert();
+                });
+                Assert.Equal("Optimization Complete", Optimize(Session.Ribbon.OfflineOptimize).Last());
+                Assert.Equal(new object[] { 0.0, 0.0, "Power tier 1" }, new[] { "D8", "E8", "A9" }.Select(a => Session.Cell("Optimization Summary", a)));
             }
         }
     
