@@ -11,16 +11,23 @@ namespace PriraRix.Tests
         [Fact]
         public void Job36_Runs_SimulateOptimiseAndLoadAPeriod()
         {
-            using (new Session())
+            using (var session = new Session(false))
             {
+                Assert.ThrowsAny<System.Exception>(() => Ui.Run(() => Session.Macro.OnlineOptimize()));
+                Dialogs.File(session.Case);
+                Session.Click(Session.Ribbon.OpenCase);
                 Assert.False(Ui.Run(() => Session.Macro.RunReconciliation()));
                 Ui.Run(() => Session.Helper.SetValue("Boiler1.FuelFlow", 20.0, null));
                 Assert.True(Ui.Run(() => Session.Macro.RunSimulation()));
                 Assert.Equal(180.0, Value("Boiler1.SteamFlow"), 6);
-                Ui.Run(() => Session.Macro.OnlineOptimize());
                 Ui.Run(() => Session.Macro.RunOptimisation(1, 3));
                 Ui.Run(() => Session.Macro.UpdateFlowsheet(3));
                 Assert.Equal(60.0, Value("Site.SteamDemand"));
+                Ui.Run(() => Session.Macro.OnlineOptimize());
+                Ui.Run(() => Session.Macro.SetDemandProfileValue("Site.SteamDemand", 3, "tonnes/hr", 50, 50));
+                Ui.Run(() => Session.Macro.RunOptimisation(1, 3));
+                Ui.Run(() => Session.Macro.UpdateFlowsheet(3));
+                Assert.Equal(50.0, Value("Site.SteamDemand"));
             }
         }
 
