@@ -131,7 +131,7 @@ namespace PriraRix
                                        Priority = order,
                                        IsNew = 0,
                                        ByTotal = 0,
-                                       PeriodSetID = tierName,
+                                       PeriodSetID = dataSourceName,
                                        TimeDependant = 0,
                                        ContractType = "",
                                        VariableCostFrom = 0,

@@ -54,6 +54,13 @@ namespace PriraRix.Tests
                 Dialogs.Click("OK");
                 Session.Click(Session.Ribbon.SetPeriods);
                 Assert.Equal("Total", Session.Cell("Energy Cost Summary", "M9"));
+                Ui.Run(() =>
+                {
+                    var rows = Session.Sheet("Energy Cost Summary").Range["10:10"];
+                    rows.Select();
+                    rows.Value2 = new object[,] { { "Steam", "Boiler1", "Steam", "Steam", "Steam.LP", "Low pressure header", 1, "tonne", 0, 20 } };
+                });
+                Assert.Equal("Low pressure header", Ui.Run(() => db.Tiers.Where(x => x.TierID == "Steam.LP").Select(x => x.PeriodSetID).ToList().Single()));
             }
         }
 
