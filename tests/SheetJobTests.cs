@@ -23,6 +23,18 @@ namespace PriraRix.Tests
                 Assert.Equal(1, Ui.Run(() => db.tblAreas.Count(x => x.AreaName == "Boiler house")));
                 Assert.Equal("Boiler1", Session.Cell("Availability", "A4"));
                 Assert.Contains("Block Name change is not allowed.", Dialogs.Shown);
+                Ui.Run(() =>
+                {
+                    Session.Sheet("Demand").Range["A4"].Select();
+                    Session.InPane<VariableSelector>("variableSelector1").AddVariablePaths(new[] { "GasSupply.Fuel" });
+                    Session.InPane<Button>("Apply").PerformClick();
+                });
+                Assert.Equal("GasSupply", Session.Cell("Demand", "A6"));
+                foreach (var unit in Ui.Run(() => (string)Session.Sheet("Demand").Range["E6"].Validation.Formula1).Split(','))
+                {
+                    Session.Type("Demand", "E6", unit);
+                    Assert.Equal(unit, Ui.Run(() => db.tblEquipmentProperties.Where(x => x.ID == "GasSupply.Fuel").Select(x => x.UnitsId).ToList().Single()));
+                }
             }
         }
 
