@@ -219,6 +219,8 @@ namespace PriraRix
                     }
                     else // time dependant
                     {
+                        // the sheet shows one Fixed Cost cell, filled from the tier's own row
+                        tier.FixedCost = dCharge;
                         // get profile value
                         ProfileValue profileValue = db.ProfileValues.Where(x => x.TierID == tierName && x.PeriodID == iPeriod.ToString()).FirstOrDefault();
                         // create new entry if not exist
