@@ -510,11 +510,12 @@ namespace PriraRix.Forms
             {
                 foreach (DataGridViewRow row in PeriodsView.Rows)
                 {
+                    // the 1-based period this row's checks are for
+                    maxRow = row.Index + 1;
                     DateTime.Parse(row.Cells[1].Value.ToString() + " " + row.Cells[2].Value.ToString());
                     Convert.ToInt32(row.Cells[3].Value.ToString());
                     // Row.Index is 0-based, while CalculateEndTime expects a 1-based row.
                     CalculateEndTime(row.Index + 1);
-                    maxRow = row.Index;
                 }
             }
             catch (Exception)
