@@ -65,8 +65,8 @@ namespace PriraRix
             Sheet.Range[string.Format("B{0}", row)].Resize[2, 1].Merge(Type.Missing);
             Sheet.Range[string.Format("C{0}", row)].Resize[2, 1].Merge(Type.Missing);
 
-            // flow value for each iteration
-            IOrderedEnumerable<int> iterations = tiers.First().Flow.Keys.OrderBy(x => x);
+            // flow value for each iteration; a tier added since the last run has none before it
+            IOrderedEnumerable<int> iterations = tiers.SelectMany(x => x.Flow.Keys.Concat(x.OptFlow.Keys)).Distinct().OrderBy(x => x);
             // Only iteration keys up to MaxDatasetID get columns; the tier loop below skips the
             // rest in the same sorted order, so column indices stay contiguous.
             int numIterations = iterations.Count(x => x <= OptimizationSummary.MaxDatasetID);
@@ -124,9 +124,9 @@ namespace PriraRix
 
                 // results for each iteration
                 int column = 0;
-                // Enumerating the sorted keys again while Remove changes the source dictionary;
-                // the deferred OrderBy is re-evaluated per tier, so after the first tier the
-                // dropped keys no longer appear.
+                // Enumerating the sorted keys again while Remove changes the source dictionaries;
+                // the deferred OrderBy is re-evaluated per tier, so a dropped key no longer
+                // appears once every tier that held it has been written.
                 foreach (int iter in iterations)
                 {
                     if (iter > OptimizationSummary.MaxDatasetID)
