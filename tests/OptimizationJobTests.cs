@@ -82,6 +82,7 @@ namespace PriraRix.Tests
                     Session.InPane<Button>("Apply").PerformClick();
                 });
                 Session.Type("Energy Cost Summary", "L7", 200);
+                Session.Type("Energy Cost Summary", "K7", 20);
                 Session.Type("Energy Cost Summary", "J6", 3);
                 Session.Type("Demand", "E5", "kW");
                 Session.Type("Demand", "G5", 4500);
@@ -92,6 +93,12 @@ namespace PriraRix.Tests
                 Assert.Equal(300.0, Ui.Run(() => (double)Session.Helper.Resolve("Grid.ContractCost(\"Elec.T2\")").Value), 6);
                 Assert.Equal("Optimization Complete", messages.Last());
                 Assert.Equal(45.0, Ui.Run(() => Session.Databases.InterfaceDataContext.OptResults.Where(r => r.TimePeriod == 2 && r.PortName == "SteamDemand").Select(r => r.Flow).ToList().Single()));
+                Ui.Run(() =>
+                {
+                    Session.Sheet("Energy Cost Summary").Range["A7"].Select();
+                    Session.InPane<Button>("Apply").PerformClick();
+                });
+                Assert.Equal(20.0, Session.Cell("Energy Cost Summary", "K7"));
             }
         }
 
@@ -135,8 +142,10 @@ namespace PriraRix.Tests
                     rows.Select();
                     rows.Insert();
                 });
+                Session.Type("Energy Cost Summary", "E4", "Gas.Firm");
+                Session.Type("Energy Cost Summary", "E5", "Gas.Swing");
                 Assert.Equal("Optimization Complete", Optimize(Session.Ribbon.OfflineOptimize).Last());
-                Assert.Equal(new object[] { 0.0, 0.0, "Power tier 1" }, new[] { "D8", "E8", "A9" }.Select(a => Session.Cell("Optimization Summary", a)));
+                Assert.Equal(new object[] { 0.0, 0.0, 0.0, "Power tier 1" }, new[] { "D6", "D8", "E8", "A9" }.Select(a => Session.Cell("Optimization Summary", a)));
             }
         }
     
