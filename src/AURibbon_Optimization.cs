@@ -106,8 +106,8 @@ namespace PriraRix
                 var versionKey = string.Join(".", version.Major.ToString(), version.Minor.ToString());
                 var baseKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64);
                 var subKey = baseKey.OpenSubKey(@"SOFTWARE\BelneLia\Aspen Utilities\" + versionKey + @"\Dash");
-                // A missing value gives null and is then treated like MOSEL, the default.
-                string modelerOption = subKey.GetValue("ModelerOption")?.ToString();
+                // A missing key or value gives null and is then treated like MOSEL, the default.
+                string modelerOption = subKey?.GetValue("ModelerOption")?.ToString();
 
                 // Only the MOSEL modeler, or no setting, opens a dialog; any other value does
                 // nothing here.
@@ -128,9 +128,9 @@ namespace PriraRix
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message, ExcelUtility.MessageBoxTitle);
             }
 
             Globals.ThisAddIn.Application.Cursor = Excel.XlMousePointer.xlDefault;

@@ -117,16 +117,21 @@ namespace PriraRix
         }
 
         /// <summary>
-        /// Screen updating is off while both sheet groups refresh and on again after; an exception
-        /// in between skips EnableUpdate.
+        /// Screen updating is off while both sheet groups refresh and on again after, also when a
+        /// refresh throws.
         /// </summary>
         private void RefreshWorksheets()
         {
             ExcelUtility.DisableUpdate();
-            RefreshSimLinkSheets();
-            AUActiveWorkbook.ActiveAUSheets.ReconciliationSheet.Refresh();
-       
-            ExcelUtility.EnableUpdate();
+            try
+            {
+                RefreshSimLinkSheets();
+                AUActiveWorkbook.ActiveAUSheets.ReconciliationSheet.Refresh();
+            }
+            finally
+            {
+                ExcelUtility.EnableUpdate();
+            }
         }
         #endregion
     }

@@ -124,11 +124,11 @@ namespace PriraRix
             var vectorProps = typeof(T).GetProperties()
                             .Where(x => Attribute.IsDefined(x, typeof(DisplayAttribute)))
                             .OrderBy(x => (x.GetCustomAttributes(typeof(DisplayAttribute), false).Single() as DisplayAttribute).Order)
-                            .GroupBy(x => (x.GetCustomAttributes(typeof(DisplayAttribute), false).Single() as DisplayAttribute).IsArray);
+                            .GroupBy(x => (x.GetCustomAttributes(typeof(DisplayAttribute), false).Single() as DisplayAttribute).IsArray)
+                            .OrderBy(g => g.Key);
 
-            // GroupBy keeps first-seen order after the sort, so this is the plain group only when
-            // the lowest Order property is not an array; if every property is an array, this group
-            // holds the arrays.
+            // The groups are ordered by IsArray, so this is the plain group whenever there is one;
+            // if every property is an array, this group holds the arrays.
             IGrouping<bool, PropertyInfo> normalPropsGroup = vectorProps.First();
 
             // N：数组类型的对象属性长度
@@ -185,9 +185,9 @@ namespace PriraRix
                             if (nullabelType == null && type.FullName != retVal.GetType().FullName ||
                                 (nullabelType != null && nullabelType.FullName != retVal.GetType().FullName))
                             {
-                                // ChangeType is given the Nullable type itself here, which fails
-                                // for nullable targets; the catch below then stores the default.
-                                retVal = Convert.ChangeType(retVal, type);
+                                // A nullable target converts to its underlying type; a date
+                                // arrives from Value2 as its OLE Automation number.
+                                retVal = (nullabelType ?? type) == typeof(DateTime) && retVal is double ? DateTime.FromOADate((double)retVal) : Convert.ChangeType(retVal, nullabelType ?? type);
                             }
 
                             prop.SetValue(obj, retVal);
@@ -244,7 +244,7 @@ namespace PriraRix
                                 if (nullabelType == null && type.FullName != retVal.GetType().FullName ||
                                     (nullabelType != null && nullabelType.FullName != retVal.GetType().FullName))
                                 {
-                                    retVal = Convert.ChangeType(retVal, type);
+                                    retVal = Convert.ChangeType(retVal, nullabelType ?? type);
                                 }
 
                                 arr.SetValue(retVal, n - 1);
@@ -286,7 +286,8 @@ namespace PriraRix
             var valueProps = typeof(T).GetProperties()
                 .Where(x => Attribute.IsDefined(x, typeof(DisplayAttribute)))
                 .OrderBy(x => (x.GetCustomAttributes(typeof(DisplayAttribute), false).Single() as DisplayAttribute).Order)
-                .GroupBy(x => (x.GetCustomAttributes(typeof(DisplayAttribute), false).Single() as DisplayAttribute).IsArray);
+                .GroupBy(x => (x.GetCustomAttributes(typeof(DisplayAttribute), false).Single() as DisplayAttribute).IsArray)
+                .OrderBy(g => g.Key);
 
             // Same grouping rule as ToList, so reading and writing use the same column order.
             IGrouping<bool, PropertyInfo> normalPropsGroup = valueProps.First();

@@ -320,9 +320,9 @@ namespace PriraRix
                 Globals.ThisAddIn.Application.StatusBar = false;
                 #endregion
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                ShowErrorMsg(ex.Message);
             }
             finally
             {

@@ -28,16 +28,21 @@ namespace PriraRix
             dynamic sim;
             sim = AUActiveWorkbook.ActiveAUHelper.AMApp.Simulation;
 
-            // Short-circuit order matters: the experiment is added only after the preparation step
-            // succeeds, and the estimation runs only after the experiment is added.
-            if (PreRecon(sim) && (AddExperiment(sim) && RunRecon(sim)))
-                success = true;
-
-            if (success)          
-                Globals.ThisAddIn.Application.StatusBar = "Estimation Completed without error";
-            else
-                Globals.ThisAddIn.Application.StatusBar = "Estimation Completed with error";
-            Globals.ThisAddIn.Application.Cursor = XlMousePointer.xlDefault;
+            try
+            {
+                // Short-circuit order matters: the experiment is added only after the preparation
+                // step succeeds, and the estimation runs only after the experiment is added.
+                if (PreRecon(sim) && (AddExperiment(sim) && RunRecon(sim)))
+                    success = true;
+            }
+            finally
+            {
+                if (success)
+                    Globals.ThisAddIn.Application.StatusBar = "Estimation Completed without error";
+                else
+                    Globals.ThisAddIn.Application.StatusBar = "Estimation Completed with error";
+                Globals.ThisAddIn.Application.Cursor = XlMousePointer.xlDefault;
+            }
             return success;
         }
 

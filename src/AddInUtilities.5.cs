@@ -44,8 +44,9 @@ namespace PriraRix
                 // own value sits in column 7 of that row.
                 string sd = wsh.Cells[2, 7].Text;
                 string opttype = wsh.Cells[i, 8].Text;
-                double lower = wsh.Cells[i, 10].Value;
-                double upper = wsh.Cells[i, 11].Value;
+                // An empty bound cell reads as null and leaves the simulator's bound as it is.
+                double? lower = wsh.Cells[i, 10].Value;
+                double? upper = wsh.Cells[i, 11].Value;
 
                 if (opttype.Equals("Y", StringComparison.InvariantCultureIgnoreCase)) //Add variable to measured
                 {
@@ -65,8 +66,8 @@ namespace PriraRix
                             // Resolve throws for a name the simulation lacks, and the catch below
                             // turns that into a highlighted row instead of a failure.
                             dynamic item = sim.Flowsheet.Resolve(AspenVar);
-                            item.Lower = lower;
-                            item.Upper = upper;
+                            if (lower != null) item.Lower = lower.Value;
+                            if (upper != null) item.Upper = upper.Value;
                             // The point is recorded in the value GetBaseValue returns, while the
                             // weighting formulas below use the raw sheet value.
                             double basemeasure = GetBaseValue(item, measure);

@@ -31,8 +31,9 @@ namespace PriraRix
 
                 // The 64-bit view is opened explicitly so a 32-bit Excel process reads the same
                 // key a 64-bit install writes, not the redirected WOW6432Node copy.
-                return RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64)
-                    .OpenSubKey(@"SOFTWARE\BelneLia\Aspen OnLine\" + aolVersion) != null;
+                using (var baseKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64))
+                using (var subKey = baseKey.OpenSubKey(@"SOFTWARE\BelneLia\Aspen OnLine\" + aolVersion))
+                    return subKey != null;
             }
         }
 

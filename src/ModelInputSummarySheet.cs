@@ -235,10 +235,10 @@ namespace PriraRix
 
             bool bExistsInvalidVariable = false;
 
-            // The column span comes from the last filled cell in row 7, found by scanning left
-            // from the sheet's final column, and is applied to every data row. Columns 4 through
-            // that column are read.
-            int iLastColumn = sht.Cells[7, sht.Columns.Count].End(Excel.XlDirection.xlToLeft).Column;
+            // The column span comes from the last filled cell in header row 5, found by scanning
+            // left from the sheet's final column, and is applied to every data row. Columns 4
+            // through that column are read.
+            int iLastColumn = sht.Cells[5, sht.Columns.Count].End(Excel.XlDirection.xlToLeft).Column;
 
             while (iTmpRow < LastRow)
             {

@@ -94,56 +94,62 @@ namespace PriraRix
       var lastRow = Sheet.Cells[Sheet.Rows.Count, 8].End(Excel.XlDirection.xlUp).Row;
       if (lastRow < StartRow) { return; }
       // Calculation stays manual while many cells are written one at a time, and is set back to
-      // automatic at the end.
+      // automatic at the end, also when the refresh fails.
       Globals.ThisAddIn.Application.Calculation = Excel.XlCalculation.xlCalculationManual;
       Globals.ThisAddIn.Application.StatusBar = $"Updating {Name}...";
 
-      // Value2 returns a 1-based array, so array row i is sheet row i + StartRow - 1.
-      var data = ((Excel.Worksheet)Sheet).Range[$"H{StartRow}:K{lastRow}", Type.Missing].Value2 as object[,];
-      bool hasMissingVariables = false;
-      for (int i = 1; i <= data.GetLength(0); i++)
+      try
       {
-        var modelName = (data[i, 1] ?? string.Empty).ToString();
-        var variableName = (data[i, 2] ?? string.Empty).ToString();
-        object value = null;
-        var units = (data[i, 4] ?? string.Empty).ToString();
-        // The first row with a blank variable name ends the scan. Rows below it are not refreshed.
-        if (string.IsNullOrWhiteSpace(variableName)) { break; }
-        // A blank model name or "Flowsheet" (in any case) resolves the bare variable name.
-        // Otherwise the name is "Model.Variable".
-        var fullVariableName = string.IsNullOrWhiteSpace(modelName) || modelName.Equals("Flowsheet", StringComparison.InvariantCultureIgnoreCase) ? variableName : string.Join(".", modelName, variableName);
-        dynamic variable = AUActiveWorkbook.ActiveAUHelper.Resolve(fullVariableName);
-        if (variable != null)
+        // Value2 returns a 1-based array, so array row i is sheet row i + StartRow - 1.
+        var data = ((Excel.Worksheet)Sheet).Range[$"H{StartRow}:K{lastRow}", Type.Missing].Value2 as object[,];
+        bool hasMissingVariables = false;
+        for (int i = 1; i <= data.GetLength(0); i++)
         {
-          // With a unit given, the value is read converted to that unit. With no unit, it is read
-          // in the variable's own units.
-          if (string.IsNullOrEmpty(units)) { value = variable.Value; } else { value = variable.Value[units]; }
-          Sheet.Cells[i + StartRow - 1, 10].Value = value;
-          try
+          var modelName = (data[i, 1] ?? string.Empty).ToString();
+          var variableName = (data[i, 2] ?? string.Empty).ToString();
+          object value = null;
+          var units = (data[i, 4] ?? string.Empty).ToString();
+          // The first row with a blank variable name ends the scan. Rows below it are not refreshed.
+          if (string.IsNullOrWhiteSpace(variableName)) { break; }
+          // A blank model name or "Flowsheet" (in any case) resolves the bare variable name.
+          // Otherwise the name is "Model.Variable".
+          var fullVariableName = string.IsNullOrWhiteSpace(modelName) || modelName.Equals("Flowsheet", StringComparison.InvariantCultureIgnoreCase) ? variableName : string.Join(".", modelName, variableName);
+          dynamic variable = AUActiveWorkbook.ActiveAUHelper.Resolve(fullVariableName);
+          if (variable != null)
           {
-            // Units are filled in, with a dropdown of compatible units, only when the cell was
-            // empty, so a unit the user chose is kept. Variables without units or a physical
-            // quantity are skipped quietly.
-            string variableUnits = variable.Units;
-            if (string.IsNullOrEmpty(units) && !string.IsNullOrEmpty(variableUnits))
+            // With a unit given, the value is read converted to that unit. With no unit, it is read
+            // in the variable's own units.
+            if (string.IsNullOrEmpty(units)) { value = variable.Value; } else { value = variable.Value[units]; }
+            Sheet.Cells[i + StartRow - 1, 10].Value = value;
+            try
             {
-              Sheet.Cells[i + StartRow - 1, 11].Value = variableUnits;
-              ExcelUtility.AddDropDownList(Sheet.Cells[i + StartRow - 1, 11], AUActiveWorkbook.ActiveAUSheets.UOMSheet.GetAUUnitsList(variable.PhysicalQuantity));
+              // Units are filled in, with a dropdown of compatible units, only when the cell was
+              // empty, so a unit the user chose is kept. Variables without units or a physical
+              // quantity are skipped quietly.
+              string variableUnits = variable.Units;
+              if (string.IsNullOrEmpty(units) && !string.IsNullOrEmpty(variableUnits))
+              {
+                Sheet.Cells[i + StartRow - 1, 11].Value = variableUnits;
+                ExcelUtility.AddDropDownList(Sheet.Cells[i + StartRow - 1, 11], AUActiveWorkbook.ActiveAUSheets.UOMSheet.GetAUUnitsList(variable.PhysicalQuantity));
+              }
             }
+            catch (Exception) { }
           }
-          catch (Exception) { }
+          else { hasMissingVariables = true; }
+          // Index 36 highlights unresolved names and index 2 resets them, so highlights left from
+          // earlier runs are cleared.
+          Sheet.Cells[i + StartRow - 1, 8].Interior.ColorIndex = (variable == null) ? 36 : 2;
+          Sheet.Cells[i + StartRow - 1, 9].Interior.ColorIndex = (variable == null) ? 36 : 2;
         }
-        else { hasMissingVariables = true; }
-        // Index 36 highlights unresolved names and index 2 resets them, so highlights left from
-        // earlier runs are cleared.
-        Sheet.Cells[i + StartRow - 1, 8].Interior.ColorIndex = (variable == null) ? 36 : 2;
-        Sheet.Cells[i + StartRow - 1, 9].Interior.ColorIndex = (variable == null) ? 36 : 2;
+        if (hasMissingVariables)
+        {
+          MessageBox.Show("The variables highlighted do not exist in current Aspen Utilities file.", Name);
+        }
       }
-      if (hasMissingVariables)
+      finally
       {
-        MessageBox.Show("The variables highlighted do not exist in current Aspen Utilities file.", Name);
+        Globals.ThisAddIn.Application.Calculation = Excel.XlCalculation.xlCalculationAutomatic;
       }
-      Globals.ThisAddIn.Application.Calculation = Excel.XlCalculation.xlCalculationAutomatic;
     }
 
     #endregion

@@ -291,7 +291,8 @@ namespace PriraRix
             {
                 return;
             }
-            var name = (Sh as Worksheet).Name;
+            // A chart sheet is no Worksheet and has no pane.
+            var name = (Sh as Worksheet)?.Name;
             var customTaskPane = GetCurrentTaskPane(name);
             if (customTaskPane != null)
             {

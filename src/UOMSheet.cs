@@ -64,7 +64,7 @@ namespace PriraRix
             if (r == null)
                 return 0;
 
-            return r.Offset[0, 2].Value; // from column A offset by 2
+            return (int)r.Offset[0, 2].Value; // from column A offset by 2
         }
 
         public string[] GetAUUnitsList(string physicalQuantity)

@@ -78,6 +78,9 @@ namespace PriraRix.Tests
                 Session.Type(Recon, "F3", 12);
                 Session.Type(Recon, "G3", 1);
                 Session.Type(Recon, "H3", "Y");
+                // Empty bounds, on the measured row and on the unmeasured one, leave the simulator's own.
+                Session.Type(Recon, "J3", null);
+                Session.Type(Recon, "K4", null);
                 Session.Click(Session.Ribbon.RunReconciliation);
                 Assert.Contains("Estimation Completed.  Status: Solution Convergence", Dialogs.Shown);
                 Assert.Equal(12.0, Ui.Run(() => (double)Session.Helper.Resolve("Boiler1.FuelFlow").Value));

@@ -56,6 +56,9 @@ namespace PriraRix.Tests
                 Assert.Equal(10.0, rows[0].Value);
                 Assert.Equal("Y", rows[0].Measured);
                 Assert.Equal("Model", Session.Cell("Reconciliation", "A2"));
+                // A whole number read into a nullable int property.
+                Session.Click(Session.Ribbon.LoadOptimizationEditors);
+                Assert.Equal(2, Ui.Run(() => Session.Sheets.EnergyCostSummarySheet.ToList<EnergyCostSummaryModel>())[1].Priority);
             }
         }
 
@@ -151,6 +154,26 @@ namespace PriraRix.Tests
                 var messages = OptimizationJobTests.Optimize(Session.Ribbon.OfflineOptimize);
                 Assert.Contains("No solution found", messages);
                 Assert.DoesNotContain("Optimization Complete", messages);
+            }
+        }
+
+        [Fact]
+        public void Optimisation_RunsWithTheDefaultModelerAndReportsAFailedRun()
+        {
+            using (new Session())
+            {
+                Microsoft.Win32.Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\BelneLia\Aspen Utilities\38.0\Dash");
+                Session.Click(Session.Ribbon.LoadOptimizationEditors);
+                Assert.Equal("Optimization Complete", OptimizationJobTests.Optimize(Session.Ribbon.OfflineOptimize).Last());
+                Ui.Run(() =>
+                {
+                    Session.App.EnableEvents = false;
+                    Session.Sheet("Availability").Range["E4"].Value = null;
+                    Session.App.EnableEvents = true;
+                });
+                var messages = OptimizationJobTests.Optimize(Session.Ribbon.OfflineOptimize);
+                Assert.NotEqual("Optimization Complete", messages.Last());
+                Assert.Equal(messages.Last(), Ui.Run(() => (string)Session.App.StatusBar));
             }
         }
 

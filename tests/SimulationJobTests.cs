@@ -51,8 +51,22 @@ namespace PriraRix.Tests
             {
                 LoadLinks();
                 Ui.Run(() => Session.Helper.SetValue("S1.F", 123.0, null));
+                // A grid report sheet: properties named in row 5, objects from row 7 on.
+                Ui.Run(() =>
+                {
+                    ExcelUtility.AddSheet("Steam Demands", false);
+                    Session.Sheet("Steam Demands").Range["D5"].Value = "SteamDemand";
+                    Session.Sheet("Steam Demands").Range["A7"].Value = "Site";
+                    Session.Sheet("Steam Demands").Range["B7"].Value = "Flowsheet";
+                });
                 Session.Click(Session.Ribbon.RefreshAll);
                 Assert.Equal(123.0, Session.Cell(Links, "J3"));
+                Assert.Equal(30.0, Session.Cell("Steam Demands", "D7"));
+                // A refresh that fails leaves screen updating and calculation switched back on.
+                Ui.Run(() => Session.Sheet(Links).Range["K3"].Value = "furlong/hr");
+                Assert.ThrowsAny<System.Exception>(() => Session.Click(Session.Ribbon.RefreshAll));
+                Assert.True(Ui.Run(() => Session.App.ScreenUpdating));
+                Assert.Equal(Microsoft.Office.Interop.Excel.XlCalculation.xlCalculationAutomatic, Ui.Run(() => Session.App.Calculation));
             }
         }
 
