@@ -208,8 +208,7 @@ namespace PriraRix
                     }
                     var td = query.ElementAt(index);
                     // The first non-empty tag among input, RV, OV and weight is taken as the base
-                    // name for grouping. If none is set, tag stays empty and LastIndexOf returns
-                    // -1, so Substring throws. A tag with no '.' does the same.
+                    // name for grouping. If none is set, tag stays empty.
                     string tag = string.Empty;
                     if (!string.IsNullOrWhiteSpace(td.TagName))
                     {
@@ -227,14 +226,12 @@ namespace PriraRix
                     {
                         tag = td.WeightTag;
                     }
-                    // This strips the last dotted segment, so "FIC101.PV" becomes "FIC101".
-                    // Existing rows whose input tag shares that prefix are replaced together with
-                    // the variable row.
-                    tag = tag.Substring(0, tag.LastIndexOf("."));
-                    // The x.TagName.Substring call inside this filter also throws for any existing
-                    // tag name that contains no '.'.
+                    // This strips the last dotted segment, so "FIC101.PV" becomes "FIC101"; a tag
+                    // with no '.' is its own prefix. Existing rows whose input tag shares that
+                    // prefix are replaced together with the variable row.
+                    tag = tag.Contains(".") ? tag.Substring(0, tag.LastIndexOf(".")) : tag;
                     var tdata = query.Where(x => (!string.IsNullOrWhiteSpace(x.VariableName) && x.VariableName.Equals(tagDictionaryData.VariablePath, StringComparison.InvariantCultureIgnoreCase)) ||
-                    (!string.IsNullOrWhiteSpace(x.TagName) && x.TagName.Substring(0, x.TagName.LastIndexOf(".")).Equals(tag, StringComparison.InvariantCultureIgnoreCase))).ToArray();
+                    (!string.IsNullOrWhiteSpace(x.TagName) && (x.TagName.Contains(".") ? x.TagName.Substring(0, x.TagName.LastIndexOf(".")) : x.TagName).Equals(tag, StringComparison.InvariantCultureIgnoreCase))).ToArray();
                     lock (this)
                     {
                         foreach (var tv in tagDictionaryData.ToTagAndVariableModels())
@@ -388,9 +385,8 @@ namespace PriraRix
             {
                 sqlConnection.Open();
                 new System.Data.DataSet();
-                // Tags of type 7 are excluded at load time. A variable whose source, target, RTO
-                // or weight tag has type 7 therefore finds no row, and indexing the null result
-                // throws.
+                // Tags of type 7 are excluded at load time, so a variable's source, target, RTO
+                // or weight tag of type 7 finds no row and is left blank.
                 System.Data.SqlClient.SqlDataAdapter sqlDataAdapter1 = new System.Data.SqlClient.SqlDataAdapter("Select * from Tags where TagType != 7 order by TagType", sqlConnection);
                 sqlDataAdapter1.Fill(dataTable1);
                 System.Data.SqlClient.SqlDataAdapter sqlDataAdapter2 = new System.Data.SqlClient.SqlDataAdapter("Select * from Variables", sqlConnection);
@@ -531,7 +527,7 @@ namespace PriraRix
                 data.AUUnits = varDR["UnitsInModel"].ToString();
                 data.AOLUnits = GetUnitsName(units, (int)varDR["VariableUnits"]);
                 var tagID = (int)varDR["SourceTag"];
-                if (tagID > 0)
+                if (tagID > 0 && tags.Select(string.Format("TID = {0}", tagID)).Any())
                 {
                     ids.Add(tagID);
                     var tagDR = tags.Select(string.Format("TID = {0}", tagID)).FirstOrDefault();
@@ -596,7 +592,7 @@ namespace PriraRix
 
                 #region RV tag
                 tagID = (int)varDR["TargetTag"];
-                if (tagID > 0)
+                if (tagID > 0 && tags.Select(string.Format("TID = {0}", tagID)).Any())
                 {
                     ids.Add(tagID);
                     var tagDR2 = tags.Select(string.Format("TID = {0}", tagID)).FirstOrDefault();
@@ -615,7 +611,7 @@ namespace PriraRix
 
                 #region OV tag
                 tagID = (int)varDR["RTOResultsValue"];
-                if (tagID > 0)
+                if (tagID > 0 && tags.Select(string.Format("TID = {0}", tagID)).Any())
                 {
                     ids.Add(tagID);
                     var tagDR2 = tags.Select(string.Format("TID = {0}", tagID)).FirstOrDefault();
@@ -631,7 +627,7 @@ namespace PriraRix
 
                 #region Weight tag
                 tagID = (int)varDR["WeightTag"];
-                if (tagID > 0)
+                if (tagID > 0 && tags.Select(string.Format("TID = {0}", tagID)).Any())
                 {
                     var tagDR2 = tags.Select(string.Format("TID = {0}", tagID)).FirstOrDefault();
                     data.WeightTag = tagDR2["TagName"].ToString();
@@ -837,8 +833,8 @@ namespace PriraRix
                 int v = (int)(AUActiveWorkbook.ActiveAUSheets.SettingsSheet.Sheet.Cells[30, 2].Value ?? version);
                 var path = folderBrowserDialog.SelectedPath;
                 var tags = AUActiveWorkbook.ActiveAUSheets.AllTagsAndVariablesSheet.ToList<TagAndVariableModel>();
-                // The export is aborted if any tag lacks units or any variable name repeats, so
-                // neither file is written in a half-valid state.
+                // The export is aborted if any tag lacks units or a type, or any variable name
+                // repeats, so neither file is written in a half-valid state.
                 if (!this.CheckTagsAndVariabeles(tags))
                     return;
                 var exportedVariables = tags.Select(x => x.ToExportedVariableModel()).Where(x => x != null);
@@ -863,6 +859,13 @@ namespace PriraRix
             // wrongTVs and duplicates are lazy queries, so each is evaluated twice, once to log
             // and once to count.
             if (wrongTVs.Count() > 0)
+                return false;
+            var untypedTVs = models.Where(x => !string.IsNullOrWhiteSpace(x.TagName) && string.IsNullOrWhiteSpace(x.TagType));
+            foreach (var tv in untypedTVs)
+            {
+                AUActiveWorkbook.ActiveAUSheets.ErrorAndWarningsSheet.LogError($"Tag type of tag {tv.TagName} is empty.");
+            }
+            if (untypedTVs.Count() > 0)
                 return false;
             var duplicates = models.Select(x => x.VariableName).Where(x => !string.IsNullOrWhiteSpace(x)).Select(x => x).GroupBy(x => x).Where(g => g.Count() > 1).Select(g => g.First());
             foreach (var v in duplicates)

@@ -86,9 +86,15 @@ namespace PriraRix
             {
                 foreach (var dcsTag in dcsTags)
                 {
-                    // Dictionary.Add throws if two DCS tags share a TagName. A repeated average
-                    // tag name is logged instead and the first entry is kept.
-                    validatedTags.Add(dcsTag.TagName, (dcsTag.Value, dcsTag.Status));
+                    // A repeated tag or average tag name is logged and the first entry is kept.
+                    if (validatedTags.ContainsKey(dcsTag.TagName))
+                    {
+                        AUActiveWorkbook.ActiveAUSheets.ErrorAndWarningsSheet.LogError($"Duplicate tag {dcsTag.TagName} found in {AUActiveWorkbook.ActiveAUSheets.AllTagsAndVariablesSheet.Name} worksheet.");
+                    }
+                    else
+                    {
+                        validatedTags.Add(dcsTag.TagName, (dcsTag.Value, dcsTag.Status));
+                    }
                     if (!string.IsNullOrWhiteSpace(dcsTag.AVTag))
                     {
                         if (validatedTags.ContainsKey(dcsTag.AVTag))
@@ -192,6 +198,9 @@ namespace PriraRix
                         AUActiveWorkbook.ActiveAUSheets.ErrorAndWarningsSheet.LogError(error);
                         tag.RawValue = -9999;
                         tag.RawStatus = Status.Bad.Description();
+                        // Published as Bad, so formulas that use it are evaluated as Bad too.
+                        RunValidation(tag);
+                        validatedTags[tag.TagName] = (tag.ValidatedValue, tag.ValidatedStatus);
                         continue;
                     }
 
@@ -266,9 +275,12 @@ namespace PriraRix
                     {
                         // The status is set before Evaluate so that the tag counts as resolved on
                         // success. The catch block then overrides both the value and the status
-                        // with the -9999 / Bad pair.
+                        // with the -9999 / Bad pair. Excel returns an error value (#DIV/0!,
+                        // #NAME? ...) as an Int32 code instead of throwing, so that is a failure too.
                         tag.RawStatus = status;
                         var result = Globals.ThisAddIn.Application.Evaluate(evalString);
+                        if (result is int)
+                            throw new InvalidOperationException(evalString);
                         tag.RawValue = result;
                     }
                     catch (Exception)
@@ -361,9 +373,10 @@ namespace PriraRix
             {
                 tag.ValidatedValue = tag.RawValue;
                 tag.ValidatedStatus = Status.Good.Description();
-                tag.AUValue = tag.ValidatedValue;
-                tag.VariableUnits = tag.AUUnits;
             }
+            // The model gets the validated value for every outcome, so a Bad tag's default reaches it.
+            tag.AUValue = tag.ValidatedValue;
+            tag.VariableUnits = tag.AUUnits;
         }
 
         /// <summary>

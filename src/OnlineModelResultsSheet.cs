@@ -215,15 +215,15 @@ namespace PriraRix
                 var rng = Sheet.Cells[row, 10 + i * colIndex];
                 // Each total sums the cell one column to the right across all tier rows above,
                 // reading the cost column of the reconciled, optimized and saving pairs; the merge
-                // then spreads each total over two columns.
+                // then spreads each total over its pair's two columns.
                 rng.FormulaR1C1 = string.Format("=SUM(R[{0}]C[1]:R[-1]C[1])", -tiers.Count());
                 rng.Resize[1, 2].Merge();
 
-                rng = rng.Offset[0, 1];
+                rng = rng.Offset[0, 2];
                 rng.FormulaR1C1 = string.Format("=SUM(R[{0}]C[1]:R[-1]C[1])", -tiers.Count());
                 rng.Resize[1, 2].Merge();
 
-                rng = rng.Offset[0, 1];
+                rng = rng.Offset[0, 2];
                 rng.FormulaR1C1 = string.Format("=SUM(R[{0}]C[1]:R[-1]C[1])", -tiers.Count());
                 rng.Resize[1, 2].Merge();
 

@@ -101,10 +101,11 @@ namespace PriraRix
             var au = AUActiveWorkbook.ActiveAUHelper;
             var count = plantDatas.Count;
             var dbHelper = AUActiveWorkbook.ActiveDatabaseManager.TariffDataDataContext;
-            var tiers = dbHelper.Tiers;
-            var tblContracts = dbHelper.tblContracts;
+            var tiers = dbHelper.Tiers.ToList();
+            var tblContracts = dbHelper.tblContracts.ToList();
             // The body runs concurrently. New rows go into the ConcurrentQueue, and only shared
-            // data is read.
+            // data is read: the tiers and contracts are read into lists first, since the data
+            // context may not be queried from several threads.
             Parallel.ForEach(groupTagVariables, (tv, state, idx) => 
             {
                 // Only DCS tags not yet on the sheet are added. The name match ignores case.
@@ -114,7 +115,7 @@ namespace PriraRix
                     // A DCS tag without its own variable borrows one from another tag with the
                     // same stem. The stem is the name with the AUVV suffix or the DCS suffix cut
                     // off.
-                    TagAndVariableModel modelVariable = string.IsNullOrWhiteSpace(tv.VariableName) ? allTagsAndVariables.FirstOrDefault(x => !string.IsNullOrWhiteSpace(x.VariableName) && !string.IsNullOrWhiteSpace(x.TagName) && x.TagName != tv.TagName && x.TagName.Substring(0, x.TagName.Length - options.AUVVSuffix.Length) == tv.TagName.Substring(0, tv.TagName.Length - options.DCSSuffix.Length)) : tv;
+                    TagAndVariableModel modelVariable = string.IsNullOrWhiteSpace(tv.VariableName) ? allTagsAndVariables.FirstOrDefault(x => !string.IsNullOrWhiteSpace(x.VariableName) && !string.IsNullOrWhiteSpace(x.TagName) && x.TagName != tv.TagName && x.TagName.Length >= options.AUVVSuffix.Length && tv.TagName.Length >= options.DCSSuffix.Length && x.TagName.Substring(0, x.TagName.Length - options.AUVVSuffix.Length) == tv.TagName.Substring(0, tv.TagName.Length - options.DCSSuffix.Length)) : tv;
                     if (modelVariable != null)
                     {
                         // Only availability limits and tier limits or costs are resolved to a
@@ -136,15 +137,19 @@ namespace PriraRix
                                 // Maps Availability{Min|Max}(n) to AvailabilityID(n) on the same
                                 // object, which identifies the availability record.
                                 var availabilityId = Regex.Replace(modelVariable.VariableName, @"(?<=.+\.Availability)M(in|ax)(?=\(\d+\))", @"ID");
-                                var availabilityValue = au.Resolve(availabilityId).Value;
-                                // The availability key is the text after the first dot of the
-                                // resolved ID.
-                                string availabilityKey = availabilityValue.ToString().Split('.')[1];
-                                var (availabilityInternalUnits, availabilityInternalType) = AUActiveWorkbook.ActiveAUSheets.AvailabilitySheet.GetInternalUnitsAndType(availabilityKey);
-                                var convertTo = AUActiveWorkbook.ActiveAUSheets.UOMSheet.ConvertUnitsToAOL(availabilityInternalType, availabilityInternalUnits);
-                                // Converts from the availability's internal units to the tag's
-                                // units. A null ret converts as 0.
-                                ret = AUActiveWorkbook.ActiveAUSheets.UOMSheet.Convert(tv.PhysicalType, convertTo, tv.Units, Convert.ToDouble(ret));
+                                // An ID that does not resolve leaves the value unconverted.
+                                var availabilityValue = au.Resolve(availabilityId)?.Value;
+                                if (availabilityValue != null)
+                                {
+                                    // The availability key is the text after the first dot of the
+                                    // resolved ID.
+                                    string availabilityKey = availabilityValue.ToString().Split('.')[1];
+                                    var (availabilityInternalUnits, availabilityInternalType) = AUActiveWorkbook.ActiveAUSheets.AvailabilitySheet.GetInternalUnitsAndType(availabilityKey);
+                                    var convertTo = AUActiveWorkbook.ActiveAUSheets.UOMSheet.ConvertUnitsToAOL(availabilityInternalType, availabilityInternalUnits);
+                                    // Converts from the availability's internal units to the tag's
+                                    // units. A null ret converts as 0.
+                                    ret = AUActiveWorkbook.ActiveAUSheets.UOMSheet.Convert(tv.PhysicalType, convertTo, tv.Units, Convert.ToDouble(ret));
+                                }
                             }
                             else
                             {
@@ -164,12 +169,12 @@ namespace PriraRix
 
                                 if(!string.IsNullOrEmpty(modelForeignTierId))
                                 {
-                                    string tierID = au.Resolve(modelForeignTierId).Value;
+                                    string tierID = au.Resolve(modelForeignTierId)?.Value;
                                     var tier = tiers.FirstOrDefault(x => x.TierID == tierID);
                                     // The contract found through the tier's utility sets the
-                                    // internal units. Without a contract the value stays
-                                    // unconverted.
-                                    var tariffContract = tblContracts.FirstOrDefault(x => x.UtilityRef == tier.UtilityRef);
+                                    // internal units. Without a tier or a contract the value
+                                    // stays unconverted.
+                                    var tariffContract = tier == null ? null : tblContracts.FirstOrDefault(x => x.UtilityRef == tier.UtilityRef);
                                     if(tariffContract != null)
                                     {
                                         var tierTariffContractType = tariffContract.ContractType;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
 
@@ -293,11 +294,12 @@ namespace PriraRix
 
                 if (this.ManualInput != null)
                 {
-                    // For DBVL the cell value is cast to double?, which throws unless it is a
-                    // boxed double; other sources keep its text form.
+                    // For DBVL the cell value is taken as a number when it reads as one, and an
+                    // unreadable one leaves the unset value; other sources keep its text form.
                     if (this.CIMIOSource == "DBVL")
                     {
-                        tagModel.ManualInput = (double?)this.ManualInput;
+                        if (double.TryParse(Convert.ToString(this.ManualInput, CultureInfo.InvariantCulture), NumberStyles.Float, CultureInfo.InvariantCulture, out double manual))
+                            tagModel.ManualInput = manual;
                     }
                     else
                     {
@@ -384,7 +386,7 @@ namespace PriraRix
                     PhysicalType = PhysicalType,
                     SourceUnits = Units,
                     DisplayUnits = Units,
-                    OutputToIMS = (int)(byte)(YesNo)Enum.Parse(typeof(YesNo), OutputtoIMS, true),
+                    OutputToIMS = string.IsNullOrWhiteSpace(OutputtoIMS) ? (int)YesNo.No : (int)(byte)(YesNo)Enum.Parse(typeof(YesNo), OutputtoIMS, true),
                     CIMIODevice = CIMIODevice,
                     CIMIOSource = CIMIOSource,
                     ValueDataType = CIMIOSource == "DBVL" ? 2 : 4
@@ -405,7 +407,7 @@ namespace PriraRix
                     PhysicalType = PhysicalType,
                     SourceUnits = this.RVTagUnits,
                     DisplayUnits = this.RVTagUnits,
-                    OutputToIMS = (int)(byte)(YesNo)Enum.Parse(typeof(YesNo), this.RVOutputtoIMS, true),
+                    OutputToIMS = string.IsNullOrWhiteSpace(this.RVOutputtoIMS) ? (int)YesNo.No : (int)(byte)(YesNo)Enum.Parse(typeof(YesNo), this.RVOutputtoIMS, true),
                     CIMIODevice = RVCIMIODevice,
                     CIMIOSource = RVCIMIOSource,
                     ValueDataType = RVCIMIOSource == "DBVL" ? 2 : 4
@@ -425,7 +427,7 @@ namespace PriraRix
                     PhysicalType = PhysicalType,
                     SourceUnits = this.OVTagUnits,
                     DisplayUnits = this.OVTagUnits,
-                    OutputToIMS = (int)(byte)(YesNo)Enum.Parse(typeof(YesNo), this.OVOutputtoIMS, true),
+                    OutputToIMS = string.IsNullOrWhiteSpace(this.OVOutputtoIMS) ? (int)YesNo.No : (int)(byte)(YesNo)Enum.Parse(typeof(YesNo), this.OVOutputtoIMS, true),
                     CIMIODevice = OVCIMIODevice,
                     CIMIOSource = OVCIMIOSource,
                     ValueDataType = OVCIMIOSource == "DBVL" ? 2 : 4

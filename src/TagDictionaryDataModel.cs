@@ -481,10 +481,10 @@ namespace PriraRix
                 // Use Dimensionless equivalent of selected availability type
                 auUnits = null;
                 // A unit configured in the settings for the physical type takes precedence over
-                // the converted AOL unit. With no type, the AOL unit is used.
+                // the converted AOL unit. With no type or no such setting, the AOL unit is used.
                 string tagUnits = aolUnits;
-                if (!string.IsNullOrEmpty(physicalType))
-                    Options.TagUnits.TryGetValue(physicalType, out tagUnits);
+                if (!string.IsNullOrEmpty(physicalType) && Options.TagUnits.TryGetValue(physicalType, out string settingsUnits))
+                    tagUnits = settingsUnits ?? aolUnits;
 
                 this.TagUnits = tagUnits;
             }
@@ -528,13 +528,13 @@ namespace PriraRix
                         Dictionary<string, string> dictionary = new Dictionary<string, string>() { { "Elec-Power", "Power" }, { "Mass", "MassFlow" }, { "Energy", "HeatFlow" } };
                         if (!string.IsNullOrEmpty(physicalType))
                         {
-                            if (dictionary.TryGetValue(physicalType, out string physicalTypeFromAOL))
-                                Options.TagUnits.TryGetValue(physicalTypeFromAOL, out tagUnits);
+                            if (dictionary.TryGetValue(physicalType, out string physicalTypeFromAOL) && Options.TagUnits.TryGetValue(physicalTypeFromAOL, out string settingsUnits))
+                                tagUnits = settingsUnits;
 
                             // Only the part before any '/' is kept, so "t/h" becomes "t". If that
                             // result is not a valid AOL unit for the quantity, the converted AOL
                             // unit is used instead.
-                            tagUnits = tagUnits.Split('/')[0];
+                            tagUnits = tagUnits?.Split('/')[0];
 
                             var tagUnitsList = AUActiveWorkbook.ActiveAUSheets.UOMSheet.GetAOLUnitsList(physicalQuantity);
                             if (tagUnitsList == null || !tagUnitsList.Contains(tagUnits))
@@ -592,12 +592,12 @@ namespace PriraRix
                         Dictionary<string, string> dictionary = new Dictionary<string, string>() { { "Elec-Price", "Power" }, { "Unit-Price", "MassFlow" }, { "Energy-Price", "HeatFlow" } };
                         if (!string.IsNullOrEmpty(physicalType))
                         {
-                            if (dictionary.TryGetValue(physicalType, out string physicalTypeFromAOL))
-                                Options.TagUnits.TryGetValue(physicalTypeFromAOL, out tagUnits);
+                            if (dictionary.TryGetValue(physicalType, out string physicalTypeFromAOL) && Options.TagUnits.TryGetValue(physicalTypeFromAOL, out string settingsUnits))
+                                tagUnits = settingsUnits;
 
                             // Builds a price per unit of quantity, so "t/h" gives "$/t". If that
                             // is not in the AOL list, the converted unit is used instead.
-                            tagUnits = "$/" + tagUnits.Split('/')[0];
+                            tagUnits = "$/" + tagUnits?.Split('/')[0];
 
                             var tagUnitsList = AUActiveWorkbook.ActiveAUSheets.UOMSheet.GetAOLUnitsList(physicalQuantity);
                             if (tagUnitsList == null || !tagUnitsList.Contains(tagUnits))

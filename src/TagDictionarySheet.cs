@@ -65,6 +65,11 @@ namespace PriraRix
             if (!ExcelUtility.IsSheetExist(workbook, this.Name))
             {
                 MessageBox.Show($"Worksheet '{this.Name}' not found.", ExcelUtility.MessageBoxTitle);
+                if (!isOpened)
+                {
+                    workbook.Close(false);
+                }
+                activeWorkbook.Activate();
                 return false;
             }
 
@@ -172,7 +177,8 @@ namespace PriraRix
             {
                 for (int i = Target.Row; i < Target.Row + Target.Rows.Count; i++)
                 {
-                    string tag = this.Sheet.Cells[i, firstCol].Value;
+                    // A numeric tag arrives as a number and is passed on as its text.
+                    string tag = this.Sheet.Cells[i, firstCol].Value?.ToString();
                     // The variable path is read two columns to the left of the tag, which is
                     // column A.
                     string variablePath = this.Sheet.Cells[i, firstCol].Offset[0, -2].Value;

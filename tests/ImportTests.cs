@@ -33,6 +33,8 @@ namespace PriraRix.Tests
             var variables = Table(("Name", typeof(string)), ("UnitsInModel", typeof(string)), ("VariableUnits", typeof(int)), ("SourceTag", typeof(int)),
                 ("DefaultValue", typeof(object)), ("TargetTag", typeof(int)), ("RTOResultsValue", typeof(int)), ("WeightTag", typeof(int)));
             variables.Rows.Add("Root.Blocks.Boiler1.BVvalue(_dq_BV1_dq_)", "tonne/hr", 1, 2, DBNull.Value, 0, 0, 0);
+            // Its target tag is of the type left out of the tags read (7), so it is not among them.
+            variables.Rows.Add("Root.Blocks.Boiler1.SteamFlow", "tonne/hr", 1, 0, DBNull.Value, 9, 0, 0);
             var units = Table(("UID", typeof(int)), ("Name", typeof(string)));
             units.Rows.Add(1, "tonne/hr");
             var unitsTypes = Table(("ID", typeof(int)), ("Name", typeof(string)));
@@ -41,7 +43,8 @@ namespace PriraRix.Tests
             var build = typeof(AllTagsAndVariablesSheet).GetMethod("GetAllTagsAndVariables", BindingFlags.NonPublic | BindingFlags.Instance);
             var models = (IList<TagAndVariableModel>)build.Invoke(new AllTagsAndVariablesSheet(), new object[] { tags, variables, units, unitsTypes });
 
-            var variable = models.Single(m => m.VariableName != null);
+            Assert.Null(models.Single(m => m.VariableName == "Boiler1.SteamFlow").RVTag);
+            var variable = models.Single(m => m.VariableName != null && m.TagName != null);
             Assert.Equal("Boiler1.BVvalue(\"BV1\")", variable.VariableName);
             Assert.Equal("F101.VV", variable.TagName);
             Assert.Equal("Formula", variable.TagType);

@@ -73,6 +73,13 @@ namespace PriraRix.Tests
                 Assert.Equal("Boiler1.FuelFlow", Session.Cell(Dictionary, "A2"));
                 Assert.Equal("All Tags and Variables", Ui.Run(() => (string)Session.App.ActiveSheet.Name));
                 Assert.Contains(Session.Texts("All Tags and Variables"), t => t.StartsWith("B1_FUEL"));
+                // A merge import over rows whose tags have no dot: the variable's own and another one.
+                Session.Type("All Tags and Variables", "D3", "B1PV");
+                Session.Type("All Tags and Variables", "D4", "B1FUEL");
+                Ui.Run(() => Session.Ribbon.IsCleared.Checked = false);
+                Session.Click(Session.Ribbon.ImportTagDictionary);
+                Assert.Contains("B1PV", Session.Texts("All Tags and Variables"));
+                Assert.Contains("B1_FUEL.VV", Session.Texts("All Tags and Variables"));
             }
         }
 
@@ -83,9 +90,22 @@ namespace PriraRix.Tests
             {
                 MapFuelFlow();
                 Session.Click(Session.Ribbon.ImportTagDictionary);
+                // A tag shorter than the suffixes, and a DCS tag on an availability the model does not have.
+                AllTags(6, "Boiler1.SteamFlow", null, null, "AB", null, "Formula", "MassFlow", "tonne/hr");
+                AllTags(7, "Boiler1.AvailabilityMax(9)", null, null, "B1AV.PV", null, "DCS", "MassFlow", "tonne/hr");
                 Session.Click(Session.Ribbon.LoadPlantData);
                 Assert.Equal("Plant Data", Ui.Run(() => (string)Session.App.ActiveSheet.Name));
                 Assert.Contains(Session.Texts("Plant Data"), t => t.StartsWith("B1_FUEL"));
+                Assert.Contains("B1AV.PV", Session.Texts("Plant Data"));
+            }
+        }
+
+        /// <summary>Types a row of the All Tags and Variables sheet from column A on, as a user does; null cells are left alone.</summary>
+        private static void AllTags(int row, params object[] cells)
+        {
+            for (int c = 0; c < cells.Length; c++)
+            {
+                if (cells[c] != null) Session.Type("All Tags and Variables", ((char)('A' + c)).ToString() + row, cells[c]);
             }
         }
 
@@ -99,6 +119,20 @@ namespace PriraRix.Tests
                 Assert.Contains("12", Session.Texts("Inputs to Model"));
                 Assert.Equal("FuelFlow", Session.Cell("Reconciliation", "B3"));
                 Assert.Equal(12.0, Session.Cell("Reconciliation", "F3"));
+                // A formula Excel cannot evaluate gives a Bad input.
+                Session.Type("All Tags and Variables", "I4", "[B1_FUEL.AV]/0");
+                Session.Click(Session.Ribbon.SetupOnlineModel);
+                Assert.Equal(new object[] { -9999.0, "Bad" }, new[] { "U3", "V3" }.Select(a => Session.Cell("Inputs to Model", a)));
+                // A DCS tag named as another one's average tag is logged; a Bad text-sourced input takes its default.
+                Session.Type("All Tags and Variables", "I4", "[B1_FUEL.AV]");
+                Session.Type("All Tags and Variables", "M4", "ASC");
+                Session.Type("All Tags and Variables", "X4", 5);
+                AllTags(6, null, null, null, "B1_FUEL.AV", "Average", "DCS", "MassFlow", "tonne/hr");
+                Session.Click(Session.Ribbon.LoadPlantData);
+                Session.Type("Plant Data", "E3", "Bad");
+                Session.Click(Session.Ribbon.SetupOnlineModel);
+                Assert.Contains("Duplicate tag B1_FUEL.AV found in All Tags and Variables worksheet.", Session.Texts("Errors & Warnings"));
+                Assert.Equal(new object[] { "Overridden", 5.0 }, new[] { "X3", "Y3" }.Select(a => Session.Cell("Inputs to Model", a)));
             }
         }
 
@@ -159,6 +193,9 @@ namespace PriraRix.Tests
                 Assert.Equal("Optimization Complete", OptimizationJobTests.Optimize(Session.Ribbon.TestOnlineModel).Last());
                 Session.Click(Session.Ribbon.ShowOnlineReport);
                 Assert.Contains("FuelFlow", Session.Texts("Online Model Results"));
+                // The reconciled, optimized and saving cost totals, each over its own pair of columns.
+                var total = Ui.Run(() => Session.Sheet("Online Model Results").Range["A:A"].Find("Total").Row);
+                Assert.Equal(new[] { true, false, true, false, true }, new[] { 10, 11, 12, 13, 14 }.Select(c => Ui.Run(() => (bool)Session.Sheet("Online Model Results").Cells[total, c].HasFormula)));
             }
         }
 
@@ -225,6 +262,21 @@ namespace PriraRix.Tests
                 var tags = System.IO.File.ReadAllText(System.IO.Path.Combine(session.Folder, "Tags.txt"));
                 Assert.Contains("Boiler1.FuelFlow", variables);
                 Assert.Contains("B1_FUEL.VV", tags);
+                // Blank Output to IMS cells export as No, and a manual input that is no number as unset.
+                foreach (var cell in new[] { "K3", "AB4", "AH4" }) Session.Type("All Tags and Variables", cell, null);
+                Session.Type("All Tags and Variables", "J3", "abc");
+                Dialogs.Folder(session.Folder);
+                Session.Click(Session.Ribbon.Export);
+                tags = System.IO.File.ReadAllText(System.IO.Path.Combine(session.Folder, "Tags.txt"));
+                Assert.Contains("B1_FUEL.RV;", tags);
+                Assert.Contains("B1_FUEL.PV;Boiler fuel flow;1;MassFlow;tonne/hr;tonne/hr;;-9999;", tags);
+                // A tag with no type is listed as an error and nothing is exported.
+                System.IO.File.Delete(System.IO.Path.Combine(session.Folder, "Tags.txt"));
+                Session.Type("All Tags and Variables", "F5", null);
+                Dialogs.Folder(session.Folder);
+                Session.Click(Session.Ribbon.Export);
+                Assert.Contains("Tag type of tag B1_FUEL.OD is empty.", Session.Texts("Errors & Warnings"));
+                Assert.False(System.IO.File.Exists(System.IO.Path.Combine(session.Folder, "Tags.txt")));
             }
         }
 

@@ -110,6 +110,9 @@ namespace PriraRix.Tests
                 Assert.Equal("Boiler1.FuelFlow", Ui.Run(() => Session.InPane<TextBox>("VariablePath").Text));
                 Session.Type("Tag Dictionary Data", "C2", "B1_GAS");
                 Assert.Equal("B1_GAS", Ui.Run(() => Session.InPane<TextBox>("TagName").Text));
+                Session.Type("Tag Dictionary Data", "C2", 101.0);
+                Assert.Equal("101", Ui.Run(() => Session.InPane<TextBox>("TagName").Text));
+                Session.Type("Tag Dictionary Data", "C2", "B1_GAS");
                 Session.Click(Session.Ribbon.ImportTagDictionary);
                 Ui.Run(() => Session.Sheet("All Tags and Variables").Range["F4"].Select());
                 Assert.Equal("DCS,Formula,Local GUI,Manual,Average", Ui.Run(() => (string)Session.Sheet("All Tags and Variables").Range["F4"].Validation.Formula1));
