@@ -209,6 +209,15 @@ namespace PriraRix.Tests
                 Assert.Equal("Boiler1.FuelFlow", Session.Cell(Dictionary, "A2"));
                 Assert.Equal("B1_FUEL", Session.Cell(Dictionary, "C2"));
                 Assert.Null(Session.Cell(Dictionary, "A3"));
+                // Refresh Data loads a row that names another variable, also when the counts match,
+                // and after variables were added in the pane but not shown.
+                Session.Type(Dictionary, "A2", "Site.PowerDemand");
+                Session.Click(Session.Ribbon.RefreshAll);
+                Assert.Contains("Site.PowerDemand", Ui.Run(() => Session.InPane<VariableSelector>("variableSelector1").SelectedVariablePaths));
+                Ui.Run(() => Session.InPane<VariableSelector>("variableSelector1").AddVariablePaths(new[] { "Boiler1.SteamFlow", "Site.SteamDemand" }));
+                Session.Type(Dictionary, "A2", "Turbines.Turbine1.SteamIn");
+                Session.Click(Session.Ribbon.RefreshAll);
+                Assert.Contains("Site.SteamDemand", Ui.Run(() => Session.InPane<VariableSelector>("variableSelector1").SelectedVariablePaths));
             }
         }
     
@@ -244,9 +253,16 @@ namespace PriraRix.Tests
                     form.DialogResult = DialogResult.OK;
                     return true;
                 });
+                // The settings sheet names a power unit the list does not offer: no unit is selected.
+                Ui.Run(() =>
+                {
+                    Session.Sheets.SettingsSheet.AddSheet(true);
+                    Session.Sheet("Settings").Range["B26"].Value = "furlongs";
+                });
                 Ui.Run(() => Session.Ribbon.GrpOnlineModelSetup.PerformDialogLauncherClick());
                 Assert.Contains("SITE_", Session.Texts("Settings"));
                 Assert.Equal("SITE_", Ui.Run(() => AUActiveWorkbook.ActiveOptionsDlg.TagPrefix));
+                Assert.Null(Session.Cell("Settings", "B26"));
             }
         }
 
@@ -325,17 +341,22 @@ namespace PriraRix.Tests
         [Fact]
         public void MappingPane_LoadsExistingRowsAndFlagsUnitsItCannotOffer()
         {
-            using (var session = new Session())
+            using (var session = new Session(false))
             {
+                // The case gets an indexed binary variable on a block that is neither a drive nor a pump list.
+                System.IO.File.AppendAllText(session.Case, "Variable|Boiler1.BVvalue(\"BV1\")|1||||||Boiler binary|IntegerParameter|\n");
+                Dialogs.File(session.Case);
+                Session.Click(Session.Ribbon.OpenCase);
                 var book = System.IO.Path.Combine(session.Folder, "Dictionary.xlsx");
                 WriteWorkbook(book, Dictionary,
                     Ui.Run(() => Session.Sheets.TagDictionarySheet.GetVectorHeaders<TagDictionaryDataModel>()),
                     new[] { "Boiler1.FuelFlow", "Boiler fuel flow", "B1_FUEL", "tonne/hr" },
-                    new[] { "Boiler1.SteamFlow", "Boiler steam flow", "B1_STEAM", "furlong/hr" });
+                    new[] { "Boiler1.SteamFlow", "Boiler steam flow", "B1_STEAM", "furlong/hr" },
+                    new[] { "Boiler1.BVvalue(\"BV1\")", "Boiler binary", "B1_BV", "", "", "", "", "[B1_BV.PV]" });
                 Dialogs.File(book);
                 Session.Click(Session.Ribbon.ImportTagDictionary);
                 Session.Click(Session.Ribbon.LoadTagDictionary);
-                Assert.Equal(new[] { "Boiler1.FuelFlow", "Boiler1.SteamFlow" }, Ui.Run(() => Session.InPane<VariableSelector>("variableSelector1").SelectedVariablePaths.OrderBy(p => p).ToArray()));
+                Assert.Equal(new[] { "Boiler1.BVvalue(\"BV1\")", "Boiler1.FuelFlow", "Boiler1.SteamFlow" }, Ui.Run(() => Session.InPane<VariableSelector>("variableSelector1").SelectedVariablePaths.OrderBy(p => p).ToArray()));
                 Assert.Equal("tonne/hr", Session.Cell(Dictionary, "D2"));
                 Assert.Equal("Update this field.", Session.Cell(Dictionary, "D3"));
             }

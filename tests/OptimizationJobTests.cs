@@ -47,6 +47,21 @@ namespace PriraRix.Tests
             }
         }
 
+        internal static double SecondPeriodLength() =>
+            Ui.Run(() => Session.Databases.DemandDataDataContext.ExecuteQuery<double>("SELECT PeriodLength FROM Period WHERE PeriodNo = 2").Single());
+
+        /// <summary>Sets the Specify Periods dialog up as given and presses OK.</summary>
+        internal static void Periods(System.Action<Form> setUp)
+        {
+            Dialogs.Answer(form =>
+            {
+                setUp(form);
+                Dialogs.All(form).OfType<Button>().First(b => b.Text == "OK").PerformClick();
+                return true;
+            });
+            Session.Click(Session.Ribbon.SetPeriods);
+        }
+
         [Fact]
         public void Job10_LoadEditors_AddsTheProfileAndCostSheetsWithTheirPanes()
         {

@@ -39,6 +39,20 @@ namespace PriraRix.Tests
                 Assert.Equal(3, Ui.Run(() => Session.Databases.GetNumPeriods()));
                 Assert.Equal(12.0, Ui.Run(() => Session.Databases.GetPeriodLength(2)));
                 Assert.Equal(0.0, Ui.Run(() => Session.Databases.GetPeriodLength(9)));
+                // 12 periods, the second of 30 minutes, then 10: the half hour is read back and kept,
+                // and a time-dependent tier keeps its prices for periods up to 10.
+                Ui.Run(() => Session.Databases.TariffDataDataContext.ExecuteCommand("UPDATE Tiers SET TimeDependant = 1 WHERE TierID = 'Elec.T2'"));
+                OptimizationJobTests.Periods(form =>
+                {
+                    Dialogs.All(form).OfType<NumericUpDown>().First().Value = 12;
+                    Dialogs.All(form).OfType<ComboBox>().First().SelectedItem = "Minute";
+                    Dialogs.All(form).OfType<DataGridView>().First().Rows[1].Cells[3].Value = "30";
+                });
+                Assert.Equal(0.5, OptimizationJobTests.SecondPeriodLength());
+                OptimizationJobTests.Periods(form => Dialogs.All(form).OfType<NumericUpDown>().First().Value = 10);
+                Assert.Equal(10, Ui.Run(() => Session.Databases.GetNumPeriods()));
+                Assert.Equal(0.5, OptimizationJobTests.SecondPeriodLength());
+                Assert.Equal(new[] { "10", "4", "5", "6", "7", "8", "9" }, Ui.Run(() => Session.Databases.TariffDataDataContext.ProfileValues.Where(x => x.TierID == "Elec.T2").Select(x => x.PeriodID).ToList().OrderBy(x => x).ToArray()));
             }
         }
 
@@ -245,6 +259,33 @@ namespace PriraRix.Tests
                 Ui.Run(() => Session.Sheet("Tag Dictionary Data").Range["A2"].Select());
                 Ui.Run(() => Session.InPane<TextBox>("TagName").Text = "B1*FUEL");
                 Assert.Equal("B1_FUEL", Ui.Run(() => Session.InPane<TextBox>("TagName").Text));
+            }
+        }
+
+        [Fact]
+        public void MappingPane_FormulaPickListReplacesTheTypedFilter()
+        {
+            using (new Session())
+            {
+                OnlineJobTests.MapFuelFlow();
+                Ui.Run(() => Session.Sheet("Tag Dictionary Data").Range["A2"].Select());
+                var text = Ui.Run(() =>
+                {
+                    var box = Session.InPane<Controls.PopupTextBox>("ValidationFormula");
+                    var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+                    box.Text = string.Empty;
+                    typeof(Control).GetMethod("OnEnter", flags).Invoke(box, new object[] { System.EventArgs.Empty });
+                    // '[' opens the list; the '[' and filter letters are typed, then an entry is picked.
+                    typeof(TextBox).GetMethod("OnKeyPress", flags).Invoke(box, new object[] { new KeyPressEventArgs('[') });
+                    box.Text = "[B1_FUEL.A";
+                    box.SelectionStart = box.Text.Length;
+                    typeof(TextBox).GetMethod("OnTextChanged", flags).Invoke(box, new object[] { System.EventArgs.Empty });
+                    var list = (ListBox)typeof(Controls.PopupTextBox).GetField("_list", flags).GetValue(box);
+                    list.SelectedItem = "B1_FUEL.AV";
+                    typeof(Controls.PopupTextBox).GetMethod("list_DoubleClick", flags).Invoke(box, new object[] { null, System.EventArgs.Empty });
+                    return box.Text;
+                });
+                Assert.Equal("[B1_FUEL.AV]", text);
             }
         }
     }

@@ -35,6 +35,16 @@ namespace PriraRix.Tests
                     Session.Type("Demand", "E6", unit);
                     Assert.Equal(unit, Ui.Run(() => db.tblEquipmentProperties.Where(x => x.ID == "GasSupply.Fuel").Select(x => x.UnitsId).ToList().Single()));
                 }
+                // Every availability row deleted: the profiles go without an error.
+                Ui.Run(() =>
+                {
+                    Dialogs.Shown.Clear();
+                    var rows = Session.Sheet("Availability").Range["4:5"];
+                    rows.Select();
+                    rows.Delete();
+                });
+                Assert.Empty(Dialogs.Shown);
+                Assert.Equal(0, Ui.Run(() => db.tblAvailVarMaps.Count()));
             }
         }
 

@@ -83,6 +83,15 @@ namespace PriraRix.Tests
                 Assert.Equal("tonne/hr", Session.Cell(Links, "E3"));
                 Assert.Equal("S1", Session.Cell(Links, "H3"));
                 Assert.Equal("F", Session.Cell(Links, "I3"));
+                // A Flowsheet variable, once selected, is no longer offered when the filter changes.
+                Ui.Run(() =>
+                {
+                    Session.InPane<ListBox>("BlockList").SelectedItem = "Flowsheet";
+                    Session.InPane<ListBox>("VariableList").SelectedItem = "TotalCost";
+                    Session.InPane<Button>("AddSelected").PerformClick();
+                    Session.InPane<TextBox>("VariableFilter").Text = "T";
+                });
+                Assert.Empty(Ui.Run(() => Session.InPane<ListBox>("VariableList").Items));
             }
         }
 

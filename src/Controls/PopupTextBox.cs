@@ -35,7 +35,7 @@ namespace PriraRix.Controls
         {
             if (e.KeyChar == '[')
             {
-                Point point = PointToScreen(Location);
+                Point point = PointToScreen(Point.Empty);
                 Rectangle desktop = Screen.GetWorkingArea(this);
                 // Caps the popup height so it stays within the working area below the box.
                 _ts.MaximumSize = _list.MaximumSize = new Size(Width, desktop.Height - point.Y);
@@ -105,6 +105,9 @@ namespace PriraRix.Controls
                 return;
             }
 
+            // The filter typed after the '[' is selected, so the chosen entry replaces it.
+            if (SelectionStart > _start && Text[_start - 1] == '[')
+                Select(_start, SelectionStart - _start);
             // Adds the opening bracket only when the caret is not already right after one.
             if (SelectionStart == 0 || Text[SelectionStart - 1] != '[')
             {

@@ -427,7 +427,7 @@ namespace PriraRix.Controls
             }
 
             // if a profile could not be added or there are duplicates, repopulate the sheet
-            if (!success || (profileColumns.Distinct().Count() != profileColumns.Count()))
+            if (!success || (profileColumns != null && profileColumns.Distinct().Count() != profileColumns.Count()))
             {
                 // A failed add or a duplicate column means the sheet no longer matches the
                 // database, so it is rebuilt from the database.

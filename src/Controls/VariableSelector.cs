@@ -363,10 +363,11 @@ namespace PriraRix.Controls
         {
             VariableList.BeginUpdate();
             VariableList.Items.Clear();
-            // Skips variables whose block-qualified path is already selected, so a variable never
-            // appears in both lists.
-            foreach (var item in _variables)
-                if (IsMatched(item, VariableFilter.Text) && !_selectedVarPaths.Contains(string.Join(".", SelectedBlock, item)))
+            // Skips variables whose path (bare for the "Flowsheet" block, as AddVariables stores
+            // it) is already selected, so a variable never appears in both lists. Before a
+            // variable loader has run there are no variables.
+            foreach (var item in _variables ?? new List<string>())
+                if (IsMatched(item, VariableFilter.Text) && !_selectedVarPaths.Contains(SelectedBlock == "Flowsheet" ? item : string.Join(".", SelectedBlock, item)))
                     VariableList.Items.Add(item);
             VariableList.EndUpdate();
             // Selects the first match, or nothing when the list is empty.

@@ -224,7 +224,10 @@ namespace PriraRix.Controls
             {
                 var version = Assembly.GetExecutingAssembly().GetName().Version;
                 var ver_str = string.Join(".", version.Major.ToString(), version.Minor.ToString());
-                var rank_dash_path = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64).OpenSubKey(@"SOFTWARE\BelneLia\Aspen Utilities\" + ver_str + "\\Dash").GetValue("ModFilePath") as string;
+                string rank_dash_path;
+                using (var baseKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64))
+                using (var subKey = baseKey.OpenSubKey(@"SOFTWARE\BelneLia\Aspen Utilities\" + ver_str + "\\Dash"))
+                    rank_dash_path = subKey.GetValue("ModFilePath") as string;
                 var template_path = Path.Combine(rank_dash_path, template_name);
                 var csv_list_separator = ",";
                 var list_separator = Thread.CurrentThread.CurrentCulture.TextInfo.ListSeparator;

@@ -56,7 +56,7 @@ namespace PriraRix.Controls
                     {
                     }
 					// A configured tag unit for the physical quantity overrides the converted one.
-					if (!string.IsNullOrEmpty(physqty) && Options.TagUnits.TryGetValue(physqty, out var tu))
+					if (!string.IsNullOrEmpty(physqty) && Options.TagUnits.TryGetValue(physqty, out var tu) && tu != null)
 					{
                         //This code is added since the initial UOM mapping between sheet and AspenPlus was unable to handle thermal conductivity properly for both input and output channel
                         TagUnits = tu;

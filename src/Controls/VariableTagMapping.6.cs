@@ -70,7 +70,9 @@ namespace PriraRix.Controls
                     IsVVTagAdded = !string.IsNullOrWhiteSpace(model.ValidatedTag);
 
                     
-                    if (model.ValidationFormula != VVTagFormula)
+                    // The stored formula is compared, since the default one cannot be built for
+                    // every block.
+                    if (model.ValidationFormula != vvTagFormula)
                     {
                         VVTagFormula = model.ValidationFormula;
                     }

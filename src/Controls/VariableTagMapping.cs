@@ -81,10 +81,9 @@ namespace PriraRix.Controls
             var tagDictionarySheet = AUActiveWorkbook.ActiveAUSheets.TagDictionarySheet;
             var tagDictionary = tagDictionarySheet.ToList<TagDictionaryDataModel>();
 
-            // Nothing is reloaded when the sheet has as many rows as there are selected variables.
-            // The sheet is then treated as already loaded, even if the rows name different
-            // variables.
-            if (tagDictionary == null || tagDictionary.Count == 0 || tagDictionary.Count == variableSelector1.SelectedVariablePaths.Count())
+            // Nothing is reloaded when the sheet's rows name just the selected variables. The
+            // sheet is then treated as already loaded.
+            if (tagDictionary == null || tagDictionary.Count == 0 || tagDictionary.Count == variableSelector1.SelectedVariablePaths.Count() && tagDictionary.All(x => variableSelector1.SelectedVariablePaths.Contains(x.VariablePath, StringComparer.InvariantCultureIgnoreCase)))
             {
                 return;
             }
@@ -122,8 +121,8 @@ namespace PriraRix.Controls
             });
 
             // The selector is filled from every mapping collected so far. These include mappings
-            // from earlier loads and from manual selections.
-            variableSelector1.SelectedVariablePaths = _mappings.Values.Select(x => x.VariablePath).ToArray();
+            // from earlier loads and from manual selections, whose mapping may not be built yet.
+            variableSelector1.SelectedVariablePaths = _mappings.Keys.ToArray();
 
             // One generic message covers all failed rows, which the user finds by their
             // highlighting on the sheet.
@@ -411,8 +410,9 @@ namespace PriraRix.Controls
 
         private void TagUnits_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // The handler assumes an item is selected, so it throws when SelectedItem is null.
-            _mapping.TagUnits = TagUnits.SelectedItem.ToString();
+            // A cleared list or units not in it select nothing, which keeps the stored units.
+            if (TagUnits.SelectedItem != null)
+                _mapping.TagUnits = TagUnits.SelectedItem.ToString();
         }
 
         private void TagUnits_TextChanged(object sender, EventArgs e)

@@ -56,20 +56,20 @@ namespace PriraRix.Forms
         public string WGTVSuffix => ".WGTV";
 
         /// <summary>
-        /// Builds a new dictionary on every read. Every box needs a selection, or
-        /// SelectedItem.ToString() throws. The keys are the UOM categories, and "MassEnthalpy"
-        /// holds the heating value box.
+        /// Builds a new dictionary on every read. A box with no selection, such as one whose
+        /// stored unit is not listed, gives null. The keys are the UOM categories, and
+        /// "MassEnthalpy" holds the heating value box.
         /// </summary>
         public IDictionary<string, string> TagUnits => new Dictionary<string, string>
         {
-            { "MassFlow", MassFlowUnitsList.SelectedItem.ToString() },
-            { "MoleFlow", MolarFlowUnitsList.SelectedItem.ToString() },
-            { "VolumetricFlow", VolumetricFlowUnitsList.SelectedItem.ToString() },
-            { "Temperature", TemperatureUnitsList.SelectedItem.ToString() },
-            { "Pressure", PressureUnitsList.SelectedItem.ToString() },
-            { "Power", PowerUnitsList.SelectedItem.ToString() },
-            { "HeatFlow", HeatFlowUnitsList.SelectedItem.ToString() },
-            { "MassEnthalpy", HeatingValueUnitsList.SelectedItem.ToString() }
+            { "MassFlow", MassFlowUnitsList.SelectedItem?.ToString() },
+            { "MoleFlow", MolarFlowUnitsList.SelectedItem?.ToString() },
+            { "VolumetricFlow", VolumetricFlowUnitsList.SelectedItem?.ToString() },
+            { "Temperature", TemperatureUnitsList.SelectedItem?.ToString() },
+            { "Pressure", PressureUnitsList.SelectedItem?.ToString() },
+            { "Power", PowerUnitsList.SelectedItem?.ToString() },
+            { "HeatFlow", HeatFlowUnitsList.SelectedItem?.ToString() },
+            { "MassEnthalpy", HeatingValueUnitsList.SelectedItem?.ToString() }
         };
 
         /// <summary>

@@ -174,13 +174,14 @@ namespace PriraRix.Forms
             DateTime newEndDateTime =
                 DateTime.Parse(PeriodsView.Rows[row - 1].Cells[1].Value.ToString() + " " + PeriodsView.Rows[row - 1].Cells[2].Value.ToString());
             string unit = _cmb.SelectedItem.ToString();
-            int period = Convert.ToInt32(PeriodsView.Rows[row - 1].Cells[3].Value);
+            // Lengths read back in hours may hold a fraction, e.g. 0.5 for 30 minutes.
+            double period = Convert.ToDouble(PeriodsView.Rows[row - 1].Cells[3].Value);
             if (unit == "Minute") newEndDateTime = newEndDateTime.AddMinutes(period);
             else if (unit == "Hour") newEndDateTime = newEndDateTime.AddHours(period);
             else if (unit == "Day") newEndDateTime = newEndDateTime.AddDays(period);
             else if (unit == "Week") newEndDateTime = newEndDateTime.AddDays(period * 7);
-            else if (unit == "Month") newEndDateTime = newEndDateTime.AddMonths(period);
-            else if (unit == "Year") newEndDateTime = newEndDateTime.AddYears(period);
+            else if (unit == "Month") newEndDateTime = newEndDateTime.AddMonths(Convert.ToInt32(period));
+            else if (unit == "Year") newEndDateTime = newEndDateTime.AddYears(Convert.ToInt32(period));
 
             return newEndDateTime;
         }
@@ -405,7 +406,8 @@ namespace PriraRix.Forms
             TariffDataDataContext tariffDataDB = AUActiveWorkbook.ActiveDatabaseManager.TariffDataDataContext;
             if (newPeriodsCount < oldPeriodsCount)
             {
-                tariffDataDB.ProfileValues.DeleteAllOnSubmit(tariffDataDB.ProfileValues.Where(x => ((x.PeriodID.CompareTo(newPeriodsCount.ToString()) > 0))));
+                // PeriodID is text, so it is compared as a number: period 10 is past 9.
+                tariffDataDB.ProfileValues.DeleteAllOnSubmit(tariffDataDB.ProfileValues.AsEnumerable().Where(x => int.Parse(x.PeriodID) > newPeriodsCount));
             }
             else if (newPeriodsCount > oldPeriodsCount)
             {
@@ -513,7 +515,7 @@ namespace PriraRix.Forms
                     // the 1-based period this row's checks are for
                     maxRow = row.Index + 1;
                     DateTime.Parse(row.Cells[1].Value.ToString() + " " + row.Cells[2].Value.ToString());
-                    Convert.ToInt32(row.Cells[3].Value.ToString());
+                    Convert.ToDouble(row.Cells[3].Value.ToString());
                     // Row.Index is 0-based, while CalculateEndTime expects a 1-based row.
                     CalculateEndTime(row.Index + 1);
                 }
