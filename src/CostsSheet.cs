@@ -129,15 +129,18 @@ namespace PriraRix
                 iRow++;
             }
 
-            // With no cost rows iRow stays 3, so this range becomes A3:L2, which Excel treats as
-            // A2:L3 and restyles the header row too.
-            Excel.Range targetRange = (Excel.Range)this.Sheet.Range[string.Format("A3:L{0}", iRow - 1)];
-            targetRange.Interior.ColorIndex = 34;
-            targetRange.Cells.Borders[Excel.XlBordersIndex.xlInsideHorizontal].Weight = Excel.XlBorderWeight.xlThin;
-            targetRange.Cells.Borders[Excel.XlBordersIndex.xlInsideVertical].Weight = Excel.XlBorderWeight.xlThin;
+            // With no cost rows iRow stays 3 and there are no data rows to style (A3:L2 would
+            // take in the header row).
+            if (iRow > 3)
+            {
+                Excel.Range targetRange = (Excel.Range)this.Sheet.Range[string.Format("A3:L{0}", iRow - 1)];
+                targetRange.Interior.ColorIndex = 34;
+                targetRange.Cells.Borders[Excel.XlBordersIndex.xlInsideHorizontal].Weight = Excel.XlBorderWeight.xlThin;
+                targetRange.Cells.Borders[Excel.XlBordersIndex.xlInsideVertical].Weight = Excel.XlBorderWeight.xlThin;
 
-            // outer border for data
-            targetRange.BorderAround2(Type.Missing, Excel.XlBorderWeight.xlThin, Excel.XlColorIndex.xlColorIndexAutomatic, Type.Missing, Type.Missing);
+                // outer border for data
+                targetRange.BorderAround2(Type.Missing, Excel.XlBorderWeight.xlThin, Excel.XlColorIndex.xlColorIndexAutomatic, Type.Missing, Type.Missing);
+            }
 
             this.Sheet.UsedRange.Columns.AutoFit();
 

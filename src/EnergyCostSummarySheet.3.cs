@@ -22,9 +22,11 @@ namespace PriraRix {
                     string tierName = Sheet.UsedRange.Value2[j, 5];
                     string contractUnit = GetUnits(j);
                     string targetUnit = GetContractType(j);
-                    // Only the first result matching contract, tier and period is used.
+                    // Only the first result matching contract, tier and period is used; a row
+                    // with no result is left empty.
                     OptResult result = (from x in databaseManager.InterfaceDataContext.OptResults where x.ResultType == "Cntrct" && x.BlockName == contractName && x.PortName == tierName && x.TimePeriod == i select x).FirstOrDefault();
-                    demoCode[j - StartRow, 0] = databaseManager.Convert(contractUnit, GetInternalUnits(targetUnit), result.Flow.Value);
+                    if (result != null)
+                        demoCode[j - StartRow, 0] = databaseManager.Convert(contractUnit, GetInternalUnits(targetUnit), result.Flow.Value);
                 }
                 // Each period gets every third column starting at column 13, e.g. period 1 writes
                 // column 13 and period 2 writes column 16.

@@ -121,7 +121,7 @@ namespace PriraRix
                                 // which makes these columns read-only in practice.
                                 if (col <= 4) //period
                                 {
-                                    if (val != oldVal)
+                                    if (!Equals(val, oldVal))
                                     {
                                         //restore the old value
                                         cell.Value = oldVal;
@@ -143,15 +143,15 @@ namespace PriraRix
                                 }
                                 else if (col == 6)  //legend
                                 {
-                                    OnLegendChanged(cell, val.ToString());
+                                    OnLegendChanged(cell, val?.ToString());
                                 }
                                 else if (col == 7) //priority
                                 {
-                                    OnPriorityChanged(cell, oldVal.ToString(), val.ToString());
+                                    OnPriorityChanged(cell, oldVal?.ToString(), val?.ToString());
                                 }
                                 else if (col == 8)
                                 {
-                                    OnUnitsChanged(cell, oldVal.ToString(), val.ToString());
+                                    OnUnitsChanged(cell, oldVal?.ToString(), val?.ToString());
                                 }
                                 else //energy charge
                                 {
@@ -167,8 +167,10 @@ namespace PriraRix
 
                 (AUActiveWorkbook.ActiveContractPane.Control as ContractDefinition).ReloadContract();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Globals.ThisAddIn.Application.ScreenUpdating = true;
+                MessageBox.Show(ex.Message, ExcelUtility.MessageBoxTitle);
             }
             // The flag is cleared after the try block, so an exception swallowed by the catch
             // still leaves the handler usable for the next edit.

@@ -1,6 +1,7 @@
 using Microsoft.Office.Interop.Excel;
 using Microsoft.VisualStudio.Tools.Applications.Runtime;
 using System;
+using System.Globalization;
 using System.Data.Linq;
 using System.Linq;
 using System.Windows.Forms;
@@ -125,7 +126,7 @@ namespace PriraRix
                 {
                     Range curCell = (Range)cell.Offset[i, 5 + (p - 1) * 3];
                     // The period length is read on every row and baked into the formula as a
-                    // literal.
+                    // literal, written with a decimal point whatever the regional settings.
                     double hours = dbm.GetPeriodLength(p);
                     // This dereferences contract even when no contract matched the name, so a
                     // missing contract only succeeds here when the sheet has no tier rows.
@@ -137,20 +138,20 @@ namespace PriraRix
                             // p=1 it is RC[-3], which is offset 2 from the name cell. Usage above
                             // OldPeak is charged again at PeakPrice, and the whole sum is scaled
                             // by the period hours.
-                            curCell.FormulaR1C1 = string.Format("=RC[{0}]+(RC[-2]*RC[-1]+If(RC[-1]>{1},RC[-1]-{2},0)*{3})*{4}", -3 * p, contract.OldPeak.Value, contract.OldPeak.Value, contract.PeakPrice.Value, hours);
+                            curCell.FormulaR1C1 = string.Format(CultureInfo.InvariantCulture, "=RC[{0}]+(RC[-2]*RC[-1]+If(RC[-1]>{1},RC[-1]-{2},0)*{3})*{4}", -3 * p, contract.OldPeak.Value, contract.OldPeak.Value, contract.PeakPrice.Value, hours);
                         }
                         else
-                            curCell.FormulaR1C1 = string.Format("=RC[{0}]+RC[-2]*RC[-1]*{1}", -3 * p, hours);
+                            curCell.FormulaR1C1 = string.Format(CultureInfo.InvariantCulture, "=RC[{0}]+RC[-2]*RC[-1]*{1}", -3 * p, hours);
                     }
                     else
                     {
                         if (contract.DoPeak == 1)
                         {
                             // When selling, the same cost formula is negated.
-                            curCell.FormulaR1C1 = string.Format("=-(RC[{0}]+(RC[-2]*RC[-1]+If(RC[-1]>{1},RC[-1]-{2},0)*{3})*{4})", -3 * p, contract.OldPeak.Value, contract.OldPeak.Value, contract.PeakPrice.Value, hours);
+                            curCell.FormulaR1C1 = string.Format(CultureInfo.InvariantCulture, "=-(RC[{0}]+(RC[-2]*RC[-1]+If(RC[-1]>{1},RC[-1]-{2},0)*{3})*{4})", -3 * p, contract.OldPeak.Value, contract.OldPeak.Value, contract.PeakPrice.Value, hours);
                         }
                         else
-                            curCell.FormulaR1C1 = string.Format("=-(RC[{0}]+RC[-2]*RC[-1]*{1})", -3 * p, hours);
+                            curCell.FormulaR1C1 = string.Format(CultureInfo.InvariantCulture, "=-(RC[{0}]+RC[-2]*RC[-1]*{1})", -3 * p, hours);
                     }
                 }
             }

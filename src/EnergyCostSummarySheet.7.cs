@@ -25,7 +25,7 @@ namespace PriraRix
           // head above StartRow lies outside the data range, so the empty string is kept.
           if (prevRow >= this.StartRow)
           {
-            type = this.Sheet.Cells[prevRow, 4].Value.ToString();
+            type = this.Sheet.Cells[prevRow, 4].Value?.ToString() ?? string.Empty;
           }
         }
       }
@@ -47,7 +47,7 @@ namespace PriraRix
           int prevRow = this.Sheet.Cells[row, 1].End(Excel.XlDirection.xlUp).Row;
           if (prevRow >= this.StartRow)
           {
-            Units = this.Sheet.Cells[prevRow, 8].Value.ToString();
+            Units = this.Sheet.Cells[prevRow, 8].Value?.ToString() ?? string.Empty;
           }
         }
       }

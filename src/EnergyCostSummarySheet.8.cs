@@ -86,11 +86,12 @@ namespace PriraRix
                     var tierName = (values[i, 5] ?? string.Empty).ToString();
                     var dataSourceName = (values[i, 6] ?? string.Empty).ToString();
                     // Each default below is kept when its cell is empty or fails to convert,
-                    // because the exception is swallowed before the assignment.
+                    // because the exception is swallowed before the assignment (an empty cell
+                    // would convert to 0).
                     var order = 1;
                     try
                     {
-                        order = Convert.ToInt32(values[i, 7]);
+                        order = Convert.ToInt32(values[i, 7] ?? order);
                     }
                     catch (Exception) { }
                     var lowerBound = 0.0;
@@ -105,8 +106,11 @@ namespace PriraRix
                     var upperBound = 99999.0;
                     try
                     {
-                        upperBound = Convert.ToDouble(values[i, 10]);
-                        upperBound = db.Convert(GetInternalUnits(tariffType), unit, upperBound);
+                        if (values[i, 10] != null)
+                        {
+                            upperBound = Convert.ToDouble(values[i, 10]);
+                            upperBound = db.Convert(GetInternalUnits(tariffType), unit, upperBound);
+                        }
                     }
                     catch (Exception) { }
                     var baseCost = 0.0;
@@ -233,9 +237,10 @@ namespace PriraRix
                     continue;
                 tierNames.Add(tierName);
                 var tier = db.Tiers.Where(x => x.TierID == tierName).FirstOrDefault();
-                // The contract is taken from the database, not from the sheet, so the listed tier
-                // has to exist in the database.
-                contractNames.Add(tier.UtilityRef);
+                // The contract is taken from the database, not from the sheet, so a listed tier
+                // that is not in the database yet keeps no contract.
+                if (tier != null)
+                    contractNames.Add(tier.UtilityRef);
             }
             db.Tiers.DeleteAllOnSubmit(db.Tiers.Where(x => !tierNames.Contains(x.TierID)));
             db.tblContracts.DeleteAllOnSubmit(db.tblContracts.Where(x => !contractNames.Contains(x.UtilityRef)));

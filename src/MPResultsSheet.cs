@@ -127,37 +127,43 @@ namespace PriraRix
         {
             bool eventsStatus = Globals.ThisAddIn.Application.EnableEvents;
             // Events are switched off so the writes below do not raise SheetChange again; the
-            // earlier state is restored at the end.
+            // earlier state is restored at the end, also when a change fails.
             Globals.ThisAddIn.Application.EnableEvents = false;
 
-            if (Target.Rows.Count == 1 && Target.Columns.Count == 1)
+            try
             {
-                var cell = Target;
-                var row = cell.Row;
-                var col = cell.Column;
-
-                switch (col)
+                if (Target.Rows.Count == 1 && Target.Columns.Count == 1)
                 {
-                    case 4:
-                        {
-                            OnUnitsChange(Target);
+                    var cell = Target;
+                    var row = cell.Row;
+                    var col = cell.Column;
+
+                    switch (col)
+                    {
+                        case 4:
+                            {
+                                OnUnitsChange(Target);
+                                break;
+                            }
+                        case 5:
+                            if (row==3)
+                            {
+                                // E3 holds the chosen period, 1 to the number of periods, taken from
+                                // the drop-down list.
+                                Globals.ThisAddIn.AddInUtilities.UpdateFlowsheet((int)Target.Value);
+                            }
+
                             break;
-                        }
-                    case 5:
-                        if (row==3)
-                        {
-                            // E3 holds the chosen period, 1 to the number of periods, taken from
-                            // the drop-down list.
-                            Globals.ThisAddIn.AddInUtilities.UpdateFlowsheet((int)Target.Value);
-                        }
-
-                        break;
+                    }
                 }
-            }
 
-            // Cache the value of the selected cell. 
-            _oldValue = Target.Cells[1, 1].Value;
-            Globals.ThisAddIn.Application.EnableEvents = eventsStatus;
+                // Cache the value of the selected cell. 
+                _oldValue = Target.Cells[1, 1].Value;
+            }
+            finally
+            {
+                Globals.ThisAddIn.Application.EnableEvents = eventsStatus;
+            }
         }
         private void OnUnitsChange(Excel.Range Target)
         {

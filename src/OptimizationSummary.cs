@@ -259,8 +259,8 @@ namespace PriraRix
                 if (reconciledTagModels != null && reconciledTagModels.Count > 0)
                 {
                     // FlowVariable is null for a tier whose block had no matching flow variable,
-                    // and then Equals throws.
-                    var model = reconciledTagModels.FirstOrDefault(x => tier.FlowVariable.Equals(x.VariableName, StringComparison.InvariantCultureIgnoreCase));
+                    // and then no tag model matches it.
+                    var model = reconciledTagModels.FirstOrDefault(x => tier.FlowVariable?.Equals(x.VariableName, StringComparison.InvariantCultureIgnoreCase) == true);
                     if (model != null)
                     {
                         tier.ReconciledFlowTag = model.TagName;
@@ -274,7 +274,7 @@ namespace PriraRix
                         }
                     }
 
-                    model = reconciledTagModels.FirstOrDefault(x => tier.CostVariable.Equals(x.VariableName, StringComparison.InvariantCultureIgnoreCase));
+                    model = reconciledTagModels.FirstOrDefault(x => tier.CostVariable?.Equals(x.VariableName, StringComparison.InvariantCultureIgnoreCase) == true);
                     if (model != null)
                     {
                         tier.ReconciledCostTag = model.TagName;
@@ -283,7 +283,7 @@ namespace PriraRix
 
                 if (optTagModels != null && optTagModels.Count > 0)
                 {
-                    var model = optTagModels.FirstOrDefault(x => tier.FlowVariable.Equals(x.VariableName, StringComparison.InvariantCultureIgnoreCase));
+                    var model = optTagModels.FirstOrDefault(x => tier.FlowVariable?.Equals(x.VariableName, StringComparison.InvariantCultureIgnoreCase) == true);
                     if (model != null)
                     {
                         tier.OptimizedFlowTag = model.TagName;
@@ -302,7 +302,7 @@ namespace PriraRix
                             tier.DeltaFlowTag = deltaTag;
                     }
 
-                    model = optTagModels.FirstOrDefault(x => tier.CostVariable.Equals(x.VariableName, StringComparison.InvariantCultureIgnoreCase));
+                    model = optTagModels.FirstOrDefault(x => tier.CostVariable?.Equals(x.VariableName, StringComparison.InvariantCultureIgnoreCase) == true);
                     if (model != null)
                     {
                         tier.OptimizedCostTag = model.TagName;

@@ -342,8 +342,8 @@ namespace PriraRix
                     // operating point
                     object value = profile.Value[iter];
                     object optValue = profile.OptValue[iter];
-                    // When either value is null nothing is written and column does not advance, so
-                    // later iterations of this row shift one block to the left.
+                    // When either value is null nothing is written, and column still advances so
+                    // later iterations of this row stay under their own headings.
                     if (value != null && optValue != null)
                     {
                         // capacity
@@ -371,9 +371,8 @@ namespace PriraRix
 
                         Sheet.Cells[row, 5 + column * 3].Value = value;
                         Sheet.Cells[row, 6 + column * 3].Value = optValue;
-
-                        ++column;
                     }
+                    ++column;
                 }
             }
 

@@ -65,9 +65,8 @@ namespace PriraRix
 
         public override int GetHashCode()
         {
-            // The tuple hash is case-sensitive, unlike Equals, so pairs differing only in case can
-            // land in different buckets.
-            return (BlockName, PortName).GetHashCode();
+            // Hashed ignoring case, as Equals compares.
+            return (BlockName?.ToUpperInvariant(), PortName?.ToUpperInvariant()).GetHashCode();
         }
     }
 }

@@ -576,8 +576,9 @@ namespace PriraRix
                     var optResult = db.OptResults.FirstOrDefault(x =>
                             x.BlockID == blockName && x.PortID == portName && x.TimePeriod == iPeriod);
 
-                    // Flow.Value throws when no result row exists for the period (optResult is
-                    // null) or when Flow is null.
+                    // A period with no result row, or no flow in it, keeps its previous cells.
+                    if (optResult?.Flow == null)
+                        continue;
                     double flow = optResult.Flow.Value;
 
                     flow = dbManager.Convert(units, this.GetInternalUnits(portName), flow);
@@ -978,10 +979,9 @@ namespace PriraRix
                                 // only one message is shown per column of the edited range.
                                 if (iRealCol <= 2)
                                 {
-                                    // This compares object references of boxed cell values, so
-                                    // equal values that are boxed separately still count as a
-                                    // change and are written back unchanged.
-                                    if (redoValue != beforeVal)
+                                    // Cell values are compared by value, so an equal value
+                                    // pasted over the cell is no change.
+                                    if (!Equals(redoValue, beforeVal))
                                     {
                                         cell.Value = beforeVal;
 
@@ -1021,8 +1021,10 @@ namespace PriraRix
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Globals.ThisAddIn.Application.ScreenUpdating = true;
+                MessageBox.Show(ex.Message, ExcelUtility.MessageBoxTitle);
             }
 
             this._isBusy = false;
@@ -1067,9 +1069,9 @@ namespace PriraRix
 
             if (string.IsNullOrWhiteSpace(areaName))
             {
-                // Clearing the area returns before SubmitChanges, so the null stays pending in the
-                // data context until a later submit.
+                // A cleared area is saved at once.
                 eqProp.AreaName = null;
+                db.SubmitChanges();
                 return;
             }
             else

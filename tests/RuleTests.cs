@@ -70,6 +70,7 @@ namespace PriraRix.Tests
                 Assert.Equal(10.0, rows[0].Value);
                 Assert.Equal("Y", rows[0].Measured);
                 Assert.Equal("Model", Session.Cell("Reconciliation", "A2"));
+                Assert.Single(new System.Collections.Generic.HashSet<ProfileModel> { new ProfileModel { BlockName = "Boiler1", PortName = "Steam" }, new ProfileModel { BlockName = "BOILER1", PortName = "steam" } });
                 // A whole number read into a nullable int property.
                 Session.Click(Session.Ribbon.LoadOptimizationEditors);
                 Assert.Equal(2, Ui.Run(() => Session.Sheets.EnergyCostSummarySheet.ToList<EnergyCostSummaryModel>())[1].Priority);

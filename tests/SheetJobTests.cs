@@ -23,6 +23,16 @@ namespace PriraRix.Tests
                 Assert.Equal(1, Ui.Run(() => db.tblAreas.Count(x => x.AreaName == "Boiler house")));
                 Assert.Equal("Boiler1", Session.Cell("Availability", "A4"));
                 Assert.Contains("Block Name change is not allowed.", Dialogs.Shown);
+                // Block and port pasted over with the values they hold are no change.
+                Ui.Run(() =>
+                {
+                    Dialogs.Shown.Clear();
+                    var cells = Session.Sheet("Availability").Range["A5:C5"];
+                    cells.Select();
+                    Session.App.UserEdit(cells, new object[,] { { "Turbines.Turbine1", "Power", "Turbine power" } });
+                });
+                Assert.Equal("Turbine power", Ui.Run(() => db.tblEquipmentProperties.Where(x => x.ID == "Turbines.Turbine1.Power").Select(x => x.Legend).ToList().Single()));
+                Assert.DoesNotContain("Block Name change is not allowed.", Dialogs.Shown);
                 Ui.Run(() =>
                 {
                     Session.Sheet("Demand").Range["A4"].Select();
@@ -58,6 +68,23 @@ namespace PriraRix.Tests
                 Session.Type("Energy Cost Summary", "G4", 3);
                 Session.Type("Energy Cost Summary", "E4", "Gas.Base");
                 var db = Ui.Run(() => Session.Databases.TariffDataDataContext);
+                // A priority typed into an empty cell, and a contract's cells pasted over with the values they hold.
+                Ui.Run(() =>
+                {
+                    Session.App.EnableEvents = false;
+                    Session.Sheet("Energy Cost Summary").Range["G5"].Value = null;
+                    Session.App.EnableEvents = true;
+                });
+                Session.Type("Energy Cost Summary", "G5", 4);
+                Assert.Equal(4, Ui.Run(() => db.Tiers.Where(x => x.TierID == "Gas.T2").Select(x => x.Priority).ToList().Single()));
+                Ui.Run(() =>
+                {
+                    var cells = Session.Sheet("Energy Cost Summary").Range["A6:F6"];
+                    cells.Select();
+                    Session.App.UserEdit(cells, new object[,] { { "Elec", "Grid", "Power", "Elec", "Elec.T1", "Power tier one" } });
+                });
+                Assert.Equal("Power tier one", Ui.Run(() => db.Tiers.Where(x => x.TierID == "Elec.T1").Select(x => x.PeriodSetID).ToList().Single()));
+                Assert.DoesNotContain(Dialogs.Shown, m => m.EndsWith("change is not allowed."));
                 Assert.Equal(3, Ui.Run(() => db.Tiers.Where(x => x.TierID == "Gas.Base").Select(x => x.Priority).ToList().Single()));
                 Assert.Equal(0, Ui.Run(() => db.Tiers.Count(x => x.TierID == "Gas.T1")));
                 Session.Type("Energy Cost Summary", "E6", null);
@@ -83,6 +110,36 @@ namespace PriraRix.Tests
                     rows.Value2 = new object[,] { { "Steam", "Boiler1", "Steam", "Steam", "Steam.LP", "Low pressure header", 1, "tonne", 0, 20 } };
                 });
                 Assert.Equal("Low pressure header", Ui.Run(() => db.Tiers.Where(x => x.TierID == "Steam.LP").Select(x => x.PeriodSetID).ToList().Single()));
+                // A pasted tier with no priority and no upper bound keeps the defaults.
+                Ui.Run(() =>
+                {
+                    var rows = Session.Sheet("Energy Cost Summary").Range[(Session.Sheet("Energy Cost Summary").UsedRange.Rows.Count + 1) + ":" + (Session.Sheet("Energy Cost Summary").UsedRange.Rows.Count + 1)];
+                    rows.Select();
+                    rows.Value2 = new object[,] { { "Water", "Boiler1", "Steam", "Steam", "Water.T1", "Water", null, "tonne", 0 } };
+                });
+                Assert.Equal(99999.0, Ui.Run(() => db.Tiers.Where(x => x.TierID == "Water.T1").Select(x => x.MaxRate).ToList().Single()));
+                Assert.Equal(1, Ui.Run(() => db.Tiers.Where(x => x.TierID == "Water.T1").Select(x => x.Priority).ToList().Single()));
+                // Units changed where numbers are written with a decimal comma: the charge formula keeps decimal points.
+                Ui.Run(() =>
+                {
+                    var gas = db.tblContracts.ToList().Single(x => x.UtilityRef == "Gas");
+                    gas.DoPeak = 1;
+                    gas.PeakPrice = 0.5;
+                    gas.OldPeak = 2.25;
+                    db.SubmitChanges();
+                    System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                });
+                try
+                {
+                    Session.Type("Energy Cost Summary", "H4", "GJ");
+                }
+                finally
+                {
+                    Ui.Run(() => System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture);
+                }
+                var charge = Ui.Run(() => (string)Session.Sheet("Energy Cost Summary").Range["N4"].FormulaR1C1);
+                Assert.Matches(@">\d+\.\d", charge);
+                Assert.DoesNotMatch(@">\d+,\d", charge);
             }
         }
 
@@ -107,6 +164,9 @@ namespace PriraRix.Tests
                 Ui.Run(() => Session.Sheet("MP Results").Range["D4"].Select());
                 Session.Type("MP Results", "D4", "kg/hr");
                 Assert.Equal(30000.0, (double)Session.Cell("MP Results", "F4"), 6);
+                // A change that fails leaves the workbook's events on.
+                Assert.ThrowsAny<System.Exception>(() => Ui.Run(() => Session.Sheet("MP Results").Range["E3"].Value = "x"));
+                Assert.True(Ui.Run(() => Session.App.EnableEvents));
             }
         }
 
