@@ -45,11 +45,19 @@ namespace PriraRix.Tests
                     Session.Type("Demand", "E6", unit);
                     Assert.Equal(unit, Ui.Run(() => db.tblEquipmentProperties.Where(x => x.ID == "GasSupply.Fuel").Select(x => x.UnitsId).ToList().Single()));
                 }
+                // A pasted profile row with no area keeps its legend and units.
+                Ui.Run(() =>
+                {
+                    var rows = Session.Sheet("Availability").Range["6:6"];
+                    rows.Select();
+                    rows.Value2 = new object[,] { { "Grid", "Power", "Grid import cap", null, "kW", 0, 3500 } };
+                });
+                Assert.Equal("Grid import cap", Ui.Run(() => db.tblEquipmentProperties.Where(x => x.ID == "Grid.Power").Select(x => x.Legend).ToList().Single()));
                 // Every availability row deleted: the profiles go without an error.
                 Ui.Run(() =>
                 {
                     Dialogs.Shown.Clear();
-                    var rows = Session.Sheet("Availability").Range["4:5"];
+                    var rows = Session.Sheet("Availability").Range["4:6"];
                     rows.Select();
                     rows.Delete();
                 });
@@ -85,6 +93,8 @@ namespace PriraRix.Tests
                 });
                 Assert.Equal("Power tier one", Ui.Run(() => db.Tiers.Where(x => x.TierID == "Elec.T1").Select(x => x.PeriodSetID).ToList().Single()));
                 Assert.DoesNotContain(Dialogs.Shown, m => m.EndsWith("change is not allowed."));
+                Session.Type("Energy Cost Summary", "F7", null);
+                Assert.Null(Ui.Run(() => db.Tiers.Where(x => x.TierID == "Elec.T2").Select(x => x.PeriodSetID).ToList().Single()));
                 Assert.Equal(3, Ui.Run(() => db.Tiers.Where(x => x.TierID == "Gas.Base").Select(x => x.Priority).ToList().Single()));
                 Assert.Equal(0, Ui.Run(() => db.Tiers.Count(x => x.TierID == "Gas.T1")));
                 Session.Type("Energy Cost Summary", "E6", null);

@@ -407,10 +407,10 @@ namespace PriraRix.Controls
                         {
                             prop.Legend = profileModel.Legend;
                             prop.UnitsId = profileModel.Units;
-                            // profileModel.Area must name an existing area. If it doesn't, area is
-                            // null and area.ID throws.
+                            // An area that names no existing one, or none, leaves the profile
+                            // without an area.
                             var area = _profileData.tblAreas.FirstOrDefault(x => x.AreaName == profileModel.Area);
-                            prop.AreaName = int.Parse(area.ID);
+                            prop.AreaName = area == null ? (int?)null : int.Parse(area.ID);
                             _profileData.SubmitChanges();
                         }
                     }
