@@ -17,8 +17,8 @@ namespace PriraRix
         /// </summary>
         private void SetPeriods_Click(object sender, RibbonControlEventArgs e)
         {
-            OptimizationPeriodDefinition OptPeriorDefDlg = new OptimizationPeriodDefinition();
-            OptPeriorDefDlg.ShowDialog();
+            var periodDefinitionDialog = new OptimizationPeriodDefinition();
+            periodDefinitionDialog.ShowDialog();
         }
 
         /// <summary>
@@ -120,7 +120,7 @@ namespace PriraRix
 
                     try
                     {
-                        var result = msg.ShowDialog();
+                        msg.ShowDialog();
                     }
                     catch (Exception)
                     {

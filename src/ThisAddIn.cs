@@ -352,7 +352,7 @@ namespace PriraRix
         private void CommandBarButton_Click(CommandBarButton Ctrl, ref bool CancelDefault)
         {
             var range = Globals.ThisAddIn.Application.Selection as Range;
-            var areaName = ((range.Value ?? string.Empty).ToString()) as string;
+            var areaName = (range.Value ?? string.Empty).ToString();
             if (Ctrl.Caption == "Delete Area")
             {
                 if (range.Rows.Count == 1)

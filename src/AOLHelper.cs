@@ -24,10 +24,10 @@ namespace PriraRix
             // for "12.3" whatever its build and revision numbers.
             get
             {
-                Version aXLAddinVersion = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
+                Version addInVersion = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
 
-                // Determine AOL version from aXLAddIn version.
-                string aolVersion = string.Join(".", aXLAddinVersion.Major.ToString(), aXLAddinVersion.Minor.ToString());
+                // Determine AOL version from the add-in version.
+                string aolVersion = string.Join(".", addInVersion.Major.ToString(), addInVersion.Minor.ToString());
 
                 // The 64-bit view is opened explicitly so a 32-bit Excel process reads the same
                 // key a 64-bit install writes, not the redirected WOW6432Node copy.
@@ -46,16 +46,16 @@ namespace PriraRix
             // no signal.
             if (IsInstalled)
             {
-                Version aXLAddinVersion = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
-                // Determine AOL version from aXLAddIn version.
-                string aolVersion = string.Join(".", aXLAddinVersion.Major.ToString(), aXLAddinVersion.Minor.ToString());
+                Version addInVersion = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
+                // Determine AOL version from the add-in version.
+                string aolVersion = string.Join(".", addInVersion.Major.ToString(), addInVersion.Minor.ToString());
 
-                using (var bmKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64)
+                using (var aolKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64)
                     .OpenSubKey(@"SOFTWARE\BelneLia\Aspen OnLine\" + aolVersion))
                 {
                     // The install folder comes from the XeqDir value; the executable name is
                     // joined onto it.
-                    string aolDir = bmKey.GetValue("XeqDir") as string;
+                    string aolDir = aolKey.GetValue("XeqDir") as string;
                     System.Diagnostics.Process.Start(Path.Combine(aolDir, "AspenOnLine.exe"));
                 }
             }

@@ -20,25 +20,25 @@ namespace PriraRix
                 var tariffData = AUActiveWorkbook.ActiveDatabaseManager.TariffDataDataContext;
                 foreach (var tariff in tariffData.tblContracts)
                 {
-                    var tiersQ =
+                    var tiers =
                         from tier in tariffData.Tiers
                         where tier.UtilityRef == tariff.UtilityRef
                         orderby tier.TierID
                         select tier;
                     // Contracts whose utility has no tiers are skipped and their block is left
                     // untouched.
-                    if (tiersQ.Count() > 0)
+                    if (tiers.Count() > 0)
                     {
                         // A contract whose block name does not resolve is skipped silently.
                         dynamic block = Resolve(tariff.BlockName);
                         if (block != null)
                         {
                             var dict = new Dictionary<object, object>();
-                            // tiersQ is re-queried on each Count and enumeration, so nTiers
+                            // tiers is re-queried on each Count and enumeration, so nTiers
                             // matches the loop only if the tier rows do not change in between.
-                            block.Resolve("nTiers").Value = tiersQ.Count();
+                            block.Resolve("nTiers").Value = tiers.Count();
                             int i = 0;
-                            foreach (var tier in tiersQ)
+                            foreach (var tier in tiers)
                             {
                                 // Tier indices are 1-based and follow TierID order, e.g. three
                                 // tiers give TierID(1) to TierID(3).
@@ -75,8 +75,8 @@ namespace PriraRix
                                 }
                                 else
                                 {
-                                    fixCost = (double?)tier.FixedCost;
-                                    varCost = (double?)tier.VariableCost;
+                                    fixCost = tier.FixedCost;
+                                    varCost = tier.VariableCost;
                                 }
                                 // Each bound and cost is paired with its Update flag set to true.
                                 dict.Add(string.Format("UpdateMin({0})", i), true);

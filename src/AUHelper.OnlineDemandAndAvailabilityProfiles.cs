@@ -26,18 +26,18 @@ namespace PriraRix
                 if (tblDemandVarMap.Count() > 0)
                 {
                     // [DERIVE] EquipmentProperty
-                    var EquipmentProperties =
+                    var equipmentProperties =
                         from x in tblDemandVarMap
                         select profileData.tblEquipmentProperties.Where(y => y.ID == x.EquipmentPropId).FirstOrDefault();
                     // [DERIVE] EquipmentName
-                    foreach (var EquipmentName in
-                        (from x in EquipmentProperties select x.EquipmentID).Distinct())
+                    foreach (var equipmentName in
+                        (from x in equipmentProperties select x.EquipmentID).Distinct())
                     {
                         // Distinct names mean each piece of equipment is resolved once, even if
                         // several of its properties are mapped.
-                        var CompoundObject = Resolve(EquipmentName);
-                        if (CompoundObject != null)
-                            CompoundObject.Resolve("OptInputFlag").Value = true;
+                        var equipment = Resolve(equipmentName);
+                        if (equipment != null)
+                            equipment.Resolve("OptInputFlag").Value = true;
                     }
                 }
                 return true;
@@ -59,26 +59,26 @@ namespace PriraRix
                 var tblAvailabilityVarMap = profileData.tblAvailVarMaps.Where(x => (x.AvailabilityProfileId == "A1"));
                 if (tblAvailabilityVarMap.Count() > 0)
                 {
-                    // Group profiles by the EquipmentName derived from their EquipmentProperty
-                    // Acquire Compound object out of derived EquipmentName
-                    foreach (var Profile in tblAvailabilityVarMap
+                    // Group profiles by the equipmentName derived from their EquipmentProperty
+                    // Acquire Compound object out of derived equipmentName
+                    foreach (var profileGroup in tblAvailabilityVarMap
                         .GroupBy(x => profileData.tblEquipmentProperties.Where(y => y.ID == x.EquipmentPropId).FirstOrDefault().EquipmentID))
                     {
                         // Groups whose equipment name does not resolve are skipped without error.
-                        var CompoundObject = Resolve(Profile.Key);
-                        if (CompoundObject != null)
+                        var equipment = Resolve(profileGroup.Key);
+                        if (equipment != null)
                         {
                             // Sorting by EquipmentPropId fixes which profile gets each 1-based
                             // index. For example, the lowest property id becomes
                             // AvailabilityID(1).
-                            var Profiles = Profile.OrderBy(x => x.EquipmentPropId).ToArray();
-                            var Dictionary = new Dictionary<dynamic, dynamic>();
+                            var profiles = profileGroup.OrderBy(x => x.EquipmentPropId).ToArray();
+                            var values = new Dictionary<dynamic, dynamic>();
                             // The count is written before the indexed values that depend on it.
-                            CompoundObject.Resolve("nAvailabilities").Value = Profiles.Count();
-                            for (int i = 1; i <= Profiles.Count(); ++i)
+                            equipment.Resolve("nAvailabilities").Value = profiles.Count();
+                            for (int i = 1; i <= profiles.Count(); ++i)
                             {
-                                Dictionary.Add("AvailabilityID" + "(" + i + ")", Profiles[i - 1].ID);
-                                var items = profileData.tblAvailabilityProfileValues.Where(x => x.AvailabilityVarId == Profiles[i - 1].ID);
+                                values.Add("AvailabilityID" + "(" + i + ")", profiles[i - 1].ID);
+                                var items = profileData.tblAvailabilityProfileValues.Where(x => x.AvailabilityVarId == profiles[i - 1].ID);
                                 var item = items.Where(x => x.OrderNumber == 1).FirstOrDefault();
                                 // Only the value row with OrderNumber 1 is read. Min 1 and max 1
                                 // give AvailabilityMax 2, min 0 and max 1 give 1, and both 0 give
@@ -86,22 +86,22 @@ namespace PriraRix
                                 // is no row with OrderNumber 1, item is null, and the catch
                                 // returns false.
                                 if (item.AvailabilityMin == 1 && item.AvailabilityMax == 1)
-                                    Dictionary.Add("AvailabilityMax" + "(" + i + ")", 2);
+                                    values.Add("AvailabilityMax" + "(" + i + ")", 2);
                                 else if (item.AvailabilityMin == 0 && item.AvailabilityMax == 1)
-                                    Dictionary.Add("AvailabilityMax" + "(" + i + ")", 1);
+                                    values.Add("AvailabilityMax" + "(" + i + ")", 1);
                                 else if (item.AvailabilityMin == 0 && item.AvailabilityMax == 0)
-                                    Dictionary.Add("AvailabilityMax" + "(" + i + ")", 0);
+                                    values.Add("AvailabilityMax" + "(" + i + ")", 0);
                                 else
                                 {
-                                    Dictionary.Add("AvailabilityMin" + "(" + i + ")", item.AvailabilityMin);
-                                    Dictionary.Add("AvailabilityMax" + "(" + i + ")", item.AvailabilityMax);
+                                    values.Add("AvailabilityMin" + "(" + i + ")", item.AvailabilityMin);
+                                    values.Add("AvailabilityMax" + "(" + i + ")", item.AvailabilityMax);
                                 }
                             }
                             // All indexed keys for one piece of equipment are set in a single
                             // call.
-                            CompoundObject.SetVariableValues(
-                                Dictionary.Keys.ToArray(),
-                                Dictionary.Values.ToArray()
+                            equipment.SetVariableValues(
+                                values.Keys.ToArray(),
+                                values.Values.ToArray()
                             );
                         }
                     }

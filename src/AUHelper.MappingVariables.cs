@@ -22,44 +22,42 @@ namespace PriraRix
             {
                 if (blockName == "Flowsheet")
                 {
-                    var stringSets = new List<string>();
+                    var variablePaths = new List<string>();
                     dynamic variables = AMApp.Simulation.flowsheet.FindMatchingVariables("*");
                     // Filter out the stringsets ActiveTasks and ComponentList
                     foreach (dynamic variable in variables)
                     {
-                        bool fChoose = true;
+                        bool include = true;
                         string variablePath = variable.GetPath;
                         if ((variablePath == "ActiveTasks" || variablePath == "ComponentList"))
                         {
-                            fChoose = false;
+                            include = false;
                         }
-                        if (fChoose)
+                        if (include)
                         {
                             if (variable.Typename != "StringSet")
                             {
-                                // The list is named stringSets but collects every path whose type
-                                // is not StringSet.
-                                stringSets.Add(variablePath);
+                                variablePaths.Add(variablePath);
                             }
                         }
                     }
-                    return stringSets.ToArray();
+                    return variablePaths.ToArray();
                 }
                 else
                 {
                     dynamic flowsheet = AMApp.Simulation.flowsheet;
-                    dynamic pp = flowsheet.Resolve(blockName);
-                    dynamic blockVariables = pp.FindMatchingVariables("~", "free fixed", "", true, true, true, false);
+                    dynamic block = flowsheet.Resolve(blockName);
+                    dynamic blockVariables = block.FindMatchingVariables("~", "free fixed", "", true, true, true, false);
                     // Substring(blockName.Length + 1) drops the block name and one separator
                     // character, so "B1.T" becomes "T"; a returned name not longer than that
                     // prefix throws and makes the method return null.
                     var allNames = Array.ConvertAll((object[])flowsheet.GetVariableNames(blockVariables), new Converter<object, string>(s => s.ToString().Substring(blockName.Length + 1))).AsEnumerable();
-                    dynamic blockStringSets = pp.FindMatchingVariables("~", "free fixed", "stringset", true, true, true, false);
+                    dynamic blockStringSets = block.FindMatchingVariables("~", "free fixed", "stringset", true, true, true, false);
                     var allStringSets = Array.ConvertAll((object[])flowsheet.GetVariableNames(blockStringSets), new Converter<object, string>(s => s.ToString().Substring(blockName.Length + 1))).AsEnumerable();
                     // Except also removes duplicate names, so the result holds each remaining name
                     // once.
                     allNames = allNames.Except(allStringSets);
-                    dynamic derivedVariables = pp.FindMatchingVariables("~ContractFlow(*)");
+                    dynamic derivedVariables = block.FindMatchingVariables("~ContractFlow(*)");
                     // The ContractFlow union runs only when matches exist; Union keeps the names
                     // already listed and adds only new ones.
                     if (derivedVariables.Count > 0)
@@ -69,7 +67,7 @@ namespace PriraRix
                     }
                     // ContractCost follows the same rule as ContractFlow, so a name matched by
                     // both appears once.
-                    derivedVariables = pp.FindMatchingVariables("~ContractCost(*)");
+                    derivedVariables = block.FindMatchingVariables("~ContractCost(*)");
                     if (derivedVariables.Count > 0)
                     {
                         var allDerived = Array.ConvertAll((object[])flowsheet.GetVariableNames(derivedVariables), new Converter<object, string>(s => s.ToString().Substring(blockName.Length + 1))).AsEnumerable();

@@ -22,42 +22,42 @@ namespace PriraRix
         /// <returns>True if a valid run experiment is returned.</returns>
         private bool AddExperiment(dynamic sim)
         {
-            Excel.Application oXL = Globals.ThisAddIn.Application;
-            oXL.StatusBar = Globals.ThisAddIn.Application.StatusBar + " New Experiment...";
+            Excel.Application excel = Globals.ThisAddIn.Application;
+            excel.StatusBar = Globals.ThisAddIn.Application.StatusBar + " New Experiment...";
             sim.ResetEstimation();
             dynamic exp = sim.NewExperiment("DataRecon", "Steady State");
 
-            Worksheet wsh = AUActiveWorkbook.ActiveAUSheets.ReconciliationSheet.Sheet;
-            bool invalidvariables = false;
-            bool HasEstVar = false;
+            Worksheet sheet = AUActiveWorkbook.ActiveAUSheets.ReconciliationSheet.Sheet;
+            bool hasInvalidVariables = false;
+            bool hasEstimatedVariable = false;
 
             // Rows start at 3 and stop at the first row whose column 2 is blank, so a gap in that
             // column ends the scan early.
-            for (int i = 3; !string.IsNullOrWhiteSpace(wsh.Cells[i, 2].Text); i++)
+            for (int i = 3; !string.IsNullOrWhiteSpace(sheet.Cells[i, 2].Text); i++)
             {
-                string vble = wsh.Cells[i, 1].Text;
-                string varinfo = wsh.Cells[i, 2].Text;
+                string blockName = sheet.Cells[i, 1].Text;
+                string variableName = sheet.Cells[i, 2].Text;
                 // Value is read as a double, so an empty or text cell here throws before the row's
                 // try block and ends the whole run.
-                double measure = wsh.Cells[i, 6].Value;
+                double measure = sheet.Cells[i, 6].Value;
                 // The weighting mode comes from row 2, column 7 for every row, while each row's
                 // own value sits in column 7 of that row.
-                string sd = wsh.Cells[2, 7].Text;
-                string opttype = wsh.Cells[i, 8].Text;
+                string weightMethod = sheet.Cells[2, 7].Text;
+                string measured = sheet.Cells[i, 8].Text;
                 // An empty bound cell reads as null and leaves the simulator's bound as it is.
-                double? lower = wsh.Cells[i, 10].Value;
-                double? upper = wsh.Cells[i, 11].Value;
+                double? lower = sheet.Cells[i, 10].Value;
+                double? upper = sheet.Cells[i, 11].Value;
 
-                if (opttype.Equals("Y", StringComparison.InvariantCultureIgnoreCase)) //Add variable to measured
+                if (measured.Equals("Y", StringComparison.InvariantCultureIgnoreCase)) //Add variable to measured
                 {
-                    bool ValVarible = true;
-                    if (!string.IsNullOrWhiteSpace(varinfo))
+                    bool isValidVariable = true;
+                    if (!string.IsNullOrWhiteSpace(variableName))
                     {
 
                         // A "Flowsheet" entry uses the bare name; other entries are joined with a
                         // dot, for example "B1" and "T" become "B1.T".
-                        string AspenVar = vble.Equals("Flowsheet", StringComparison.InvariantCultureIgnoreCase) ?
-                                            varinfo : string.Join(".", vble, varinfo);
+                        string variablePath = blockName.Equals("Flowsheet", StringComparison.InvariantCultureIgnoreCase) ?
+                                            variableName : string.Join(".", blockName, variableName);
 
                         // Check if variable is valid
                         try
@@ -65,42 +65,42 @@ namespace PriraRix
 
                             // Resolve throws for a name the simulation lacks, and the catch below
                             // turns that into a highlighted row instead of a failure.
-                            dynamic item = sim.Flowsheet.Resolve(AspenVar);
+                            dynamic item = sim.Flowsheet.Resolve(variablePath);
                             if (lower != null) item.Lower = lower.Value;
                             if (upper != null) item.Upper = upper.Value;
                             // The point is recorded in the value GetBaseValue returns, while the
                             // weighting formulas below use the raw sheet value.
-                            double basemeasure = GetBaseValue(item, measure);
+                            double baseMeasure = GetBaseValue(item, measure);
 
                             // Only fixed variables are added as estimated ones, and at least one
                             // is needed for the run to return true.
                             if (item.Spec == ("Fixed"))
                             {
-                                HasEstVar = true;
-                                sim.AddEstimateVariable(AspenVar);
+                                hasEstimatedVariable = true;
+                                sim.AddEstimateVariable(variablePath);
                             }
 
 
-                            if (sd.Equals("Confidence", StringComparison.InvariantCultureIgnoreCase))
+                            if (weightMethod.Equals("Confidence", StringComparison.InvariantCultureIgnoreCase))
                             {
                                 // Convert confidence to standard deviation.
-                                double? conf = GetConfidenceValue(wsh.Cells[i, 7].Text);
-                                if (conf == null)
+                                double? confidenceValue = GetConfidenceValue(sheet.Cells[i, 7].Text);
+                                if (confidenceValue == null)
                                 {
                                     // An unreadable confidence is cleared from the sheet and the
                                     // row is marked invalid.
-                                    wsh.Cells[i, 7].Value = string.Empty;
-                                    ValVarible = false;
+                                    sheet.Cells[i, 7].Value = string.Empty;
+                                    isValidVariable = false;
                                 }
                                 else
                                 {
-                                    exp.AddSSMeasurePoint(AspenVar, basemeasure, conf);
+                                    exp.AddSSMeasurePoint(variablePath, baseMeasure, confidenceValue);
                                 }
                             }
-                            else if (sd.Equals("Variance", StringComparison.InvariantCultureIgnoreCase))
+                            else if (weightMethod.Equals("Variance", StringComparison.InvariantCultureIgnoreCase))
                             {
 
-                                double confidence = wsh.Cells[i, 7].Value;
+                                double confidence = sheet.Cells[i, 7].Value;
 
                                 // Near-zero measurements use 0.0001 in place of the measurement to
                                 // keep the division finite, for example a variance of 2 gives
@@ -110,13 +110,13 @@ namespace PriraRix
                                 else
                                     confidence = Math.Abs(1 / (confidence * measure));
 
-                                exp.AddSSMeasurePoint(AspenVar, basemeasure, confidence);
+                                exp.AddSSMeasurePoint(variablePath, baseMeasure, confidence);
                             }
-                            else if (sd.Equals("Relative", StringComparison.InvariantCultureIgnoreCase))
+                            else if (weightMethod.Equals("Relative", StringComparison.InvariantCultureIgnoreCase))
                             {
 
 
-                                double confidence = wsh.Cells[i, 7].Value;
+                                double confidence = sheet.Cells[i, 7].Value;
 
                                 // Near-zero measurements use 0.01 as the divisor, for example a
                                 // relative value of 4 with measure 0 gives sqrt(4/0.01) = 20.
@@ -125,51 +125,51 @@ namespace PriraRix
                                 else
                                     confidence = Math.Sqrt(Math.Abs(confidence / measure));
 
-                                exp.AddSSMeasurePoint(AspenVar, basemeasure, confidence);
+                                exp.AddSSMeasurePoint(variablePath, baseMeasure, confidence);
                             }
                             else
                             {
                                 // An unknown mode stops the run at once, before the experiment is
                                 // added.
-                                oXL.StatusBar = "Invalid type of reconciliation run";
+                                excel.StatusBar = "Invalid type of reconciliation run";
                                 return false;
                             }
                         }
                         catch (Exception)
                         {
-                            ValVarible = false;
+                            isValidVariable = false;
                         }
 
                     }
                     else
-                        ValVarible = false;
+                        isValidVariable = false;
 
-                    if (!ValVarible)
+                    if (!isValidVariable)
                     {
-                        invalidvariables = true;
+                        hasInvalidVariables = true;
 
                         // Color index 36 marks a bad row, and 2 below resets it, because both are
                         // base palette entries.
-                        wsh.Cells[i, 1].Interior.ColorIndex = 36;
-                        wsh.Cells[i, 2].Interior.ColorIndex = 36;
-                        wsh.Cells[i, 4].Interior.ColorIndex = 36;
-                        wsh.Cells[i, 6].Interior.ColorIndex = 36;
-                        wsh.Cells[i, 7].Interior.ColorIndex = 36;
+                        sheet.Cells[i, 1].Interior.ColorIndex = 36;
+                        sheet.Cells[i, 2].Interior.ColorIndex = 36;
+                        sheet.Cells[i, 4].Interior.ColorIndex = 36;
+                        sheet.Cells[i, 6].Interior.ColorIndex = 36;
+                        sheet.Cells[i, 7].Interior.ColorIndex = 36;
                     }
                     else
                     {
-                        wsh.Cells[i, 1].Interior.ColorIndex = 2; //Normal text - Excel color pallete is limit per project/worksheet. Use base colors in pallete.
-                        wsh.Cells[i, 2].Interior.ColorIndex = 2;
-                        wsh.Cells[i, 4].Interior.ColorIndex = 2;
-                        wsh.Cells[i, 6].Interior.ColorIndex = 2;
-                        wsh.Cells[i, 7].Interior.ColorIndex = 2;
+                        sheet.Cells[i, 1].Interior.ColorIndex = 2; //Normal text - Excel color pallete is limit per project/worksheet. Use base colors in pallete.
+                        sheet.Cells[i, 2].Interior.ColorIndex = 2;
+                        sheet.Cells[i, 4].Interior.ColorIndex = 2;
+                        sheet.Cells[i, 6].Interior.ColorIndex = 2;
+                        sheet.Cells[i, 7].Interior.ColorIndex = 2;
 
                     }
                 }
             }
 
 
-            if (invalidvariables)
+            if (hasInvalidVariables)
                 Globals.ThisAddIn.Application.StatusBar = "The variables highlighted do not exist in current Aspen Utilities file";
 
 
@@ -177,7 +177,7 @@ namespace PriraRix
             sim.AddExperiment(exp);
 
 
-            if (!HasEstVar)
+            if (!hasEstimatedVariable)
             {
                 System.Windows.Forms.MessageBox.Show("No estimated variables having been supplied to perform estimation run." + System.Environment.NewLine
                                                         + "Please add one or more fixed variables to " + AUActiveWorkbook.ActiveAUSheets.ReconciliationSheet.Name + " worksheet.",

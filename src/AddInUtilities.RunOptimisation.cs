@@ -22,14 +22,14 @@ namespace PriraRix
                 //AUOptimiser refrence
                 AUActiveWorkbook.ActiveAUSheets.StartPeriod = start;
                 AUActiveWorkbook.ActiveAUSheets.EndPeriod = end;
-                dynamic optC = AUActiveWorkbook.ActiveAUHelper.AMApp["AUOptimiser.Oleinterface"];
+                dynamic optimiser = AUActiveWorkbook.ActiveAUHelper.AMApp["AUOptimiser.Oleinterface"];
 
                 // An online run lets the optimiser build its input itself; offline, the workbook
                 // sheets are pushed to the database first.
                 if (IsOnline)
                 {
                     Globals.ThisAddIn.Application.StatusBar = "Transferring profiles to database...";
-                    optC.CreateOptInput(0);
+                    optimiser.CreateOptInput(0);
                 }
                 else
                 {
@@ -90,9 +90,9 @@ namespace PriraRix
                 // processes input.
                 if (!IsOnline)
                 {
-                    optC.GetData();
+                    optimiser.GetData();
                 }
-                optC.ProcessInput();
+                optimiser.ProcessInput();
 
                 #endregion Optimization loop
 
@@ -107,52 +107,52 @@ namespace PriraRix
                     return;
                 }
 
-                var MulPMode = 1;
-                int endperiod = 1;
+                var startPeriod = 1;
+                int endPeriod = 1;
                 // The run mode is read after Run and ProcessInput, so the flowsheet value at this
                 // point picks the loop bounds and the database flags.
-                string p = AUActiveWorkbook.ActiveAUHelper.AMApp.Simulation.flowsheet.Global.MultiPeriodRunMode.Value;
-                if (p.Equals("MultiRun"))
+                string runMode = AUActiveWorkbook.ActiveAUHelper.AMApp.Simulation.flowsheet.Global.MultiPeriodRunMode.Value;
+                if (runMode.Equals("MultiRun"))
                 {
                     AUActiveWorkbook.ActiveDatabaseManager.SetOptFlag(10, "MultiRun");
                     // Only MultiRun uses the requested period range; Simultaneous and any other
                     // value keep the single pass from 1 to 1.
-                    MulPMode = AUActiveWorkbook.ActiveAUSheets.StartPeriod;
-                    endperiod = AUActiveWorkbook.ActiveAUSheets.EndPeriod;
+                    startPeriod = AUActiveWorkbook.ActiveAUSheets.StartPeriod;
+                    endPeriod = AUActiveWorkbook.ActiveAUSheets.EndPeriod;
                 }
-                else if (p.Equals("Simultaneous"))
+                else if (runMode.Equals("Simultaneous"))
                 {
                     AUActiveWorkbook.ActiveDatabaseManager.SetOptFlag(10, "Simult");
                 }
                 AUActiveWorkbook.ActiveDatabaseManager.SetOptFlag(1, "Cost");
 
-                _optControl = optC.OptControl;
+                _optControl = optimiser.OptControl;
 
-                int MessStart;
-                int MessEnd;
+                int messageStart;
+                int messageEnd;
                 // In MultiRun the loop covers StartPeriod to EndPeriod inclusive, one matrix and
                 // solve per period; start 3 and end 5 gives periods 3, 4 and 5. In every other
-                // mode it runs once, with op fixed at 1. If start is greater than end, the body
+                // mode it runs once, with period fixed at 1. If start is greater than end, the body
                 // never runs but the post-optimisation steps below still do.
-                for (int op = MulPMode; op <= endperiod; op++)
+                for (int period = startPeriod; period <= endPeriod; period++)
                 {
-                    if (p.Equals("MultiRun"))
+                    if (runMode.Equals("MultiRun"))
                     {
-                        Globals.ThisAddIn.Application.StatusBar = String.Format("Optimizing period number {0}", op);
-                        AUActiveWorkbook.ActiveDatabaseManager.SetPeriodToRun(op);
+                        Globals.ThisAddIn.Application.StatusBar = String.Format("Optimizing period number {0}", period);
+                        AUActiveWorkbook.ActiveDatabaseManager.SetPeriodToRun(period);
                     }
 
                     Globals.ThisAddIn.Application.StatusBar = "Generating Optimization Matrix...";
                     // The logger message count is taken before and after each solver call so that
                     // only the messages from that call are shown.
-                    MessStart = AUActiveWorkbook.ActiveAUHelper.AMApp.OutputLogger.MessageCount;
+                    messageStart = AUActiveWorkbook.ActiveAUHelper.AMApp.OutputLogger.MessageCount;
                     _optControl.GenerateMatrix();
-                    MessEnd = AUActiveWorkbook.ActiveAUHelper.AMApp.OutputLogger.MessageCount;
-                    OnPrintMsg(AUActiveWorkbook.ActiveAUHelper.AMApp.OutputLogger.MessageText(MessStart, MessEnd));
-                    // MessStart is moved up after each report so that the next report holds only
+                    messageEnd = AUActiveWorkbook.ActiveAUHelper.AMApp.OutputLogger.MessageCount;
+                    OnPrintMsg(AUActiveWorkbook.ActiveAUHelper.AMApp.OutputLogger.MessageText(messageStart, messageEnd));
+                    // messageStart is moved up after each report so that the next report holds only
                     // the logger messages added since then, with no message printed twice within a
                     // period.
-                    MessStart = MessEnd;
+                    messageStart = messageEnd;
 
 
                     // GetState returns "OK" on success; any other state after matrix generation
@@ -171,9 +171,9 @@ namespace PriraRix
 
                     _optControl.Optimise();
 
-                    MessEnd = AUActiveWorkbook.ActiveAUHelper.AMApp.OutputLogger.MessageCount;
-                    OnPrintMsg(AUActiveWorkbook.ActiveAUHelper.AMApp.OutputLogger.MessageText(MessStart, MessEnd));
-                    MessStart = MessEnd;
+                    messageEnd = AUActiveWorkbook.ActiveAUHelper.AMApp.OutputLogger.MessageCount;
+                    OnPrintMsg(AUActiveWorkbook.ActiveAUHelper.AMApp.OutputLogger.MessageText(messageStart, messageEnd));
+                    messageStart = messageEnd;
 
                     if (_optControl.GetState() != "OK")
                     {
@@ -184,9 +184,9 @@ namespace PriraRix
                     // GetOptStatus is a separate check from GetState: the call can succeed while
                     // the solve has no usable solution.
                     int stateCode = _optControl.GetOptStatus();
-                    MessEnd = AUActiveWorkbook.ActiveAUHelper.AMApp.OutputLogger.MessageCount;
-                    OnPrintMsg(AUActiveWorkbook.ActiveAUHelper.AMApp.OutputLogger.MessageText(MessStart, MessEnd));
-                    MessStart = MessEnd;
+                    messageEnd = AUActiveWorkbook.ActiveAUHelper.AMApp.OutputLogger.MessageCount;
+                    OnPrintMsg(AUActiveWorkbook.ActiveAUHelper.AMApp.OutputLogger.MessageText(messageStart, messageEnd));
+                    messageStart = messageEnd;
 
                     if (stateCode == 0)
                     {
@@ -246,17 +246,17 @@ namespace PriraRix
                             // CurrPeriod is reset to 0 on every pass and only set to the loop
                             // period in MultiRun, so a simultaneous run ranges over period 0.
                             _optControl.SetDashICV("CurrPeriod", 0);
-                            if (p == "MultiRun")
+                            if (runMode == "MultiRun")
                             {
-                                _optControl.SetDashICV("CurrPeriod", op);
+                                _optControl.SetDashICV("CurrPeriod", period);
                             }
                             _optControl.SetDashICV("RangeType", 0);
                             _optControl.RunRanging();
 
 
-                            MessEnd = AUActiveWorkbook.ActiveAUHelper.AMApp.OutputLogger.MessageCount;
-                            OnPrintMsg(AUActiveWorkbook.ActiveAUHelper.AMApp.OutputLogger.MessageText(MessStart, MessEnd));
-                            MessStart = MessEnd;
+                            messageEnd = AUActiveWorkbook.ActiveAUHelper.AMApp.OutputLogger.MessageCount;
+                            OnPrintMsg(AUActiveWorkbook.ActiveAUHelper.AMApp.OutputLogger.MessageText(messageStart, messageEnd));
+                            messageStart = messageEnd;
                         }
 
                         _optControl.PostProcess();
@@ -273,7 +273,7 @@ namespace PriraRix
 
                 AUActiveWorkbook.ActiveAUHelper.AMApp.ActiveDocument.flowsheet.Invoke("PostOpt");
                 Globals.ThisAddIn.Application.StatusBar = "Updating Flowsheet...";
-                optC.UpdateFlowsheet(1);
+                optimiser.UpdateFlowsheet(1);
 
                 // A flowsheet update error returns here without printing the message and before
                 // the sheets are refreshed.

@@ -15,28 +15,28 @@ namespace PriraRix
       string[] vars = null;
       try
       {
-        dynamic db;
+        dynamic variables;
         if (blockName == "Flowsheet")
         {
           List<string> finalVars = new List<string>();
           // do the following for ALL blocks
           // get list of matching variable paths
-          db = AMApp.Simulation.flowsheet.FindMatchingVariables("*");
-          foreach (dynamic v in db) 
+          variables = AMApp.Simulation.flowsheet.FindMatchingVariables("*");
+          foreach (dynamic v in variables) 
           {
-            string p = v.GetPath;
+            string path = v.GetPath;
             // These two paths are skipped even when they are parameters or fixed.
-            if (p == "ActiveTasks" || p == "ComponentList")
+            if (path == "ActiveTasks" || path == "ComponentList")
               continue;
             if (v.Typename != "StringSet") // skip these 
             {
               // keep parameters and fixed variables, skip the rest
-              var ip = v.isparameter;
+              var isParameter = v.isparameter;
               // Only parameters or variables whose Spec is "Fixed" are kept; free and calculated
               // ones are dropped.
-              if (!(ip || v.Spec == "Fixed"))
+              if (!(isParameter || v.Spec == "Fixed"))
                 continue;
-              finalVars.Add(p);
+              finalVars.Add(path);
             }
           }
           vars = finalVars.ToArray();
@@ -47,14 +47,14 @@ namespace PriraRix
           // get variables that are fixed within the block
           dynamic block = AMApp.Simulation.flowsheet.Resolve(blockName);
           // get all variables
-          db = block.FindMatchingVariables("~", "fixed", "", true, true, true, false);
+          variables = block.FindMatchingVariables("~", "fixed", "", true, true, true, false);
           // GetVariableNames returns full paths prefixed with the block name and a separator;
           // Substring(blockName.Length + 1) strips both, so "B1.T" becomes "T". Paths shorter than
           // that would throw and end in the catch.
-          string[] allvars = Array.ConvertAll((object[])AMApp.Simulation.flowsheet.GetVariableNames(db), s => s.ToString().Substring(blockName.Length + 1));
+          string[] allvars = Array.ConvertAll((object[])AMApp.Simulation.flowsheet.GetVariableNames(variables), s => s.ToString().Substring(blockName.Length + 1));
           // now get set variables
-          db = block.FindMatchingVariables("~", "fixed", "stringset", true, true, true, false);
-          string[] setvars = Array.ConvertAll((object[])AMApp.Simulation.flowsheet.GetVariableNames(db), s => s.ToString().Substring(blockName.Length + 1));
+          variables = block.FindMatchingVariables("~", "fixed", "stringset", true, true, true, false);
+          string[] setvars = Array.ConvertAll((object[])AMApp.Simulation.flowsheet.GetVariableNames(variables), s => s.ToString().Substring(blockName.Length + 1));
 
           // remove the stringset variables from the all variables
           vars = allvars.Except(setvars).ToArray();
