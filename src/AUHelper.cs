@@ -15,24 +15,24 @@ namespace PriraRix
       
 
             int index = 0;
-            dynamic oResult, lastResult;
+            dynamic results, result;
 
-            oResult = AMApp.Simulation.Results;
-            oResult.Refresh();
+            results = AMApp.Simulation.Results;
+            results.Refresh();
 
-            for (int i = 0; i < oResult.ResultCount; i++)
+            for (int i = 0; i < results.ResultCount; i++)
             {
-                lastResult = oResult.GetResult(i);
+                result = results.GetResult(i);
                 // A result is deleted only when its run number does not exceed the highest run
                 // number seen so far; otherwise it becomes the new highest.
-                if (lastResult.RunNumber > index)
+                if (result.RunNumber > index)
                 {
-                    index = (int)lastResult.RunNumber;
-                    lastResult = oResult.GetResult(i);
+                    index = (int)result.RunNumber;
+                    result = results.GetResult(i);
                 }
                 else
                 {
-                    oResult.Delete(lastResult);
+                    results.Delete(result);
                 }
             }
         }
@@ -41,17 +41,17 @@ namespace PriraRix
         {
             try
             {
-                dynamic Results = AMApp.Simulation.Flowsheet.Resolve(path);
+                dynamic variable = AMApp.Simulation.Flowsheet.Resolve(path);
 
                 // Null, empty or whitespace-only units all count as none, so the value is set in
                 // the variable's current units.
                 if (!string.IsNullOrWhiteSpace(units))
                 {
-                    Results.Value[units] = value;
+                    variable.Value[units] = value;
                 }
                 else
                 {
-                    Results.Value = value;
+                    variable.Value = value;
                 }
 
                 // Any failure, including a path that does not resolve, returns false instead of
@@ -68,8 +68,8 @@ namespace PriraRix
         {
             try
             {
-                dynamic Resolve = AMApp.Simulation.Flowsheet.Resolve(path);
-                units = Resolve.Units;
+                dynamic variable = AMApp.Simulation.Flowsheet.Resolve(path);
+                units = variable.Units;
                 return true;
             }
             catch (Exception)

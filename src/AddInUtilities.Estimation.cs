@@ -88,9 +88,9 @@ namespace PriraRix
         {
             double value = var.Value;
             var.Value["CurrentUnits"] = curValue;
-            double curEstValue = var.Value;
+            double baseValue = var.Value;
             var.Value =  value;
-            return curEstValue;
+            return baseValue;
         }
     }
 }

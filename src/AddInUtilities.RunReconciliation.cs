@@ -25,8 +25,7 @@ namespace PriraRix
             if (!ExcelUtility.IsSheetExist(AUActiveWorkbook.ActiveAUSheets.ReconciliationSheet.Name))
                 return false;
             Globals.ThisAddIn.Application.Cursor = XlMousePointer.xlWait;
-            dynamic sim;
-            sim = AUActiveWorkbook.ActiveAUHelper.AMApp.Simulation;
+            dynamic sim = AUActiveWorkbook.ActiveAUHelper.AMApp.Simulation;
 
             try
             {
