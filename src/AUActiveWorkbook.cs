@@ -30,7 +30,7 @@ namespace PriraRix
         private static readonly IDictionary<int, Microsoft.Office.Tools.CustomTaskPane> _contractPanes = new Dictionary<int, Microsoft.Office.Tools.CustomTaskPane>();
         private static readonly IDictionary<int, Microsoft.Office.Tools.CustomTaskPane> _mpResultsPanes = new Dictionary<int, Microsoft.Office.Tools.CustomTaskPane>();
         private static readonly IDictionary<int, DatabaseManager> _databaseManagers = new Dictionary<int, DatabaseManager>();
-        private static readonly IDictionary<int, AUSheets> _auSheetses = new Dictionary<int, AUSheets>();
+        private static readonly IDictionary<int, AUSheets> _auSheets = new Dictionary<int, AUSheets>();
 
         #region Active TALMENIX-Excel Workbook Properties
         internal static AUHelper ActiveAUHelper
@@ -178,7 +178,7 @@ namespace PriraRix
                     // The blocks with results change with each optimisation, so they are listed
                     // again each time the pane is shown.
                     var pane = mpResultsPane;
-                    pane.VisibleChanged += (sender, e) => { if (pane.Visible) (pane.Control as IRefresh).Refesh(); };
+                    pane.VisibleChanged += (sender, e) => { if (pane.Visible) (pane.Control as IRefresh).RefreshData(); };
                     _mpResultsPanes.Add(ID, mpResultsPane);
                 }
                 return mpResultsPane;
@@ -206,10 +206,10 @@ namespace PriraRix
                 // The null start value is not needed, since TryGetValue always sets the out
                 // variable.
                 AUSheets auSheets = null;
-                if (!_auSheetses.TryGetValue(ID, out auSheets))
+                if (!_auSheets.TryGetValue(ID, out auSheets))
                 {
                     auSheets = new AUSheets();
-                    _auSheetses.Add(ID, auSheets);
+                    _auSheets.Add(ID, auSheets);
                 }
                 return auSheets;
             }

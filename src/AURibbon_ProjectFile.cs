@@ -109,7 +109,7 @@ namespace PriraRix
             if (Globals.ThisAddIn.ActiveCustomTaskPane != null)
             {
                 IRefresh control = Globals.ThisAddIn.ActiveCustomTaskPane.Control as IRefresh;
-                control?.Refesh();
+                control?.RefreshData();
             }
 
             Globals.ThisAddIn.Application.StatusBar = false;

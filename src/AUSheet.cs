@@ -24,30 +24,30 @@ namespace PriraRix
             }
         }
 
-        internal bool AddSheet(bool supressDialog = false)
+        internal bool AddSheet(bool suppressDialog = false)
         {
             if (!ExcelUtility.IsSheetExist(Name))
             {
                 // Captured before ExcelUtility.AddSheet, which may leave the new sheet active, so
                 // the user can be returned here afterwards.
                 Worksheet previousSheet = Globals.ThisAddIn.Application.ActiveSheet;
-                bool scrUpdate = Globals.ThisAddIn.Application.ScreenUpdating;
-                bool evtEnable = Globals.ThisAddIn.Application.EnableEvents;
+                bool screenUpdating = Globals.ThisAddIn.Application.ScreenUpdating;
+                bool enableEvents = Globals.ThisAddIn.Application.EnableEvents;
                 Globals.ThisAddIn.Application.ScreenUpdating = false;
                 Globals.ThisAddIn.Application.EnableEvents = false;
                 // Screen updating and events are restored on failure too, so Excel is not left
                 // frozen or silent.
-                if (!ExcelUtility.AddSheet(Name, supressDialog))
+                if (!ExcelUtility.AddSheet(Name, suppressDialog))
                 {
-                    Globals.ThisAddIn.Application.ScreenUpdating = scrUpdate;
-                    Globals.ThisAddIn.Application.EnableEvents = evtEnable;
+                    Globals.ThisAddIn.Application.ScreenUpdating = screenUpdating;
+                    Globals.ThisAddIn.Application.EnableEvents = enableEvents;
                     return false;
                 }
                 FormatHeader();
                 FormatBody();
                 previousSheet.Activate();
-                Globals.ThisAddIn.Application.ScreenUpdating = scrUpdate;
-                Globals.ThisAddIn.Application.EnableEvents = evtEnable;
+                Globals.ThisAddIn.Application.ScreenUpdating = screenUpdating;
+                Globals.ThisAddIn.Application.EnableEvents = enableEvents;
             }
             return true;
         }

@@ -10,16 +10,16 @@ using Excel = Microsoft.Office.Interop.Excel;
 namespace PriraRix
 {
     /// <summary>
-    /// Excel表格工具类
+    /// Reads and writes add-in sheets as lists of records
     /// </summary>
     static class AUSheetExtension
     {
         /// <summary>
-        /// 将数据对象转换为对象数组
+        /// Turns a record into an object array
         /// </summary>
-        /// <typeparam name="T">可转换泛型数据</typeparam>
-        /// <param name="o">泛型数据</param>
-        /// <returns>将泛型数据属性根据自定义属性（Order）的值生成的对象数组</returns>
+        /// <typeparam name="T">The record type</typeparam>
+        /// <param name="o">The record</param>
+        /// <returns>The record's Display properties' values, in their Order</returns>
         public static object[] ToArray<T>(T o)
         {
             // Properties without DisplayAttribute are skipped; Order decides the array position.
@@ -40,12 +40,12 @@ namespace PriraRix
         }
         
         /// <summary>
-        /// 获取横向表头数据
+        /// The headers of the plain columns
         /// </summary>
-        /// <typeparam name="T">可转换泛型数据</typeparam>
-        /// <param name="sht">Excel表格工具类</param>
-        /// <returns>横向表头数据数组</returns>
-        public static string[] GetVectorHeaders<T>(this AUSheet sht)
+        /// <typeparam name="T">The record type</typeparam>
+        /// <param name="sheet">The add-in sheet</param>
+        /// <returns>The headers of the plain columns</returns>
+        public static string[] GetVectorHeaders<T>(this AUSheet sheet)
         {
             // Array properties are left out, so these headers match only the plain columns.
             return typeof(T).GetProperties()
@@ -57,12 +57,12 @@ namespace PriraRix
         }
 
         /// <summary>
-        /// 获取数组类型对象列表的表头
+        /// The headers of the array columns
         /// </summary>
-        /// <typeparam name="T">可转换泛型数据</typeparam>
-        /// <param name="sht">Excel表格工具类</param>
-        /// <returns>数组类型对象列表的表头数组</returns>
-        public static string[] GetArrayHeaders<T>(this AUSheet sht)
+        /// <typeparam name="T">The record type</typeparam>
+        /// <param name="sheet">The add-in sheet</param>
+        /// <returns>The headers of the array columns</returns>
+        public static string[] GetArrayHeaders<T>(this AUSheet sheet)
         {
             // Names of the repeated group, in Order, for one group of array columns.
             return typeof(T).GetProperties()
@@ -74,44 +74,44 @@ namespace PriraRix
         }
 
         /// <summary>
-        /// 横表表格数据转换列表数据
+        /// Reads the sheet's rows as a list of records
         /// </summary>
-        /// <typeparam name="T">可转换泛型数据</typeparam>
-        /// <param name="auSht">Excel表格工具类</param>
-        /// <returns>泛型列表</returns>
-        public static IList<T> ToList<T>(this AUSheet auSht) where T : new()
+        /// <typeparam name="T">The record type</typeparam>
+        /// <param name="auSheet">The add-in sheet</param>
+        /// <returns>The records</returns>
+        public static IList<T> ToList<T>(this AUSheet auSheet) where T : new()
         {
-            var wb = auSht.Sheet;
+            var sheet = auSheet.Sheet;
 
-            if (wb == null)
+            if (sheet == null)
             {
                 // Returns null, not an empty list, when there is no sheet or no data rows; callers
                 // must check.
                 return null;
             }
 
-            if (auSht.LastRow < auSht.StartRow)
+            if (auSheet.LastRow < auSheet.StartRow)
             {
                 return null;
             }
 
-            Excel.Range rg = wb.UsedRange; 
-            // 保证已有表格的行列均从1开始，否则部分数据索引出现错位
-            if (rg.Row != 1 || rg.Column != 1)
+            Excel.Range usedRange = sheet.UsedRange; 
+            // Make the range start at row 1 and column 1, or the data indexes are misaligned
+            if (usedRange.Row != 1 || usedRange.Column != 1)
             {
                 // Widens the range back to A1 so that Value2 indexes line up with sheet row and
                 // column numbers; Value2 arrays are 1-based.
-                rg = wb.Range[wb.Cells[1, 1], wb.Cells[auSht.LastRow, rg.Column + rg.Columns.Count - 1]];
+                usedRange = sheet.Range[sheet.Cells[1, 1], sheet.Cells[auSheet.LastRow, usedRange.Column + usedRange.Columns.Count - 1]];
             }
 
-            // 值需要转换为object列表
-            object[,] value = rg.Value2;
+            // The values as an object array
+            object[,] value = usedRange.Value2;
 
-            // 从末尾跳过空白行，确定最后一行数据
+            // Skip blank rows at the end to find the last data row
             int lastRow = value.GetLength(0);
             // Walks up from the bottom while every cell in the row is blank, so trailing empty
             // rows become no records.
-            while ((int)Globals.ThisAddIn.Application.WorksheetFunction.CountBlank(wb.Cells[lastRow, 1].Resize[1, rg.Columns.Count]) == rg.Columns.Count)
+            while ((int)Globals.ThisAddIn.Application.WorksheetFunction.CountBlank(sheet.Cells[lastRow, 1].Resize[1, usedRange.Columns.Count]) == usedRange.Columns.Count)
             {
                 lastRow--;
             }
@@ -119,8 +119,8 @@ namespace PriraRix
 
             // Column count of the widened used range, including any leading columns added to reach
             // A1.
-            int vectorColCount = value.GetLength(1);    // K：横向列数
-            // 排列可以保证有序
+            int vectorColCount = value.GetLength(1);
+            // Ordered, so the columns keep their order
             var vectorProps = typeof(T).GetProperties()
                             .Where(x => Attribute.IsDefined(x, typeof(DisplayAttribute)))
                             .OrderBy(x => (x.GetCustomAttributes(typeof(DisplayAttribute), false).Single() as DisplayAttribute).Order)
@@ -131,92 +131,92 @@ namespace PriraRix
             // if every property is an array, this group holds the arrays.
             IGrouping<bool, PropertyInfo> normalPropsGroup = vectorProps.First();
 
-            // N：数组类型的对象属性长度
-            int N = 0;
+            // arrayLength: the length of each array property
+            int arrayLength = 0;
             IGrouping<bool, PropertyInfo> arrayPropsGroup = null;
-            // 若存在表头和横向，则进行以下计算
+            // When there are array properties as well as plain ones
             if (vectorProps.Count() == 2)
             {
-                // 若存在表头和横向，则进行以下计算
+                // When there are array properties as well as plain ones
                 arrayPropsGroup = vectorProps.Last();
-                // N：数组类型的对象属性长度
-                N = (vectorColCount - normalPropsGroup.Count()) / arrayPropsGroup.Count();
+                // arrayLength: the length of each array property
+                arrayLength = (vectorColCount - normalPropsGroup.Count()) / arrayPropsGroup.Count();
             }
 
-            // 泛型列表
-            IList<T> retList = new List<T>();
+            // The records
+            IList<T> records = new List<T>();
 
 
             // Rows run from StartRow through the last non-blank row; each row builds one record.
-            for (int i = auSht.StartRow; i <= lastRow; i++)
+            for (int i = auSheet.StartRow; i <= lastRow; i++)
             {
                 T obj = new T();
 
-                // 正常属性值
+                // Plain property values
                 for (int j = 1; j <= normalPropsGroup.Count(); j++)
                 {
                     var prop = normalPropsGroup.ElementAt(j - 1);
                     var attr = prop.GetCustomAttributes(typeof(DisplayAttribute), false).Single() as DisplayAttribute;
-                    bool chkFormula = attr.CheckFormula;
+                    bool checkFormula = attr.CheckFormula;
 
-                    object retVal = value[i, j];
+                    object cellValue = value[i, j];
 
-                    if (chkFormula)
+                    if (checkFormula)
                     {
                         // When CheckFormula is set, a cell with a formula yields its formula text
                         // instead of the computed value.
-                        var cell = wb.Cells[i, j];
+                        var cell = sheet.Cells[i, j];
                         if (cell.HasFormula)
                         {
-                            retVal = cell.Formula;
+                            cellValue = cell.Formula;
                         }
                     }
 
                     // Empty cells leave the property at its constructor value.
-                    if (retVal != null)
+                    if (cellValue != null)
                     {
                         Type type = prop.PropertyType;
 
                         try
                         {
-                            Type nullabelType = Nullable.GetUnderlyingType(type);
+                            Type underlyingType = Nullable.GetUnderlyingType(type);
 
-                            // 不是Nullable类型，且type和值类型不一致，进行转换
-                            if (nullabelType == null && type.FullName != retVal.GetType().FullName ||
-                                (nullabelType != null && nullabelType.FullName != retVal.GetType().FullName))
+                            // Convert when the value's type differs from the property's (or its nullable's underlying) type
+                            if (underlyingType == null && type.FullName != cellValue.GetType().FullName ||
+                                (underlyingType != null && underlyingType.FullName != cellValue.GetType().FullName))
                             {
                                 // A nullable target converts to its underlying type; a date
                                 // arrives from Value2 as its OLE Automation number.
-                                retVal = (nullabelType ?? type) == typeof(DateTime) && retVal is double ? DateTime.FromOADate((double)retVal) : Convert.ChangeType(retVal, nullabelType ?? type);
+                                cellValue = (underlyingType ?? type) == typeof(DateTime) && cellValue is double ? DateTime.FromOADate((double)cellValue) : Convert.ChangeType(cellValue, underlyingType ?? type);
                             }
 
-                            prop.SetValue(obj, retVal);
+                            prop.SetValue(obj, cellValue);
                         }
-                        catch (Exception) // 转换异常
+                        catch (Exception) // conversion failed
                         {
-                            // 值类型默认构造
+                            // A value type gets its default
                             prop.SetValue(obj, type.IsValueType? Activator.CreateInstance(type):null);
                         }
                     }
                 }
 
 
-                // 数组类型
+                // Array properties
                 if (arrayPropsGroup != null)
                 {
                     for (int j = 1; j <= arrayPropsGroup.Count(); j++)
                     {
                         var prop = arrayPropsGroup.ElementAt(j - 1);
                         Type type = prop.PropertyType.GetElementType();
-                        Array arr = Array.CreateInstance(type, N);
+                        Array arr = Array.CreateInstance(type, arrayLength);
 
-                        // 数组值
-                        for (int n = 1; n <= N; n++)
+                        // The array's values
+                        for (int n = 1; n <= arrayLength; n++)
                         {
                             var attr = prop.GetCustomAttributes(typeof(DisplayAttribute), false).Single() as DisplayAttribute;
                             int order = attr.Order;
                             bool isArrayType = attr.IsArray;
-                            bool chkFormula = attr.CheckFormula;
+                            bool checkFormula = attr.CheckFormula;
 
                             // Column of element n of array property j: groups are interleaved
                             // after the plain columns, so with 2 plain and 3 array properties,
@@ -225,33 +225,33 @@ namespace PriraRix
 
                             // Unlike the plain columns, a null cell here throws inside the try, so
                             // the element falls back to its default.
-                            object retVal = value[i, realIndex];
+                            object cellValue = value[i, realIndex];
 
-                            if (chkFormula)
+                            if (checkFormula)
                             {
-                                var cell = wb.Cells[i, realIndex];
+                                var cell = sheet.Cells[i, realIndex];
                                 if (cell.HasFormula)
                                 {
-                                    retVal = cell.Formula;
+                                    cellValue = cell.Formula;
                                 }
                             }
 
                             try
                             {
-                                Type nullabelType = Nullable.GetUnderlyingType(type);
+                                Type underlyingType = Nullable.GetUnderlyingType(type);
 
-                                // 不是Nullable类型，且type和值类型不一致，进行转换
-                                if (nullabelType == null && type.FullName != retVal.GetType().FullName ||
-                                    (nullabelType != null && nullabelType.FullName != retVal.GetType().FullName))
+                                // Convert when the value's type differs from the property's (or its nullable's underlying) type
+                                if (underlyingType == null && type.FullName != cellValue.GetType().FullName ||
+                                    (underlyingType != null && underlyingType.FullName != cellValue.GetType().FullName))
                                 {
-                                    retVal = Convert.ChangeType(retVal, nullabelType ?? type);
+                                    cellValue = Convert.ChangeType(cellValue, underlyingType ?? type);
                                 }
 
-                                arr.SetValue(retVal, n - 1);
+                                arr.SetValue(cellValue, n - 1);
                             }
-                            catch (Exception) // 转换异常
+                            catch (Exception) // conversion failed
                             {
-                                // 值类型默认构造
+                                // A value type gets its default
                                 arr.SetValue(type.IsValueType ? Activator.CreateInstance(type) : null, n - 1);
                             }
                         }
@@ -260,23 +260,23 @@ namespace PriraRix
                     }
                 }
 
-                retList.Add(obj);
+                records.Add(obj);
             }
 
-            return retList;
+            return records;
 
         }
 
         /// <summary>
-        /// 列表数据更新表格数据
+        /// Writes the records to the sheet
         /// </summary>
-        /// <typeparam name="T">可转换泛型数据</typeparam>
-        /// <param name="auSheet">Excel表格工具类</param>
-        /// <param name="list">泛型列表</param>
+        /// <typeparam name="T">The record type</typeparam>
+        /// <param name="auSheet">The add-in sheet</param>
+        /// <param name="list">The records</param>
         public static void Update<T>(this AUSheet auSheet, IEnumerable<T> list)
         {
             // An empty list leaves the sheet untouched rather than clearing it.
-            int count = list.Count();   // 记录数
+            int count = list.Count();   // the record count
 
             if(count == 0)
             {
@@ -292,33 +292,33 @@ namespace PriraRix
             // Same grouping rule as ToList, so reading and writing use the same column order.
             IGrouping<bool, PropertyInfo> normalPropsGroup = valueProps.First();
 
-            int arrValPropLen = 0;  // 数组类型的对象属性长度
+            int arrValPropLen = 0;  // the length of each array property
             IGrouping<bool, PropertyInfo> arrayPropsGroup = null;
-            int colCount = normalPropsGroup.Count();    // 列数默认为正常属性个数
+            int colCount = normalPropsGroup.Count();    // by default, one column per plain property
             if (valueProps.Count() == 2)
             {
                 arrayPropsGroup = valueProps.Last();
-                // 数组类型的对象属性长度
+                // The length of each array property
                 arrValPropLen = (arrayPropsGroup.ElementAt(0).GetValue(list.ElementAt(0)) as Array).Length;
-                // 列数为正常值  加上  数组数据长度*数组值属性的个数
+                // The columns are the plain ones plus array length * array property count
                 colCount = normalPropsGroup.Count() + arrValPropLen * arrayPropsGroup.Count();
             }
 
-            // 创建二维数组
+            // Create the two-dimensional array
             object[,] values = new object[count, colCount];
 
-            // 将值写入二维数组
+            // Write the values into the array
             for (int i = 0; i < count; i++)
             {
                 T o = list.ElementAt(i);
 
-                // 正常属性值
+                // Plain property values
                 for (int j = 0; j < normalPropsGroup.Count(); j++)
                 {
                     values[i, j] = normalPropsGroup.ElementAt(j).GetValue(o);
                 }
 
-                // 数组属性值
+                // Array property values
                 if (arrayPropsGroup != null)
                 {
                     for (int j = 0; j < arrayPropsGroup.Count(); j++)
@@ -343,7 +343,7 @@ namespace PriraRix
             }
             else
             {
-                // 清除所有数据
+                // Clear all data
                 auSheet.Clear(false);
             }
 
@@ -353,7 +353,7 @@ namespace PriraRix
             auSheet.Sheet.Range[auSheet.Sheet.Cells[auSheet.StartRow, 1],
                                auSheet.Sheet.Cells[auSheet.StartRow + count - 1, colCount]].Value2 = values;
 
-            // 补全工作簿后自动列宽调整
+            // Fit the column widths to the written data
             auSheet.Sheet.UsedRange.Columns.AutoFit();
         }
 

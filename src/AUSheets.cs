@@ -9,7 +9,7 @@ namespace PriraRix
         /// <summary>
         /// The second argument is passed to the base sheet constructor unchanged.
         /// </summary>
-        public SettingsSheet() : base($"Settings", 1) { }
+        public SettingsSheet() : base("Settings", 1) { }
 
         protected override void FormatHeader()
         {
@@ -19,7 +19,7 @@ namespace PriraRix
             // Row positions are fixed: the array has exactly 30 rows to fill A1:A30, so adding or
             // removing a label shifts every later row and any code reading a cell by address (A14,
             // A27, A30) sees the wrong entry.
-            Sheet.Range[$"A1:A30"].Value2 =
+            Sheet.Range["A1:A30"].Value2 =
                   new object[,] {
                   {"Tag prefix" },
                   { null },

@@ -309,7 +309,7 @@ namespace PriraRix
                     AUActiveWorkbook.ActiveAUSheets.MPResultsSheet.Refresh();
                     // A results pane already shown lists the blocks of the new results.
                     if (AUActiveWorkbook.ActiveMPResultsPane.Visible)
-                        (AUActiveWorkbook.ActiveMPResultsPane.Control as IRefresh).Refesh();
+                        (AUActiveWorkbook.ActiveMPResultsPane.Control as IRefresh).RefreshData();
                     AUActiveWorkbook.ActiveAUSheets.OptimizationSummarySheet.PopulateSheet();
                 }
                 else

@@ -48,7 +48,7 @@ namespace PriraRix
                             RemoveTiers();
 
 
-                        (AUActiveWorkbook.ActiveContractPane.Control as IRefresh).Refesh();
+                        (AUActiveWorkbook.ActiveContractPane.Control as IRefresh).RefreshData();
                         PopulateSheet();
 
                         // Selecting the first cell of the target puts the cursor back on the

@@ -45,17 +45,17 @@ namespace PriraRix {
         }
 
         internal void CheckErrors() {
-            int count = _msgs.Count<Message>();
+            int count = _msgs.Count;
             if (count > 0) {
-                object[,] arry = new object[count, 2];
+                object[,] rows = new object[count, 2];
                 int i = 0;
                 foreach (Message m in _msgs) {
-                    arry[i, 0] = m.Type.ToString();
-                    arry[i++, 1] = m.Text;
+                    rows[i, 0] = m.Type.ToString();
+                    rows[i++, 1] = m.Text;
                 }
                 // Writing one two-dimensional array in a single Value2 assignment fills all rows
                 // at once; rows follow log order, so message three lands in row 3.
-                Sheet.Range["A1"].Resize[count, 2].Value2 = arry;
+                Sheet.Range["A1"].Resize[count, 2].Value2 = rows;
 
                 // Conditional formats key on the literal enum names written into column A, so
                 // renaming Warning or Error breaks the highlighting.

@@ -6,8 +6,8 @@ namespace PriraRix
     internal interface IRefresh
     {
         /// <summary>
-        /// The method name is spelled this way and every implementer must use the same spelling.
+        /// Reloads the control's data; named apart from Control.Refresh, which repaints.
         /// </summary>
-        void Refesh();
+        void RefreshData();
     }
 }

@@ -174,22 +174,22 @@ namespace PriraRix
             Globals.ThisAddIn.Application.StatusBar = "Updating " + sht.Name + "...";
             Globals.ThisAddIn.Application.Calculation = Excel.XlCalculation.xlCalculationManual;
 
-            int iTmpRow;
-            iTmpRow = 4;
+            int iRow;
+            iRow = 4;
 
-            int LastRow;
-            // The last used row is computed from this sheet, not from the base class value. For
+            int iLastRow;
+            // The last used row is computed from this sheet, not from the base class LastRow. For
             // example, a used range starting at row 2 with 10 rows ends at row 11.
-            LastRow = sht.UsedRange.Row + sht.UsedRange.Rows.Count - 1;
+            iLastRow = sht.UsedRange.Row + sht.UsedRange.Rows.Count - 1;
 
             bool bExistsInvalidVariable = false;
 
-            while (iTmpRow < LastRow)
+            while (iRow < iLastRow)
             {
-                iTmpRow++;
+                iRow++;
 
                 string sFlowSheet;
-                sFlowSheet = (sht.Cells[iTmpRow, 4].Value ?? string.Empty).ToString();
+                sFlowSheet = (sht.Cells[iRow, 4].Value ?? string.Empty).ToString();
                 // Blank path cells and repeated "Variable Path" header rows are skipped without
                 // colouring.
                 if (string.IsNullOrEmpty(sFlowSheet))
@@ -198,21 +198,21 @@ namespace PriraRix
                     continue;
 
                 string sObjectId;
-                sObjectId = (sht.Cells[iTmpRow, 3].Value ?? string.Empty).ToString().Trim();
+                sObjectId = (sht.Cells[iRow, 3].Value ?? string.Empty).ToString().Trim();
 
                 object oPropertyValue;
                 bool bValueFound;
                 bValueFound = AUActiveWorkbook.ActiveAUHelper.GetValue(sFlowSheet, sObjectId, out oPropertyValue);
                 if (bValueFound)
-                    sht.Cells[iTmpRow, 2].Value = oPropertyValue;
+                    sht.Cells[iRow, 2].Value = oPropertyValue;
                 else
                     bExistsInvalidVariable = true;
 
                 int colorIndex;
                 colorIndex = bValueFound ? 2 : 36;
-                sht.Cells[iTmpRow, 1].Interior.ColorIndex = colorIndex;
-                sht.Cells[iTmpRow, 3].Interior.ColorIndex = colorIndex;
-                sht.Cells[iTmpRow, 4].Interior.ColorIndex = colorIndex;
+                sht.Cells[iRow, 1].Interior.ColorIndex = colorIndex;
+                sht.Cells[iRow, 3].Interior.ColorIndex = colorIndex;
+                sht.Cells[iRow, 4].Interior.ColorIndex = colorIndex;
             }
             Globals.ThisAddIn.Application.Calculation = Excel.XlCalculation.xlCalculationAutomatic;
             return bExistsInvalidVariable;
@@ -227,11 +227,11 @@ namespace PriraRix
             Globals.ThisAddIn.Application.StatusBar = "Updating " + sht.Name + "...";
             Globals.ThisAddIn.Application.Calculation = Excel.XlCalculation.xlCalculationManual;
 
-            int iTmpRow;
-            iTmpRow = 6;
+            int iRow;
+            iRow = 6;
 
-            int LastRow;
-            LastRow = sht.UsedRange.Row + sht.UsedRange.Rows.Count - 1;
+            int iLastRow;
+            iLastRow = sht.UsedRange.Row + sht.UsedRange.Rows.Count - 1;
 
             bool bExistsInvalidVariable = false;
 
@@ -240,17 +240,17 @@ namespace PriraRix
             // through that column are read.
             int iLastColumn = sht.Cells[5, sht.Columns.Count].End(Excel.XlDirection.xlToLeft).Column;
 
-            while (iTmpRow < LastRow)
+            while (iRow < iLastRow)
             {
-                iTmpRow++;
+                iRow++;
 
                 string sFlowSheet;
-                sFlowSheet = (sht.Cells[iTmpRow, 1].Value ?? string.Empty).ToString();
+                sFlowSheet = (sht.Cells[iRow, 1].Value ?? string.Empty).ToString();
 
                 string sObjectId;
                 // The id is not trimmed here, so surrounding spaces stop it from matching
                 // "Flowsheet".
-                sObjectId = (sht.Cells[iTmpRow, 2].Value ?? string.Empty).ToString();
+                sObjectId = (sht.Cells[iRow, 2].Value ?? string.Empty).ToString();
 
                 // Only a row whose column 2 is not "Flowsheet" (compared ignoring case) has its id
                 // prefixed. For example, id "B1" and column 1 "Fuel" give "B1.Fuel", while a
@@ -276,13 +276,13 @@ namespace PriraRix
                     bool bValueFound;
                     bValueFound = AUActiveWorkbook.ActiveAUHelper.GetValue(sSubPath, sObjSubID, out oPropertyValue);
                     if (bValueFound)
-                        sht.Cells[iTmpRow, iCol].Value = oPropertyValue;
+                        sht.Cells[iRow, iCol].Value = oPropertyValue;
                     else
                         bExistsInvalidVariable = true;
 
                     int colorIndex;
                     colorIndex = bValueFound ? 2 : 36;
-                    sht.Cells[iTmpRow, iCol].Interior.ColorIndex = colorIndex;
+                    sht.Cells[iRow, iCol].Interior.ColorIndex = colorIndex;
                 }
             }
             Globals.ThisAddIn.Application.Calculation = Excel.XlCalculation.xlCalculationAutomatic;

@@ -37,16 +37,16 @@ namespace PriraRix
             this.Sheet.Rows[2].RowHeight = 35;
             // Row 2 spans as many columns as Headers has entries, while the title row above always
             // covers A to J; the colours line up only when there are ten headers.
-            var h = Sheet.Range[Sheet.Cells[2, 1], Sheet.Cells[2, this.Headers.Length]];
-            h.Value2 = Headers;
+            var headerRange = Sheet.Range[Sheet.Cells[2, 1], Sheet.Cells[2, this.Headers.Length]];
+            headerRange.Value2 = Headers;
 
-            h.Font.Size = 13;
-            h.HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter;
-            h.VerticalAlignment = Microsoft.Office.Interop.Excel.XlVAlign.xlVAlignCenter;
+            headerRange.Font.Size = 13;
+            headerRange.HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter;
+            headerRange.VerticalAlignment = Microsoft.Office.Interop.Excel.XlVAlign.xlVAlignCenter;
 
-            h.Cells.Borders[Microsoft.Office.Interop.Excel.XlBordersIndex.xlInsideHorizontal].Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
-            h.Cells.Borders[Microsoft.Office.Interop.Excel.XlBordersIndex.xlInsideVertical].Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
-            h.BorderAround2(Weight: Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin);
+            headerRange.Cells.Borders[Microsoft.Office.Interop.Excel.XlBordersIndex.xlInsideHorizontal].Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
+            headerRange.Cells.Borders[Microsoft.Office.Interop.Excel.XlBordersIndex.xlInsideVertical].Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
+            headerRange.BorderAround2(Weight: Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin);
             // AutoFit comes last so widths reflect both the title row and the header text.
             this.Sheet.UsedRange.Columns.AutoFit();
         }

@@ -385,19 +385,19 @@ namespace PriraRix
                 var inputTag = Sheet.Cells[row, 8].Value as string;
                 if (inputTag != null && inputTag.Equals("Y", StringComparison.InvariantCultureIgnoreCase))
                     isInput = true;
-                object item;
-                string value, unit, status;
+                object value;
+                string description, units, spec;
                 // A blank model or the Flowsheet model uses the bare name. Other models use the
                 // form model.name.
-                var declaration = string.IsNullOrWhiteSpace(model) || model.Equals("Flowsheet", StringComparison.InvariantCultureIgnoreCase) ? name : string.Join(".", model, name);
-                var dataFound = AUActiveWorkbook.ActiveAUHelper.GetReconciliationValue((string)declaration, isInput, out item, out value, out unit, out status, out dynamic lower, out dynamic upper);
-                Sheet.Cells[row, 3].Value = value;
-                Sheet.Cells[row, 4].Value = item;
-                Sheet.Cells[row, 5].Value = unit;
+                var path = string.IsNullOrWhiteSpace(model) || model.Equals("Flowsheet", StringComparison.InvariantCultureIgnoreCase) ? name : string.Join(".", model, name);
+                var dataFound = AUActiveWorkbook.ActiveAUHelper.GetReconciliationValue((string)path, isInput, out value, out description, out units, out spec, out dynamic lower, out dynamic upper);
+                Sheet.Cells[row, 3].Value = description;
+                Sheet.Cells[row, 4].Value = value;
+                Sheet.Cells[row, 5].Value = units;
                 Sheet.Cells[row, 10].Value = lower;
                 Sheet.Cells[row, 11].Value = upper;
-                Sheet.Cells[row, 9].Value = status;
-                if (status == "Fixed")
+                Sheet.Cells[row, 9].Value = spec;
+                if (spec == "Fixed")
                 {
                     Sheet.Range[$"A{row}:D{row}"].Font.Bold = true;
                 }

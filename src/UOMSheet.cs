@@ -60,11 +60,11 @@ namespace PriraRix
 
         public int GetUnitsTypeID(string unitType)
         {
-            Excel.Range r = Sheet.Range["A:A"].Find(unitType, Type.Missing, Excel.XlFindLookIn.xlValues, Excel.XlLookAt.xlWhole, Type.Missing, Excel.XlSearchDirection.xlNext, Type.Missing, Type.Missing, Type.Missing);
-            if (r == null)
+            Excel.Range found = Sheet.Range["A:A"].Find(unitType, Type.Missing, Excel.XlFindLookIn.xlValues, Excel.XlLookAt.xlWhole, Type.Missing, Excel.XlSearchDirection.xlNext, Type.Missing, Type.Missing, Type.Missing);
+            if (found == null)
                 return 0;
 
-            return (int)r.Offset[0, 2].Value; // from column A offset by 2
+            return (int)found.Offset[0, 2].Value; // from column A offset by 2
         }
 
         public string[] GetAUUnitsList(string physicalQuantity)
@@ -87,10 +87,10 @@ namespace PriraRix
             // which ends the quantity list.
             for (int i = 2; i <= rowCount; i++)
             {
-                string pq;
-                if ((pq = _values[i, 3] as string) == null)
+                string quantity;
+                if ((quantity = _values[i, 3] as string) == null)
                     break;
-                if (pq.Equals(physicalQuantity, StringComparison.InvariantCultureIgnoreCase))
+                if (quantity.Equals(physicalQuantity, StringComparison.InvariantCultureIgnoreCase))
                 {
                     // Column D holds this quantity's type id. Units belong to it when their column
                     // H holds the same id.
@@ -102,26 +102,26 @@ namespace PriraRix
             if (!auTypeId.HasValue)
                 return null;
 
-            List<string> ret = new List<string>();
+            List<string> unitNames = new List<string>();
             for (int i = 2; i <= rowCount; i++)
             {
-                double tmp;
+                double typeId;
                 // Column H values are numbers, so the first non-number there ends the unit list.
                 if (!((_values[i, 8]) is double))
                     break;
 
-                tmp = (double)_values[i, 8];
-                if ((tmp as Nullable<double>) == auTypeId)
+                typeId = (double)_values[i, 8];
+                if (typeId == auTypeId)
                 {
-                    string u = _values[i, 12] as string;
+                    string unit = _values[i, 12] as string;
                     // The literal text "NULL" in column L marks a unit with no name in this
                     // scheme.
-                    if (u != null && u != "NULL")
-                        ret.Add(u);
+                    if (unit != null && unit != "NULL")
+                        unitNames.Add(unit);
                 }
             }
 
-            return ret.OrderBy(x => x).ToArray();
+            return unitNames.OrderBy(x => x).ToArray();
         }
 
         public string[] GetAOLUnitsList(string physicalQuantity)
@@ -140,10 +140,10 @@ namespace PriraRix
             double? auTypeId = null;
             for (int i = 2; i <= rowCount; i++)
             {
-                string pq;
-                if ((pq = _values[i, 3] as string) == null)
+                string quantity;
+                if ((quantity = _values[i, 3] as string) == null)
                     break;
-                if (pq.Equals(physicalQuantity, StringComparison.InvariantCultureIgnoreCase))
+                if (quantity.Equals(physicalQuantity, StringComparison.InvariantCultureIgnoreCase))
                 {
                     auTypeId = (double)_values[i, 4];
                     break;
@@ -153,57 +153,57 @@ namespace PriraRix
             if (!auTypeId.HasValue)
                 return null;
 
-            List<string> ret = new List<string>();
+            List<string> unitNames = new List<string>();
             for (int i = 2; i <= rowCount; i++)
             {
-                double tmp;
+                double typeId;
                 if (!((_values[i, 8]) is double))
                     break;
 
-                tmp = (double)_values[i, 8];
-                if ((tmp as Nullable<double>) == auTypeId)
+                typeId = (double)_values[i, 8];
+                if (typeId == auTypeId)
                 {
-                    string u;
-                    if ((u = _values[i, 7] as string) != null)
-                        ret.Add(u);
+                    string unit;
+                    if ((unit = _values[i, 7] as string) != null)
+                        unitNames.Add(unit);
                 }
             }
 
-            return ret.OrderBy(x => x).ToArray();
+            return unitNames.OrderBy(x => x).ToArray();
         }
 
 
-        public string GetAOLUnitsListFormula(string physicalQuality)
+        public string GetAOLUnitsListFormula(string physicalQuantity)
         {
             if (Sheet == null)
             {
                 AddSheet(true);
             }
-            if (string.IsNullOrWhiteSpace(physicalQuality))
+            if (string.IsNullOrWhiteSpace(physicalQuantity))
             {
                 return "Unitless";
             }
-            Excel.Range r = Sheet.Range["B:B"].Find(physicalQuality, Type.Missing, Excel.XlFindLookIn.xlValues, Excel.XlLookAt.xlWhole, Type.Missing, Excel.XlSearchDirection.xlNext, Type.Missing, Type.Missing, Type.Missing);
-            if (r == null)
+            Excel.Range found = Sheet.Range["B:B"].Find(physicalQuantity, Type.Missing, Excel.XlFindLookIn.xlValues, Excel.XlLookAt.xlWhole, Type.Missing, Excel.XlSearchDirection.xlNext, Type.Missing, Type.Missing, Type.Missing);
+            if (found == null)
                 return null;
 
             // Column D is read as the type id and then searched for in column H.
-            int typeID = (int)r.Offset[0, 2].Value; // from column B offset by 2
+            int typeID = (int)found.Offset[0, 2].Value; // from column B offset by 2
 
             int rowStart = 0;
             int rowEnd = 0;
-            r = Sheet.Range["H:H"].Find(typeID, Type.Missing, Excel.XlFindLookIn.xlValues, Excel.XlLookAt.xlWhole, Type.Missing, Excel.XlSearchDirection.xlNext, Type.Missing, Type.Missing, Type.Missing);
-            if (r == null)
+            found = Sheet.Range["H:H"].Find(typeID, Type.Missing, Excel.XlFindLookIn.xlValues, Excel.XlLookAt.xlWhole, Type.Missing, Excel.XlSearchDirection.xlNext, Type.Missing, Type.Missing, Type.Missing);
+            if (found == null)
                 return null;
-            rowStart = r.Row;
+            rowStart = found.Row;
 
             // Searching forward and then backward finds the first and last rows with this id. The
             // range is only correct if all units of one type sit in adjacent rows. For example,
             // matches at rows 5 and 12 give "=<sheet name>!$G$5:$G$12".
-            r = Sheet.Range["H:H"].Find(typeID, Type.Missing, Excel.XlFindLookIn.xlValues, Excel.XlLookAt.xlWhole, Type.Missing, Excel.XlSearchDirection.xlPrevious, Type.Missing, Type.Missing, Type.Missing);
-            if (r == null)
+            found = Sheet.Range["H:H"].Find(typeID, Type.Missing, Excel.XlFindLookIn.xlValues, Excel.XlLookAt.xlWhole, Type.Missing, Excel.XlSearchDirection.xlPrevious, Type.Missing, Type.Missing, Type.Missing);
+            if (found == null)
                 return null;
-            rowEnd = r.Row;
+            rowEnd = found.Row;
 
             return string.Format("={0}!$G${1}:$G${2}", Sheet.Name, rowStart, rowEnd);
         }
@@ -222,18 +222,18 @@ namespace PriraRix
                 return false;
 
 
-            Excel.Range r = Sheet.Range["N:N"].Find(unitType + "." + unitName, Type.Missing, Excel.XlFindLookIn.xlValues, Excel.XlLookAt.xlWhole, Type.Missing, Excel.XlSearchDirection.xlNext, Type.Missing, Type.Missing, Type.Missing);
-            if (r != null)
+            Excel.Range found = Sheet.Range["N:N"].Find(unitType + "." + unitName, Type.Missing, Excel.XlFindLookIn.xlValues, Excel.XlLookAt.xlWhole, Type.Missing, Excel.XlSearchDirection.xlNext, Type.Missing, Type.Missing, Type.Missing);
+            if (found != null)
             {
-                factor = r.Offset[0, -5].Value;
-                offset = r.Offset[0, -4].Value;
+                factor = found.Offset[0, -5].Value;
+                offset = found.Offset[0, -4].Value;
 
                 return true;
             }
             return false;
         }
 
-        public string ConvertPhysicalTypeToAOL(string physicalQuality)
+        public string ConvertPhysicalTypeToAOL(string physicalQuantity)
         {
             lock (this)
             {
@@ -242,17 +242,17 @@ namespace PriraRix
                     ReloadData();
                 }
             }
-            if (string.IsNullOrWhiteSpace(physicalQuality))
+            if (string.IsNullOrWhiteSpace(physicalQuantity))
             {
                 return "Dimensionles";
             }
             int rowCount = _values.GetLength(0);
             for (int i = 2; i <= rowCount; i++)
             {
-                string pq;
-                if ((pq = _values[i, 3] as string) == null)
+                string quantity;
+                if ((quantity = _values[i, 3] as string) == null)
                     break;
-                if (pq.Equals(physicalQuality, StringComparison.InvariantCultureIgnoreCase))
+                if (quantity.Equals(physicalQuantity, StringComparison.InvariantCultureIgnoreCase))
                 {
                     return _values[i, 2].ToString();
                 }
@@ -260,7 +260,7 @@ namespace PriraRix
             return "Dimensionles";
         }
 
-        public string ConvertUnitsToAOL(string physicalQuality, string units)
+        public string ConvertUnitsToAOL(string physicalQuantity, string units)
         {
             lock (this)
             {
@@ -269,7 +269,7 @@ namespace PriraRix
                     ReloadData();
                 }
             }
-            if (string.IsNullOrWhiteSpace(physicalQuality) || string.IsNullOrWhiteSpace(units))
+            if (string.IsNullOrWhiteSpace(physicalQuantity) || string.IsNullOrWhiteSpace(units))
             {
                 return "Unitless";
             }
@@ -277,11 +277,11 @@ namespace PriraRix
             int rowCount = _values.GetLength(0);
             for (int i = 2; i <= rowCount; i++)
             {
-                string u;
+                string unit;
                 // The scan matches the combined key in column O and stops at its first empty cell.
-                if ((u = _values[i, 15] as string) == null)
+                if ((unit = _values[i, 15] as string) == null)
                     break;
-                if (u.Equals(string.Join(".", physicalQuality, units), StringComparison.InvariantCultureIgnoreCase))
+                if (unit.Equals(string.Join(".", physicalQuantity, units), StringComparison.InvariantCultureIgnoreCase))
                 {
                     return _values[i, 7].ToString();
                 }
@@ -289,7 +289,7 @@ namespace PriraRix
             return null;
         }
 
-        public double? Convert(string physicalQuality, string frmUnits, string toUnits, double? frmValue)
+        public double? Convert(string physicalQuantity, string frmUnits, string toUnits, double? frmValue)
         {
             lock (this)
             {
@@ -300,7 +300,7 @@ namespace PriraRix
             }
             if (!frmValue.HasValue)
                 return null;
-            if (string.IsNullOrWhiteSpace(physicalQuality) || string.IsNullOrWhiteSpace(frmUnits) || string.IsNullOrWhiteSpace(toUnits))
+            if (string.IsNullOrWhiteSpace(physicalQuantity) || string.IsNullOrWhiteSpace(frmUnits) || string.IsNullOrWhiteSpace(toUnits))
                 return null;
 
             // Identical unit names return the value without any lookup, even when the unit is not
@@ -317,12 +317,12 @@ namespace PriraRix
             // Row 1 is included here, so the header cell in column N is also compared.
             for (int i = 1; i <= rowCount; i++)
             {
-                if (_values[i, 14].ToString().Equals(physicalQuality + "." + frmUnits, StringComparison.InvariantCultureIgnoreCase))
+                if (_values[i, 14].ToString().Equals(physicalQuantity + "." + frmUnits, StringComparison.InvariantCultureIgnoreCase))
                 {
                     frmFactor = (double)_values[i, 9];
                     frmOffset = (double)_values[i, 10];
                 }
-                if (_values[i, 14].ToString().Equals(physicalQuality + "." + toUnits, StringComparison.InvariantCultureIgnoreCase))
+                if (_values[i, 14].ToString().Equals(physicalQuantity + "." + toUnits, StringComparison.InvariantCultureIgnoreCase))
                 {
                     toFactor = (double)_values[i, 9];
                     toOffset = (double)_values[i, 10];

@@ -36,7 +36,7 @@ namespace PriraRix.Controls
             }
         }
 
-        public void Refesh()
+        public void RefreshData()
         {
             ReloadContract();
         }

@@ -17,7 +17,7 @@ namespace PriraRix.Controls
             InitializeComponent();
         }
 
-        public void Refesh()
+        public void RefreshData()
         {
             variableSelector1.Blocks = _dm.InterfaceDataContext.OptResults.Where(x => x.ResultType != "Cntrct").Select(x => x.BlockName).Distinct().ToArray();
         }
@@ -25,7 +25,7 @@ namespace PriraRix.Controls
         private void OptimizationVariableSelection_Load(object sender, EventArgs e)
         {
             _dm = AUActiveWorkbook.ActiveDatabaseManager;
-            Refesh();
+            RefreshData();
             variableSelector1.LoadVariables = LoadPorts;
         }
 

@@ -44,12 +44,12 @@ namespace PriraRix.Controls
             }
         }
 
-        public void Refesh()
+        public void RefreshData()
         {
             // Takes the data context the manager holds right now instead of keeping the one
             // captured at load time.
             _profileData = _dm.ProfileDataDataContext;
-            variableSelector1.Refesh();
+            variableSelector1.RefreshData();
         }
 
         private void ProfileDefinition_Load(object sender, EventArgs e)

@@ -18,7 +18,7 @@ namespace PriraRix.Controls
             InitializeComponent();
         }
 
-        public void Refesh()
+        public void RefreshData()
         {
             variableSelector1.Blocks = _au.Blocks;
         }

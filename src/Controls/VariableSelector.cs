@@ -411,7 +411,7 @@ namespace PriraRix.Controls
         /// <summary>
         /// Reloads the current block's variables. Does nothing while LoadVariables is null.
         /// </summary>
-        public void Refesh()
+        public void RefreshData()
         {
             BlockList_SelectedIndexChanged(null, null);
         }

@@ -74,7 +74,7 @@ namespace PriraRix.Controls
             }
         }
 
-        public void Refesh()
+        public void RefreshData()
         {
             variableSelector1.Blocks = _au.Blocks;
 
