@@ -185,7 +185,7 @@ namespace PriraRix
                 // after the existing rows.
                 var currentTagAndVariables = this.ToList<TagAndVariableModel>() ?? new List<TagAndVariableModel>();
                 var query = currentTagAndVariables.ToList();
-                int count1 = query.Count;
+                int existingCount = query.Count;
                 Parallel.ForEach(tagDictionaries, (tagDictionaryData, state, idx) =>
                 {
                     // The match is made against a snapshot list, so removals from
@@ -200,37 +200,37 @@ namespace PriraRix
                         {
                             foreach (var tagAndVariable in tagDictionaryData.ToTagAndVariableModels())
                             {
-                                tagAndVariable.OrderNumber = count1 + idx;
+                                tagAndVariable.OrderNumber = existingCount + idx;
                                 currentTagAndVariables.Add(tagAndVariable);
                             }
                             return;
                         }
                     }
-                    var td = query.ElementAt(index);
+                    var matchedRow = query.ElementAt(index);
                     // The first non-empty tag among input, RV, OV and weight is taken as the base
                     // name for grouping. If none is set, tag stays empty.
                     string tag = string.Empty;
-                    if (!string.IsNullOrWhiteSpace(td.TagName))
+                    if (!string.IsNullOrWhiteSpace(matchedRow.TagName))
                     {
-                        tag = td.TagName;
+                        tag = matchedRow.TagName;
                     }
-                    else if (!string.IsNullOrWhiteSpace(td.RVTag))
+                    else if (!string.IsNullOrWhiteSpace(matchedRow.RVTag))
                     {
-                        tag = td.RVTag;
+                        tag = matchedRow.RVTag;
                     }
-                    else if (!string.IsNullOrWhiteSpace(td.OVTag))
+                    else if (!string.IsNullOrWhiteSpace(matchedRow.OVTag))
                     {
-                        tag = td.OVTag;
+                        tag = matchedRow.OVTag;
                     }
-                    else if (!string.IsNullOrWhiteSpace(td.WeightTag))
+                    else if (!string.IsNullOrWhiteSpace(matchedRow.WeightTag))
                     {
-                        tag = td.WeightTag;
+                        tag = matchedRow.WeightTag;
                     }
                     // This strips the last dotted segment, so "FIC101.PV" becomes "FIC101"; a tag
                     // with no '.' is its own prefix. Existing rows whose input tag shares that
                     // prefix are replaced together with the variable row.
                     tag = tag.Contains(".") ? tag.Substring(0, tag.LastIndexOf(".")) : tag;
-                    var tdata = query.Where(x => (!string.IsNullOrWhiteSpace(x.VariableName) && x.VariableName.Equals(tagDictionaryData.VariablePath, StringComparison.InvariantCultureIgnoreCase)) ||
+                    var replacedRows = query.Where(x => (!string.IsNullOrWhiteSpace(x.VariableName) && x.VariableName.Equals(tagDictionaryData.VariablePath, StringComparison.InvariantCultureIgnoreCase)) ||
                     (!string.IsNullOrWhiteSpace(x.TagName) && (x.TagName.Contains(".") ? x.TagName.Substring(0, x.TagName.LastIndexOf(".")) : x.TagName).Equals(tag, StringComparison.InvariantCultureIgnoreCase))).ToArray();
                     lock (this)
                     {
@@ -240,17 +240,17 @@ namespace PriraRix
                             // the sheet are carried over onto the regenerated model. The
                             // carry-over happens only when both the variable name and the tag name
                             // match exactly, which is a case-sensitive comparison.
-                            var td1 = tdata.FirstOrDefault(x => x.VariableName == tv.VariableName && x.TagName == tv.TagName);
-                            if (td1 != null)
+                            var replacedRow = replacedRows.FirstOrDefault(x => x.VariableName == tv.VariableName && x.TagName == tv.TagName);
+                            if (replacedRow != null)
                             {
-                                tv.LowerLimit = td1.LowerLimit;
-                                tv.UpperLimit = td1.UpperLimit;
-                                tv.ClampLower = td1.ClampLower;
-                                tv.ClampUpper = td1.ClampUpper;
-                                tv.DefaultVariableValue = td1.DefaultVariableValue;
-                                tv.AveragingPeriod = td1.AveragingPeriod;
+                                tv.LowerLimit = replacedRow.LowerLimit;
+                                tv.UpperLimit = replacedRow.UpperLimit;
+                                tv.ClampLower = replacedRow.ClampLower;
+                                tv.ClampUpper = replacedRow.ClampUpper;
+                                tv.DefaultVariableValue = replacedRow.DefaultVariableValue;
+                                tv.AveragingPeriod = replacedRow.AveragingPeriod;
                             }
-                            // An updated row takes the dictionary index, not count1 + idx, so
+                            // An updated row takes the dictionary index, not existingCount + idx, so
                             // after sorting it moves toward its dictionary position instead of
                             // staying where it sat on the sheet.
                             tv.OrderNumber = idx;
@@ -258,9 +258,9 @@ namespace PriraRix
                         }
                         // Removal happens after the replacements are added, so the old rows for
                         // this variable and tag group are swapped out in a single locked step.
-                        foreach (var td1 in tdata)
+                        foreach (var replacedRow in replacedRows)
                         {
-                            currentTagAndVariables.Remove(td1);
+                            currentTagAndVariables.Remove(replacedRow);
                         }
                     }
                 });
@@ -518,26 +518,26 @@ namespace PriraRix
 
             for (int i = 0; i < variables.Rows.Count; i++)
             {
-                var varDR = variables.Rows[i];
+                var variableRow = variables.Rows[i];
 
                 TagAndVariableModel data = new TagAndVariableModel();
                 // Model path prefixes are stripped, and the "_dq_" placeholder is turned back into
                 // a double quote, so names match those used on the sheet.
-                data.VariableName = varDR["Name"].ToString().Replace("Root.Blocks.", "").Replace("Root.Flowsheet Vars.", "").Replace("_dq_", "\"");
-                data.AUUnits = varDR["UnitsInModel"].ToString();
-                data.AOLUnits = GetUnitsName(units, (int)varDR["VariableUnits"]);
-                var tagID = (int)varDR["SourceTag"];
+                data.VariableName = variableRow["Name"].ToString().Replace("Root.Blocks.", "").Replace("Root.Flowsheet Vars.", "").Replace("_dq_", "\"");
+                data.AUUnits = variableRow["UnitsInModel"].ToString();
+                data.AOLUnits = GetUnitsName(units, (int)variableRow["VariableUnits"]);
+                var tagID = (int)variableRow["SourceTag"];
                 if (tagID > 0 && tags.Select(string.Format("TID = {0}", tagID)).Any())
                 {
                     ids.Add(tagID);
-                    var tagDR = tags.Select(string.Format("TID = {0}", tagID)).FirstOrDefault();
-                    data.TagName = tagDR["TagName"].ToString();
-                    data.Description = tagDR["Description"].ToString();
-                    data.TagType = GetTagTypeName((short)tagDR["TagType"]);
-                    data.PhysicalType = GetUnitsTypeName(unitsTypes, (int)tagDR["UnitType"]);
-                    data.Units = GetUnitsName(units, (int)tagDR["SourceUnits"]);
-                    data.Formula = ConvertFormula(tags, (string)tagDR["Formula"]);
-                    object manualInput = tagDR["ManualInputValue"];
+                    var tagRow = tags.Select(string.Format("TID = {0}", tagID)).FirstOrDefault();
+                    data.TagName = tagRow["TagName"].ToString();
+                    data.Description = tagRow["Description"].ToString();
+                    data.TagType = GetTagTypeName((short)tagRow["TagType"]);
+                    data.PhysicalType = GetUnitsTypeName(unitsTypes, (int)tagRow["UnitType"]);
+                    data.Units = GetUnitsName(units, (int)tagRow["SourceUnits"]);
+                    data.Formula = ConvertFormula(tags, (string)tagRow["Formula"]);
+                    object manualInput = tagRow["ManualInputValue"];
                     if (manualInput is double)
                     {
                         double manual = (double)manualInput;
@@ -548,20 +548,20 @@ namespace PriraRix
                             data.ManualInput = manual;
                         }
                     }
-                    data.OutputtoIMS = (int)tagDR["OutPutToIMD"] == 1 ? "Yes" : "No";
-                    data.CIMIODevice = tagDR["CIMIODevice"].ToString();
-                    data.CIMIOSource = tagDR["CIMIOSource"].ToString();
-                    object testValue = tagDR["TestValue"];
+                    data.OutputtoIMS = (int)tagRow["OutPutToIMD"] == 1 ? "Yes" : "No";
+                    data.CIMIODevice = tagRow["CIMIODevice"].ToString();
+                    data.CIMIOSource = tagRow["CIMIOSource"].ToString();
+                    object testValue = tagRow["TestValue"];
                     if (testValue is double)
                     {
-                        double test = (double)testValue;
-                        if (test != -9999)
+                        double testNumber = (double)testValue;
+                        if (testNumber != -9999)
                         {
-                            data.TestValue = test;
-                            data.TestStatus = (short)tagDR["TestValueStatus"] == 1 ? "Good" : "Bad";
+                            data.TestValue = testNumber;
+                            data.TestStatus = (short)tagRow["TestValueStatus"] == 1 ? "Good" : "Bad";
                         }
                     }
-                    tagID = (int)tagDR["AverageTag"];
+                    tagID = (int)tagRow["AverageTag"];
                     if (tagID > 0)
                     {
                         ids.Add(tagID);
@@ -569,15 +569,15 @@ namespace PriraRix
                         // AveragePeriod is stored as an int; the double cast goes through int? so
                         // a DBNull-free int unboxes correctly. The same pattern is used for the
                         // float weights below.
-                        data.AveragingPeriod = (double?)(int?)tagDR["AveragePeriod"];
+                        data.AveragingPeriod = (double?)(int?)tagRow["AveragePeriod"];
                     }
-                    data.GoodWeight = (double?)(float?)tagDR["WeightGood"];
-                    data.BadWeight = (double?)(float?)tagDR["WeightBad"];
-                    data.LowerLimit = (double?)tagDR["LowLimit"];
-                    data.UpperLimit = (double?)tagDR["UpperLimit"];
-                    data.ClampUpper = (short)tagDR["UpperLimitClampFlag"] == 1 ? "Yes" : "No";
-                    data.ClampLower = (short)tagDR["LowLimitClampFlag"] == 1 ? "Yes" : "No";
-                    object defaultValue = varDR["DefaultValue"];
+                    data.GoodWeight = (double?)(float?)tagRow["WeightGood"];
+                    data.BadWeight = (double?)(float?)tagRow["WeightBad"];
+                    data.LowerLimit = (double?)tagRow["LowLimit"];
+                    data.UpperLimit = (double?)tagRow["UpperLimit"];
+                    data.ClampUpper = (short)tagRow["UpperLimitClampFlag"] == 1 ? "Yes" : "No";
+                    data.ClampLower = (short)tagRow["LowLimitClampFlag"] == 1 ? "Yes" : "No";
+                    object defaultValue = variableRow["DefaultValue"];
                     if (defaultValue is double)
                     {
                         double value = (double)defaultValue;
@@ -591,46 +591,46 @@ namespace PriraRix
                 }
 
                 #region RV tag
-                tagID = (int)varDR["TargetTag"];
+                tagID = (int)variableRow["TargetTag"];
                 if (tagID > 0 && tags.Select(string.Format("TID = {0}", tagID)).Any())
                 {
                     ids.Add(tagID);
-                    var tagDR2 = tags.Select(string.Format("TID = {0}", tagID)).FirstOrDefault();
+                    var linkedTagRow = tags.Select(string.Format("TID = {0}", tagID)).FirstOrDefault();
                     // The physical type comes from the source tag when present. Otherwise the
                     // first output tag that has one supplies it, and the UOM drop-downs depend on
                     // this value.
-                    data.PhysicalType = data.PhysicalType ?? GetUnitsTypeName(unitsTypes, (int)tagDR2["UnitType"]);
-                    data.RVTag = tagDR2["TagName"].ToString();
-                    data.RVTagDescription = tagDR2["Description"].ToString();
-                    data.RVTagUnits = GetUnitsName(units, (int)tagDR2["SourceUnits"]);
-                    data.RVOutputtoIMS = (int)tagDR2["OutPutToIMD"] == 1 ? "Yes" : "No";
-                    data.RVCIMIODevice = tagDR2["CIMIODevice"].ToString();
-                    data.RVCIMIOSource = tagDR2["CIMIOSource"].ToString();
+                    data.PhysicalType = data.PhysicalType ?? GetUnitsTypeName(unitsTypes, (int)linkedTagRow["UnitType"]);
+                    data.RVTag = linkedTagRow["TagName"].ToString();
+                    data.RVTagDescription = linkedTagRow["Description"].ToString();
+                    data.RVTagUnits = GetUnitsName(units, (int)linkedTagRow["SourceUnits"]);
+                    data.RVOutputtoIMS = (int)linkedTagRow["OutPutToIMD"] == 1 ? "Yes" : "No";
+                    data.RVCIMIODevice = linkedTagRow["CIMIODevice"].ToString();
+                    data.RVCIMIOSource = linkedTagRow["CIMIOSource"].ToString();
                 }
                 #endregion
 
                 #region OV tag
-                tagID = (int)varDR["RTOResultsValue"];
+                tagID = (int)variableRow["RTOResultsValue"];
                 if (tagID > 0 && tags.Select(string.Format("TID = {0}", tagID)).Any())
                 {
                     ids.Add(tagID);
-                    var tagDR2 = tags.Select(string.Format("TID = {0}", tagID)).FirstOrDefault();
-                    data.PhysicalType = data.PhysicalType ?? GetUnitsTypeName(unitsTypes, (int)tagDR2["UnitType"]);
-                    data.OVTag = tagDR2["TagName"].ToString();
-                    data.OVTagDescription = tagDR2["Description"].ToString();
-                    data.OVTagUnits = GetUnitsName(units, (int)tagDR2["SourceUnits"]);
-                    data.OVOutputtoIMS = (int)tagDR2["OutPutToIMD"] == 1 ? "Yes" : "No";
-                    data.OVCIMIODevice = tagDR2["CIMIODevice"].ToString();
-                    data.OVCIMIOSource = tagDR2["CIMIOSource"].ToString();
+                    var linkedTagRow = tags.Select(string.Format("TID = {0}", tagID)).FirstOrDefault();
+                    data.PhysicalType = data.PhysicalType ?? GetUnitsTypeName(unitsTypes, (int)linkedTagRow["UnitType"]);
+                    data.OVTag = linkedTagRow["TagName"].ToString();
+                    data.OVTagDescription = linkedTagRow["Description"].ToString();
+                    data.OVTagUnits = GetUnitsName(units, (int)linkedTagRow["SourceUnits"]);
+                    data.OVOutputtoIMS = (int)linkedTagRow["OutPutToIMD"] == 1 ? "Yes" : "No";
+                    data.OVCIMIODevice = linkedTagRow["CIMIODevice"].ToString();
+                    data.OVCIMIOSource = linkedTagRow["CIMIOSource"].ToString();
                 }
                 #endregion
 
                 #region Weight tag
-                tagID = (int)varDR["WeightTag"];
+                tagID = (int)variableRow["WeightTag"];
                 if (tagID > 0 && tags.Select(string.Format("TID = {0}", tagID)).Any())
                 {
-                    var tagDR2 = tags.Select(string.Format("TID = {0}", tagID)).FirstOrDefault();
-                    data.WeightTag = tagDR2["TagName"].ToString();
+                    var linkedTagRow = tags.Select(string.Format("TID = {0}", tagID)).FirstOrDefault();
+                    data.WeightTag = linkedTagRow["TagName"].ToString();
                 }
                 #endregion
 
@@ -640,21 +640,21 @@ namespace PriraRix
             // variable name.
             for (int i = 0; i < tags.Rows.Count; i++)
             {
-                var tagDR = tags.Rows[i];
-                if (!ids.Contains((int)tagDR["TID"]))
+                var tagRow = tags.Rows[i];
+                if (!ids.Contains((int)tagRow["TID"]))
                 {
                     // Adding the average tag's id too keeps it from getting its own standalone row
                     // later in this loop. The same id may appear twice in ids, which is harmless
                     // for Contains.
-                    ids.Add((int)tagDR["TID"]);
+                    ids.Add((int)tagRow["TID"]);
                     TagAndVariableModel data = new TagAndVariableModel();
-                    data.TagName = tagDR["TagName"].ToString();
-                    data.Description = tagDR["Description"].ToString();
-                    data.TagType = GetTagTypeName((short)tagDR["TagType"]);
-                    data.PhysicalType = GetUnitsTypeName(unitsTypes, (int)tagDR["UnitType"]);
-                    data.Units = GetUnitsName(units, (int)tagDR["SourceUnits"]);
-                    data.Formula = ConvertFormula(tags, (string)tagDR["Formula"]);
-                    object manualInput = tagDR["ManualInputValue"];
+                    data.TagName = tagRow["TagName"].ToString();
+                    data.Description = tagRow["Description"].ToString();
+                    data.TagType = GetTagTypeName((short)tagRow["TagType"]);
+                    data.PhysicalType = GetUnitsTypeName(unitsTypes, (int)tagRow["UnitType"]);
+                    data.Units = GetUnitsName(units, (int)tagRow["SourceUnits"]);
+                    data.Formula = ConvertFormula(tags, (string)tagRow["Formula"]);
+                    object manualInput = tagRow["ManualInputValue"];
                     if (manualInput is double)
                     {
                         double manual = (double)manualInput;
@@ -663,32 +663,32 @@ namespace PriraRix
                             data.ManualInput = manual;
                         }
                     }
-                    data.OutputtoIMS = (int)tagDR["OutPutToIMD"] == 1 ? "Yes" : "No";
-                    data.CIMIODevice = tagDR["CIMIODevice"].ToString();
-                    data.CIMIOSource = tagDR["CIMIOSource"].ToString();
-                    object testValue = tagDR["TestValue"];
+                    data.OutputtoIMS = (int)tagRow["OutPutToIMD"] == 1 ? "Yes" : "No";
+                    data.CIMIODevice = tagRow["CIMIODevice"].ToString();
+                    data.CIMIOSource = tagRow["CIMIOSource"].ToString();
+                    object testValue = tagRow["TestValue"];
                     if (testValue is double)
                     {
-                        double test = (double)testValue;
-                        if (test != -9999)
+                        double testNumber = (double)testValue;
+                        if (testNumber != -9999)
                         {
-                            data.TestValue = test;
-                            data.TestStatus = (short)tagDR["TestValueStatus"] == 1 ? "Good" : "Bad";
+                            data.TestValue = testNumber;
+                            data.TestStatus = (short)tagRow["TestValueStatus"] == 1 ? "Good" : "Bad";
                         }
                     }
-                    var tagID = (int)tagDR["AverageTag"];
+                    var tagID = (int)tagRow["AverageTag"];
                     if (tagID > 0)
                     {
                         ids.Add(tagID);
                         data.AVTag = GetTagName(tags, tagID);
-                        data.AveragingPeriod = (double?)(int?)tagDR["AveragePeriod"];
+                        data.AveragingPeriod = (double?)(int?)tagRow["AveragePeriod"];
                     }
-                    data.GoodWeight = (double?)(float?)tagDR["WeightGood"];
-                    data.BadWeight = (double?)(float?)tagDR["WeightBad"];
-                    data.LowerLimit = (double?)tagDR["LowLimit"];
-                    data.UpperLimit = (double?)tagDR["UpperLimit"];
-                    data.ClampUpper = (short)tagDR["UpperLimitClampFlag"] == 1 ? "Yes" : "No";
-                    data.ClampLower = (short)tagDR["LowLimitClampFlag"] == 1 ? "Yes" : "No";
+                    data.GoodWeight = (double?)(float?)tagRow["WeightGood"];
+                    data.BadWeight = (double?)(float?)tagRow["WeightBad"];
+                    data.LowerLimit = (double?)tagRow["LowLimit"];
+                    data.UpperLimit = (double?)tagRow["UpperLimit"];
+                    data.ClampUpper = (short)tagRow["UpperLimitClampFlag"] == 1 ? "Yes" : "No";
+                    data.ClampLower = (short)tagRow["LowLimitClampFlag"] == 1 ? "Yes" : "No";
                     tagAndVariables.Add(data);
                 }
             }

@@ -185,14 +185,14 @@ namespace PriraRix
                         continue;
                     }
 
-                    //check for emptryformula
+                    // check for an empty formula
                     if (string.IsNullOrWhiteSpace(tag.TagFormula))
                     {
                         string error = $"Formula of tag {tag.TagName} is blank.";
-                        var found1 = AUActiveWorkbook.ActiveAUSheets.AllTagsAndVariablesSheet.Sheet.Range["D:D"].Find(tag.TagName, LookIn: XlFindLookIn.xlValues, LookAt: XlLookAt.xlWhole);
-                        if (found1 != null)
+                        var tagCell = AUActiveWorkbook.ActiveAUSheets.AllTagsAndVariablesSheet.Sheet.Range["D:D"].Find(tag.TagName, LookIn: XlFindLookIn.xlValues, LookAt: XlLookAt.xlWhole);
+                        if (tagCell != null)
                         {
-                            var row = found1.Row;
+                            var row = tagCell.Row;
                             error += $" Please check formula(I{row}) in {AUActiveWorkbook.ActiveAUSheets.AllTagsAndVariablesSheet.Name} worksheet.";
                         }
                         AUActiveWorkbook.ActiveAUSheets.ErrorAndWarningsSheet.LogError(error);
@@ -221,10 +221,10 @@ namespace PriraRix
                         if (tagName.Equals(tag.TagName, StringComparison.InvariantCultureIgnoreCase))
                         {
                             string error = $"Tag formula({tag.TagFormula}) refers to its self({tag.TagName}).";
-                            var found1 = AUActiveWorkbook.ActiveAUSheets.AllTagsAndVariablesSheet.Sheet.Range["I:I"].Find(tag.TagFormula, LookIn: XlFindLookIn.xlValues, LookAt: XlLookAt.xlWhole);
-                            if(found1 != null)
+                            var tagCell = AUActiveWorkbook.ActiveAUSheets.AllTagsAndVariablesSheet.Sheet.Range["I:I"].Find(tag.TagFormula, LookIn: XlFindLookIn.xlValues, LookAt: XlLookAt.xlWhole);
+                            if(tagCell != null)
                             {
-                                var row = found1.Row;
+                                var row = tagCell.Row;
                                 error += $" Please check formula(I{row}) in {AUActiveWorkbook.ActiveAUSheets.AllTagsAndVariablesSheet.Name} worksheet.";
                             }
                             AUActiveWorkbook.ActiveAUSheets.ErrorAndWarningsSheet.LogError(error);
@@ -286,10 +286,10 @@ namespace PriraRix
                     catch (Exception)
                     {
                         string error = $"Expression '{evalString}' can't be evaluated.";
-                        var found1 = AUActiveWorkbook.ActiveAUSheets.AllTagsAndVariablesSheet.Sheet.Range["I:I"].Find(tag.TagFormula, LookIn: XlFindLookIn.xlValues, LookAt: XlLookAt.xlWhole);
-                        if (found1 != null)
+                        var tagCell = AUActiveWorkbook.ActiveAUSheets.AllTagsAndVariablesSheet.Sheet.Range["I:I"].Find(tag.TagFormula, LookIn: XlFindLookIn.xlValues, LookAt: XlLookAt.xlWhole);
+                        if (tagCell != null)
                         {
-                            var row = found1.Row;
+                            var row = tagCell.Row;
                             error += $" Please check formula(I{row}) in {AUActiveWorkbook.ActiveAUSheets.AllTagsAndVariablesSheet.Name} worksheet.";
                         }
                         AUActiveWorkbook.ActiveAUSheets.ErrorAndWarningsSheet.LogError(error);

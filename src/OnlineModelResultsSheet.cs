@@ -57,7 +57,7 @@ namespace PriraRix
             row += 1;
 
             // Write header labels.
-            var startRow1 = row;
+            var tableStartRow = row;
             var rngColumnLabels = Sheet.Range[string.Format("A{0}", row)].Resize[1, 9];
             rngColumnLabels.Value2 = new[] { "Legend", "Contract Type", "Tag Units", "Reconciled\nFlow Tag", "Optimized\nFlow Tag", "Delta\nFlow Tag", "Reconciled\nCost Tag", "Optimized\nCost Tag", "Delta\nCost Tag" };
             rngColumnLabels.Font.Size = 13;
@@ -113,15 +113,15 @@ namespace PriraRix
 
             row += 1;
 
-            var rngRow = Sheet.Range[Sheet.Cells[startRow1, 1], Sheet.Cells[row, 9 + existingDatasets * colIndex]];
+            var rngRow = Sheet.Range[Sheet.Cells[tableStartRow, 1], Sheet.Cells[row, 9 + existingDatasets * colIndex]];
             rngRow.Font.Bold = true;
             rngRow.Font.Color = Color.FromArgb(255, 255, 255);
             rngRow.Interior.Color = Color.FromArgb(230, 137, 13);
             rngRow.HorizontalAlignment = XlHAlign.xlHAlignCenter;
             rngRow.VerticalAlignment = XlVAlign.xlVAlignCenter;
 
-            var dbmgr = AUActiveWorkbook.ActiveDatabaseManager;
-            var balancePeriod = dbmgr.GetPeriodLength(1);
+            var databaseManager = AUActiveWorkbook.ActiveDatabaseManager;
+            var balancePeriod = databaseManager.GetPeriodLength(1);
 
             foreach (var t in tiers)
             {
@@ -212,27 +212,27 @@ namespace PriraRix
             for (var i = 0; i < existingDatasets; i++)
             {
                 Sheet.Range[string.Format("D{0}:F{1}", row, row)].Merge();
-                var rng = Sheet.Cells[row, 10 + i * colIndex];
+                var cell = Sheet.Cells[row, 10 + i * colIndex];
                 // Each total sums the cell one column to the right across all tier rows above,
                 // reading the cost column of the reconciled, optimized and saving pairs; the merge
                 // then spreads each total over its pair's two columns.
-                rng.FormulaR1C1 = string.Format("=SUM(R[{0}]C[1]:R[-1]C[1])", -tiers.Count());
-                rng.Resize[1, 2].Merge();
+                cell.FormulaR1C1 = string.Format("=SUM(R[{0}]C[1]:R[-1]C[1])", -tiers.Count());
+                cell.Resize[1, 2].Merge();
 
-                rng = rng.Offset[0, 2];
-                rng.FormulaR1C1 = string.Format("=SUM(R[{0}]C[1]:R[-1]C[1])", -tiers.Count());
-                rng.Resize[1, 2].Merge();
+                cell = cell.Offset[0, 2];
+                cell.FormulaR1C1 = string.Format("=SUM(R[{0}]C[1]:R[-1]C[1])", -tiers.Count());
+                cell.Resize[1, 2].Merge();
 
-                rng = rng.Offset[0, 2];
-                rng.FormulaR1C1 = string.Format("=SUM(R[{0}]C[1]:R[-1]C[1])", -tiers.Count());
-                rng.Resize[1, 2].Merge();
+                cell = cell.Offset[0, 2];
+                cell.FormulaR1C1 = string.Format("=SUM(R[{0}]C[1]:R[-1]C[1])", -tiers.Count());
+                cell.Resize[1, 2].Merge();
 
-                ExcelUtility.SetNumberFormat(rng, "$#,##0.00;[Red]$(#,##0.00)");
+                ExcelUtility.SetNumberFormat(cell, "$#,##0.00;[Red]$(#,##0.00)");
             }
 
             // Spans from the first header row through the total row and across the nine fixed
             // columns plus six per data set.
-            var borderRange = Sheet.Range[string.Format("A{0}", startRow1)].Resize[row - startRow1 + 1, 9 + existingDatasets * colIndex];
+            var borderRange = Sheet.Range[string.Format("A{0}", tableStartRow)].Resize[row - tableStartRow + 1, 9 + existingDatasets * colIndex];
             borderRange.Cells.Borders[XlBordersIndex.xlInsideHorizontal].Weight = XlBorderWeight.xlThin;
             borderRange.Cells.Borders[XlBordersIndex.xlInsideVertical].Weight = XlBorderWeight.xlThin;
 
@@ -253,10 +253,10 @@ namespace PriraRix
             // header rows, which places the first tier at StartRow + 4 when the table starts at
             // StartRow.
             var rowIndex = StartRow + 3;
-            var dbmgr = AUActiveWorkbook.ActiveDatabaseManager;
+            var databaseManager = AUActiveWorkbook.ActiveDatabaseManager;
             foreach (var tier in tiers)
             {
-                ExcelUtility.AddDropDownList(Sheet.Cells[rowIndex, 3], dbmgr.GetUnitsList(Sheet.Cells[rowIndex, 3].Value));
+                ExcelUtility.AddDropDownList(Sheet.Cells[rowIndex, 3], databaseManager.GetUnitsList(Sheet.Cells[rowIndex, 3].Value));
                 ++rowIndex;
             }
         }
@@ -269,26 +269,26 @@ namespace PriraRix
         private void MergeCells()
         {
             var tiers = OptimizationSummary.Tiers;
-            var s = 0;
-            var e = 0;
+            var runStart = 0;
+            var runEnd = 0;
 
-            while (s < tiers.Count())
+            while (runStart < tiers.Count())
             {
-                e = s;
-                while (e < tiers.Count())
+                runEnd = runStart;
+                while (runEnd < tiers.Count())
                 {
-                    if (tiers.ElementAt(e).ContractName != tiers.ElementAt(s).ContractName)
+                    if (tiers.ElementAt(runEnd).ContractName != tiers.ElementAt(runStart).ContractName)
                         break;
-                    ++e;
+                    ++runEnd;
                 }
-                if (e > s)
+                if (runEnd > runStart)
                 {
                     // Tier rows start at StartRow + 4, matching the layout written by
                     // CreateEnergyCostSummaryTable.
-                    Sheet.Range[string.Format("B{0}", s + StartRow + 4)].Resize[e - s, 1].Merge();
-                    Sheet.Range[string.Format("C{0}", s + StartRow + 4)].Resize[e - s, 1].Merge();
+                    Sheet.Range[string.Format("B{0}", runStart + StartRow + 4)].Resize[runEnd - runStart, 1].Merge();
+                    Sheet.Range[string.Format("C{0}", runStart + StartRow + 4)].Resize[runEnd - runStart, 1].Merge();
                 }
-                s = e;
+                runStart = runEnd;
             }
         }
 
@@ -296,11 +296,11 @@ namespace PriraRix
         /// Replaces any existing rules with a three-arrow icon set; values between -0.001 and 0.001
         /// show no icon, so rounding noise around zero does not show as a change.
         /// </summary>
-        private void SetArrowFormat(Range rng)
+        private void SetArrowFormat(Range range)
         {
-            rng.FormatConditions.Delete();
-            IconSetCondition iconSetCondition = rng.FormatConditions.AddIconSetCondition();
-            iconSetCondition.IconSet = rng.Application.ActiveWorkbook.IconSets[XlIconSet.xl3Arrows];
+            range.FormatConditions.Delete();
+            IconSetCondition iconSetCondition = range.FormatConditions.AddIconSetCondition();
+            iconSetCondition.IconSet = range.Application.ActiveWorkbook.IconSets[XlIconSet.xl3Arrows];
             iconSetCondition.IconCriteria[2].Type = XlConditionValueTypes.xlConditionValueNumber;
             iconSetCondition.IconCriteria[2].Value = -0.001;
             iconSetCondition.IconCriteria[2].Operator = (int)XlFormatConditionOperator.xlGreater;
@@ -329,7 +329,7 @@ namespace PriraRix
             row += 1;
 
             // Write header labels.
-            var startRow1 = row;
+            var tableStartRow = row;
             Sheet.Range[string.Format("A{0}", row)].Resize[1, 6].Value2 = new[] { "Block", "Variable", "Tag Units", "Reconciled\nTag", "Optimized\nTag", "Delta\nTag" };
             // Merge Columns
             var maxID = kpiVars.First().Value.Keys.OrderBy(x => x);
@@ -362,7 +362,7 @@ namespace PriraRix
                 Sheet.Cells[row, 7 + colIndex * i].Resize[1, 3].Value2 = new[] { "Reconciled", "Optimized", "Delta" };
             }
 
-            var rngRow = Sheet.Range[Sheet.Cells[startRow1, 1], Sheet.Cells[row, 6 + existingDatasets * colIndex]];
+            var rngRow = Sheet.Range[Sheet.Cells[tableStartRow, 1], Sheet.Cells[row, 6 + existingDatasets * colIndex]];
             rngRow.Font.Size = 13;
             rngRow.Font.Bold = true;
             rngRow.Font.Color = Color.FromArgb(255, 255, 255);
@@ -393,29 +393,29 @@ namespace PriraRix
                         object value = kpiVar.Value[id];
                         object optValue = kpiVar.OptValue[id];
 
-                        double doub;
-                        double doub2;
+                        double numericValue;
+                        double numericOptValue;
                         // A value that cannot become a double keeps its raw object and is written
                         // as is, so text values still appear; any failure inside the conversion is
                         // also swallowed, keeping the unconverted values.
                         try
                         {
-                            doub = Convert.ToDouble(value);
-                            doub2 = Convert.ToDouble(optValue);
+                            numericValue = Convert.ToDouble(value);
+                            numericOptValue = Convert.ToDouble(optValue);
                             if (!string.IsNullOrEmpty(kpiVar.TagPhysicalType))
                             {
                                 string units;
                                 if (kpiVar.ExistedDatasetUnits.TryGetValue(id, out units))
                                 {
-                                    value = AUActiveWorkbook.ActiveAUSheets.UOMSheet.Convert(kpiVar.TagPhysicalType, units, kpiVar.TagUnits, doub);
-                                    optValue = AUActiveWorkbook.ActiveAUSheets.UOMSheet.Convert(kpiVar.TagPhysicalType, units, kpiVar.TagUnits, doub2);
+                                    value = AUActiveWorkbook.ActiveAUSheets.UOMSheet.Convert(kpiVar.TagPhysicalType, units, kpiVar.TagUnits, numericValue);
+                                    optValue = AUActiveWorkbook.ActiveAUSheets.UOMSheet.Convert(kpiVar.TagPhysicalType, units, kpiVar.TagUnits, numericOptValue);
                                 }
                                 else
                                 {
                                     value = AUActiveWorkbook.ActiveAUSheets.UOMSheet.Convert(
-                                        kpiVar.TagPhysicalType, kpiVar.Units, kpiVar.TagUnits, doub);
+                                        kpiVar.TagPhysicalType, kpiVar.Units, kpiVar.TagUnits, numericValue);
                                     optValue = AUActiveWorkbook.ActiveAUSheets.UOMSheet.Convert(
-                                        kpiVar.TagPhysicalType, kpiVar.Units, kpiVar.TagUnits, doub2);
+                                        kpiVar.TagPhysicalType, kpiVar.Units, kpiVar.TagUnits, numericOptValue);
                                 }
                             }
                         }
@@ -443,7 +443,7 @@ namespace PriraRix
             // Formats every data set column for the variable rows ending at the last written row,
             // spanning three columns per data set.
             ExcelUtility.SetNumberFormat(Sheet.Range[string.Format("G{0}", row)].Offset[-kpiVars.Count() + 1, 0].Resize[kpiVars.Count(), existingDatasets * colIndex], "0.000");
-            var borderRange = Sheet.Range[string.Format("A{0}", startRow1)].Resize[row - startRow1 + 1, 6 + existingDatasets * colIndex];
+            var borderRange = Sheet.Range[string.Format("A{0}", tableStartRow)].Resize[row - tableStartRow + 1, 6 + existingDatasets * colIndex];
 
             borderRange.Cells.Borders[XlBordersIndex.xlInsideHorizontal].Weight = XlBorderWeight.xlThin;
             borderRange.Cells.Borders[XlBordersIndex.xlInsideVertical].Weight = XlBorderWeight.xlThin;

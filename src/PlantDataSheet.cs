@@ -98,7 +98,7 @@ namespace PriraRix
             var plantDatas = (this.ToList<PlantDataModel>() ?? new List<PlantDataModel>()).ToList();
             var models = new ConcurrentQueue<PlantDataModel>(plantDatas);
             var options = AUActiveWorkbook.ActiveOptionsDlg;
-            var au = AUActiveWorkbook.ActiveAUHelper;
+            var auHelper = AUActiveWorkbook.ActiveAUHelper;
             var count = plantDatas.Count;
             var dbHelper = AUActiveWorkbook.ActiveDatabaseManager.TariffDataDataContext;
             var tiers = dbHelper.Tiers.ToList();
@@ -122,7 +122,7 @@ namespace PriraRix
                         // value. Other variables leave ret null.
                         if (Regex.IsMatch(modelVariable.VariableName, @"AvailabilityM(in|ax)[(]([\d]+)[)]", RegexOptions.IgnoreCase) || Regex.IsMatch(modelVariable.VariableName, @"TierM(in|ax)[(]([\d]+)[)]", RegexOptions.IgnoreCase) || Regex.IsMatch(modelVariable.VariableName, @"Tier(Var|Fix)Cost[(]([\d]+)[)]", RegexOptions.IgnoreCase))
                         {
-                            var findValue = au.Resolve(modelVariable.VariableName);
+                            var findValue = auHelper.Resolve(modelVariable.VariableName);
                             if (findValue != null)
                             {
                                 ret = findValue.Value;
@@ -138,7 +138,7 @@ namespace PriraRix
                                 // object, which identifies the availability record.
                                 var availabilityId = Regex.Replace(modelVariable.VariableName, @"(?<=.+\.Availability)M(in|ax)(?=\(\d+\))", @"ID");
                                 // An ID that does not resolve leaves the value unconverted.
-                                var availabilityValue = au.Resolve(availabilityId)?.Value;
+                                var availabilityValue = auHelper.Resolve(availabilityId)?.Value;
                                 if (availabilityValue != null)
                                 {
                                     // The availability key is the text after the first dot of the
@@ -169,7 +169,7 @@ namespace PriraRix
 
                                 if(!string.IsNullOrEmpty(modelForeignTierId))
                                 {
-                                    string tierID = au.Resolve(modelForeignTierId)?.Value;
+                                    string tierID = auHelper.Resolve(modelForeignTierId)?.Value;
                                     var tier = tiers.FirstOrDefault(x => x.TierID == tierID);
                                     // The contract found through the tier's utility sets the
                                     // internal units. Without a tier or a contract the value

@@ -226,7 +226,7 @@ namespace PriraRix
         {
             string tag = DCSTag.Trim();
 
-            TagAndVariableModel tou = new TagAndVariableModel()
+            TagAndVariableModel dcsTag = new TagAndVariableModel()
             {
                 TagName = tag,
                 Description = Description,
@@ -240,11 +240,11 @@ namespace PriraRix
             // With a period of 0 the AVTag column is dropped.
             if (Options.AveragePeriod != 0 && !string.IsNullOrEmpty(this.AVTag))
             {
-                tou.AVTag = this.AVTag;
-                tou.AveragingPeriod = Options.AveragePeriod;
+                dcsTag.AVTag = this.AVTag;
+                dcsTag.AveragingPeriod = Options.AveragePeriod;
             }           
 
-            return tou;
+            return dcsTag;
         }
 
         private TagAndVariableModel GetVVTag()
@@ -254,7 +254,7 @@ namespace PriraRix
             if (!tag.EndsWith(Options.AUVVSuffix, StringComparison.InvariantCultureIgnoreCase))
                 AUActiveWorkbook.ActiveAUSheets.ErrorAndWarningsSheet.LogError($"Invalid validated tag detected: '{tag}'. Please ensure the suffix used is the same with mesurement settings.");
 
-            var tav = new TagAndVariableModel()
+            var validatedTag = new TagAndVariableModel()
             {
                 // COnfig as Variable Validation
                 VariableName = this.VariablePath,
@@ -279,17 +279,17 @@ namespace PriraRix
             // both hold the same value. Without it GoodWeight stays unset.
             if (StaticWeightingFactor != null)
             {
-                tav.BadWeight = tav.GoodWeight = this.StaticWeightingFactor;
+                validatedTag.BadWeight = validatedTag.GoodWeight = this.StaticWeightingFactor;
             }
 
-            return tav;
+            return validatedTag;
         }
 
         private TagAndVariableModel GetManualTag()
         {
             string tag = ManualTag.Trim();
 
-            var tom = new TagAndVariableModel()
+            var manualTag = new TagAndVariableModel()
             {
                 // Config as Variable Validation
                 VariableName = this.VariablePath,
@@ -312,10 +312,10 @@ namespace PriraRix
 
             if (StaticWeightingFactor != null)
             {
-                tom.BadWeight = tom.GoodWeight = this.StaticWeightingFactor;
+                manualTag.BadWeight = manualTag.GoodWeight = this.StaticWeightingFactor;
             }
 
-            return tom;
+            return manualTag;
         }
 
         /// <summary>
@@ -405,20 +405,20 @@ namespace PriraRix
                 string[] tags = outputTags.Split(',');
                 foreach (string tag in tags)
                 {
-                    string t = tag.Trim();
+                    string trimmedTag = tag.Trim();
 
-                    if (!string.IsNullOrEmpty(t))
+                    if (!string.IsNullOrEmpty(trimmedTag))
                     {
-                        if (t.EndsWith(Options.AURVSuffix, StringComparison.InvariantCultureIgnoreCase))
-                            rvTag = t;
-                        else if (t.EndsWith(Options.AUTVSuffix, StringComparison.InvariantCultureIgnoreCase))
-                            tvTag = t;
-                        else if (t.EndsWith(Options.AUOVSuffix, StringComparison.InvariantCultureIgnoreCase))
-                            ovTag = t;
-                        else if (t.EndsWith(Options.AUODSuffix, StringComparison.InvariantCultureIgnoreCase))
-                            odTag = t;
+                        if (trimmedTag.EndsWith(Options.AURVSuffix, StringComparison.InvariantCultureIgnoreCase))
+                            rvTag = trimmedTag;
+                        else if (trimmedTag.EndsWith(Options.AUTVSuffix, StringComparison.InvariantCultureIgnoreCase))
+                            tvTag = trimmedTag;
+                        else if (trimmedTag.EndsWith(Options.AUOVSuffix, StringComparison.InvariantCultureIgnoreCase))
+                            ovTag = trimmedTag;
+                        else if (trimmedTag.EndsWith(Options.AUODSuffix, StringComparison.InvariantCultureIgnoreCase))
+                            odTag = trimmedTag;
                         else
-                            AUActiveWorkbook.ActiveAUSheets.ErrorAndWarningsSheet.LogError($"Invalid output tag detected: '{t}'. Please ensure the suffix used is the same with mesurement settings.");
+                            AUActiveWorkbook.ActiveAUSheets.ErrorAndWarningsSheet.LogError($"Invalid output tag detected: '{trimmedTag}'. Please ensure the suffix used is the same with mesurement settings.");
                     }
                 }
             }
