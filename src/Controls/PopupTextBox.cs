@@ -12,7 +12,7 @@ namespace PriraRix.Controls
     /// </summary>
     internal class PopupTextBox : TextBox
     {
-        private ToolStripDropDown _ts;
+        private ToolStripDropDown _dropDown;
         private ListBox _list;
         private int _start;
 
@@ -21,8 +21,8 @@ namespace PriraRix.Controls
         public PopupTextBox()
         {
             _list = new ListBox { IntegralHeight = false };
-            _ts = new ToolStripDropDown { AutoClose = false, Padding = Padding.Empty };
-            _ts.Items.Add(new ToolStripControlHost(_list) { Padding = Padding.Empty, AutoSize = false, Size = new Size(200, 120) });
+            _dropDown = new ToolStripDropDown { AutoClose = false, Padding = Padding.Empty };
+            _dropDown.Items.Add(new ToolStripControlHost(_list) { Padding = Padding.Empty, AutoSize = false, Size = new Size(200, 120) });
             KeyPress += PopupTextBox_KeyPress;
             LostFocus += PopupTextBox_LostFocus;
             TextChanged += PopupTextBox_TextChanged;
@@ -38,23 +38,23 @@ namespace PriraRix.Controls
                 Point point = PointToScreen(Point.Empty);
                 Rectangle desktop = Screen.GetWorkingArea(this);
                 // Caps the popup height so it stays within the working area below the box.
-                _ts.MaximumSize = _list.MaximumSize = new Size(Width, desktop.Height - point.Y);
-                _ts.Show(this, 0, Height + 2);
+                _dropDown.MaximumSize = _list.MaximumSize = new Size(Width, desktop.Height - point.Y);
+                _dropDown.Show(this, 0, Height + 2);
                 // Index just past the '[' about to be inserted, since KeyPress fires before the
                 // character reaches Text.
                 _start = SelectionStart + 1;
             }
             else if (e.KeyChar == ']')
             {
-                _ts.Close();
+                _dropDown.Close();
             }
         }
 
         private void ListBox_LostFocus(object sender, EventArgs e)
         {
-            if (_ts.Visible && ! Focused)
+            if (_dropDown.Visible && ! Focused)
             {
-                _ts.Close();
+                _dropDown.Close();
             }
         }
 
@@ -68,15 +68,15 @@ namespace PriraRix.Controls
 
         private void PopupTextBox_LostFocus(object sender, EventArgs e)
         {
-            if (_ts.Visible && ! _ts.Focused)
+            if (_dropDown.Visible && ! _dropDown.Focused)
             {
-                _ts.Close();
+                _dropDown.Close();
             }
         }
 
         private void PopupTextBox_TextChanged(object sender, EventArgs e)
         {
-            if (_ts.Visible)
+            if (_dropDown.Visible)
             {
                 if (SelectionStart < _start)
                 {
@@ -98,7 +98,7 @@ namespace PriraRix.Controls
         private void list_DoubleClick(object sender, EventArgs e)
         {
             // Closing and refocusing first lets Paste act on this box's current caret.
-            _ts.Close();
+            _dropDown.Close();
             Focus();
             if (_list.SelectedItem == null)
             {

@@ -381,11 +381,11 @@ namespace PriraRix.Controls
                 {
                     variableSelector1.AddVariablePaths(new[] { profile });
                     var profileModel = profileColumns.FirstOrDefault(x => x.BlockName == blockName && x.PortName == portName);
-                    // idx2 is the profile's offset from StartRow. Column 4 of that row holds the
+                    // rowOffset is the profile's offset from StartRow. Column 4 of that row holds the
                     // area choices as a list validation, split on the current culture's list
                     // separator: "North,South" becomes two areas when that separator is a comma.
-                    var idx2 = profileColumns.IndexOf(profileModel);
-                    string[] areaNames = sheet.Sheet.Cells[sheet.StartRow + idx2, 4].Validation.Formula1
+                    var rowOffset = profileColumns.IndexOf(profileModel);
+                    string[] areaNames = sheet.Sheet.Cells[sheet.StartRow + rowOffset, 4].Validation.Formula1
                         ?.Split(Thread.CurrentThread.CurrentCulture.TextInfo.ListSeparator.ToCharArray());
                     //add area names
                     if (areaNames != null)
@@ -517,11 +517,11 @@ namespace PriraRix.Controls
 
                     break;
                 case ConstraintTypes.Demand:
-                    var profileColumns2 = AUActiveWorkbook.ActiveAUSheets.DemandSheet.ToList<ProfileModel>();
-                    if (profileColumns2 != null)
+                    var demandProfileColumns = AUActiveWorkbook.ActiveAUSheets.DemandSheet.ToList<ProfileModel>();
+                    if (demandProfileColumns != null)
                     {
                         var order = 10;
-                        foreach (var profile in profileColumns2)
+                        foreach (var profile in demandProfileColumns)
                         {
                             string id = string.Join(".", profile.BlockName, profile.PortName, "D1");
                             _profileData.tblDemandVarMaps.FirstOrDefault(x => x.ID == id).SortOrder = order;
@@ -534,7 +534,7 @@ namespace PriraRix.Controls
                         //resort control variables
                         variableSelector1.RemoveVariables(variableSelector1.SelectedVariablePaths);
                         variableSelector1.SelectedVariablePaths =
-                            profileColumns2.Select(x => string.Join(".", x.BlockName, x.PortName)).ToArray();
+                            demandProfileColumns.Select(x => string.Join(".", x.BlockName, x.PortName)).ToArray();
                     }
                     break;
             }

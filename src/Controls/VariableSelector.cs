@@ -8,7 +8,7 @@ namespace PriraRix.Controls
 {
     public partial class VariableSelector : UserControl, IRefresh
     {
-        private bool selectedVariablePathsVisisble = true;
+        private bool selectedVariablePathsVisible = true;
         private bool selectedVariableListSorted = true;
 
         /// <summary>
@@ -38,10 +38,10 @@ namespace PriraRix.Controls
 
         public bool SelectedVariablePathsVisisble
         {
-            get => selectedVariablePathsVisisble;
+            get => selectedVariablePathsVisible;
             set
             {
-                selectedVariablePathsVisisble = value;
+                selectedVariablePathsVisible = value;
                 // Column 2 is sized in absolute pixels and the others in percent. Hiding sets the
                 // button and selected-list columns to zero and splits the width evenly between
                 // blocks and variables.

@@ -101,15 +101,15 @@ namespace PriraRix.Controls
                         return;
                     }
 
-                    var pMTag = new VariableMapping(tag);
+                    var mapping = new VariableMapping(tag);
                     // A row is flagged when the variable has no unit list, or when the sheet's
                     // unit is not in that list. The unit comparison ignores case.
-                    if (pMTag.UnitsList == null || pMTag.UnitsList.Length == 0 || !pMTag.UnitsList.Contains(tag.TagUnits, StringComparer.OrdinalIgnoreCase))
+                    if (mapping.UnitsList == null || mapping.UnitsList.Length == 0 || !mapping.UnitsList.Contains(tag.TagUnits, StringComparer.OrdinalIgnoreCase))
                     {
                         tagDictionarySheet.Sheet.Cells[ind + 2, 4] = "Update this field.";
                         tagDictionarySheet.Sheet.Range["D" + (ind + 2).ToString()].Style = "Errors";
                     }
-                    _mappings[tag.VariablePath] = pMTag;
+                    _mappings[tag.VariablePath] = mapping;
                 }
                 catch (Exception ex)
                 {
@@ -172,15 +172,15 @@ namespace PriraRix.Controls
                         return;
                     }
 
-                    var pMTag = new VariableMapping(tag);
+                    var mapping = new VariableMapping(tag);
                     // A row is flagged when the variable has no unit list, or when the sheet's
                     // unit is not in that list. The unit comparison ignores case.
-                    if (pMTag.UnitsList == null || pMTag.UnitsList.Length == 0 || !pMTag.UnitsList.Contains(tag.TagUnits, StringComparer.OrdinalIgnoreCase))
+                    if (mapping.UnitsList == null || mapping.UnitsList.Length == 0 || !mapping.UnitsList.Contains(tag.TagUnits, StringComparer.OrdinalIgnoreCase))
                     {
                         tagDictionarySheet.Sheet.Cells[ind + 2, 4] = "Update this field.";
                         tagDictionarySheet.Sheet.Range["D" + (ind + 2).ToString()].Style = "Errors";
                     }
-                    _mappings[tag.VariablePath] = pMTag;
+                    _mappings[tag.VariablePath] = mapping;
                 }
                 catch (Exception ex)
                 {
@@ -331,36 +331,36 @@ namespace PriraRix.Controls
             // A field counts as selected when the tag name is not empty. The tag name box itself
             // only needs a variable path. Each dependent control is enabled only when its parent
             // checkbox is checked and enabled.
-            var variableSelectd = !string.IsNullOrEmpty(TagName.Text);
+            var isVariableSelected = !string.IsNullOrEmpty(TagName.Text);
             TagName.Enabled = !string.IsNullOrEmpty(VariablePath.Text);
-            TagDescription.Enabled = variableSelectd;
-            TagUnits.Enabled = variableSelectd;
+            TagDescription.Enabled = isVariableSelected;
+            TagUnits.Enabled = isVariableSelected;
 
-            IsDCSTagAdded.Enabled = variableSelectd;
+            IsDCSTagAdded.Enabled = isVariableSelected;
 
-            DCSTagName.Enabled = variableSelectd && IsDCSTagAdded.Checked;
+            DCSTagName.Enabled = isVariableSelected && IsDCSTagAdded.Checked;
 
-            IsAVTagAdded.Enabled = variableSelectd && IsDCSTagAdded.Checked;
+            IsAVTagAdded.Enabled = isVariableSelected && IsDCSTagAdded.Checked;
 
-            IsVTagAdded.Enabled = variableSelectd;
-            IsManualTagAdded.Enabled = variableSelectd;
+            IsVTagAdded.Enabled = isVariableSelected;
+            IsManualTagAdded.Enabled = isVariableSelected;
 
-            ManualValueText.Enabled = variableSelectd && IsManualTagAdded.Checked;
-            ManualValues.Enabled = variableSelectd && IsManualTagAdded.Checked;
+            ManualValueText.Enabled = isVariableSelected && IsManualTagAdded.Checked;
+            ManualValues.Enabled = isVariableSelected && IsManualTagAdded.Checked;
             
-            ValidationFormula.Enabled = variableSelectd && IsVTagAdded.Checked;
+            ValidationFormula.Enabled = isVariableSelected && IsVTagAdded.Checked;
 
-            IsSWTFactorAdded.Enabled = variableSelectd && (IsVTagAdded.Checked || IsManualTagAdded.Checked);
-            SWTFactor.Enabled = variableSelectd && IsSWTFactorAdded.Checked && IsSWTFactorAdded.Enabled;
+            IsSWTFactorAdded.Enabled = isVariableSelected && (IsVTagAdded.Checked || IsManualTagAdded.Checked);
+            SWTFactor.Enabled = isVariableSelected && IsSWTFactorAdded.Checked && IsSWTFactorAdded.Enabled;
 
-            IsDWTAdded.Enabled = variableSelectd && (IsVTagAdded.Checked || IsManualTagAdded.Checked);
-            WeightingFormula.Enabled = DefaultWeightValue.Enabled = variableSelectd && IsDWTAdded.Checked && IsDWTAdded.Enabled;
+            IsDWTAdded.Enabled = isVariableSelected && (IsVTagAdded.Checked || IsManualTagAdded.Checked);
+            WeightingFormula.Enabled = DefaultWeightValue.Enabled = isVariableSelected && IsDWTAdded.Checked && IsDWTAdded.Enabled;
 
-            IsRVTagAdded.Enabled = variableSelectd;
-            IsTVTagAdded.Enabled = variableSelectd;
-            IsOVTagAdded.Enabled = variableSelectd;
+            IsRVTagAdded.Enabled = isVariableSelected;
+            IsTVTagAdded.Enabled = isVariableSelected;
+            IsOVTagAdded.Enabled = isVariableSelected;
             // The OD option needs OV checked and at least one of RV, TV or V checked.
-            IsODTagAdded.Enabled = variableSelectd && (IsRVTagAdded.Checked || IsTVTagAdded.Checked || IsVTagAdded.Checked) && IsOVTagAdded.Checked;
+            IsODTagAdded.Enabled = isVariableSelected && (IsRVTagAdded.Checked || IsTVTagAdded.Checked || IsVTagAdded.Checked) && IsOVTagAdded.Checked;
         }
 
         private void TagDescription_TextChanged(object sender, EventArgs e)
@@ -370,14 +370,14 @@ namespace PriraRix.Controls
 
         private void TagName_TextChanged(object sender, EventArgs e)
         {
-            var opts = AUActiveWorkbook.ActiveOptionsDlg;
+            var options = AUActiveWorkbook.ActiveOptionsDlg;
             // The tag name plus the prefix and the longest configured suffix must fit in 254
             // characters. For example, with a 4-character prefix and a longest suffix of 5, names
             // over 245 characters are refused.
-            if (TagName.Text.Length > (254 - opts.TagPrefix.Length - (new[] { opts.DCSSuffix.Length, opts.AUAVSuffix.Length, opts.AUMISuffix.Length,
-                                                                              opts.AUVVSuffix.Length, opts.WGTDSuffix.Length, opts.WGTVSuffix.Length,
-                                                                              opts.AURVSuffix.Length, opts.AUOVSuffix.Length, opts.AUTVSuffix.Length,
-                                                                              opts.AUODSuffix.Length }.Max())))
+            if (TagName.Text.Length > (254 - options.TagPrefix.Length - (new[] { options.DCSSuffix.Length, options.AUAVSuffix.Length, options.AUMISuffix.Length,
+                                                                              options.AUVVSuffix.Length, options.WGTDSuffix.Length, options.WGTVSuffix.Length,
+                                                                              options.AURVSuffix.Length, options.AUOVSuffix.Length, options.AUTVSuffix.Length,
+                                                                              options.AUODSuffix.Length }.Max())))
             {
                 // On a rejected edit the text box is reset to the last accepted tag and the caret
                 // is moved to the end, so the user can keep typing where they left off.

@@ -147,11 +147,11 @@ namespace PriraRix.Forms
 
         private void txtDefaultBadWeight_TextChanged(object sender, EventArgs e)
         {
-            double d;
+            double defaultBadWeight;
             // For example, "1e-3" parses to 0.001.
-            if (double.TryParse(txtDefaultBadWeight.Text, out d))
+            if (double.TryParse(txtDefaultBadWeight.Text, out defaultBadWeight))
             {
-                DefaultBadWeight = d;
+                DefaultBadWeight = defaultBadWeight;
             }
             else
             {

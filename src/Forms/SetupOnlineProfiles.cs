@@ -17,24 +17,24 @@ namespace PriraRix.Forms
 
         private void Setup_Click(object sender, EventArgs e)
         {
-            var au = AUActiveWorkbook.ActiveAUHelper;
-            if (!au.IsValid)
+            var auHelper = AUActiveWorkbook.ActiveAUHelper;
+            if (!auHelper.IsValid)
             {
                 MessageBox.Show("Please open a case first.", ExcelUtility.MessageBoxTitle);
                 return;
             }
             Cursor = Cursors.WaitCursor;
-            au.ResetOnlineProfiles();
+            auHelper.ResetOnlineProfiles();
             var failed = new List<string>();
-            if (Demand.Checked && !au.PrepareOnlineDemandProfiles())
+            if (Demand.Checked && !auHelper.PrepareOnlineDemandProfiles())
             {
                 failed.Add(Demand.Text);
             }
-            if (Availability.Checked && !au.PrepareOnlineAvailabilityProfiles())
+            if (Availability.Checked && !auHelper.PrepareOnlineAvailabilityProfiles())
             {
                 failed.Add(Availability.Text);
             }
-            if (Tariff.Checked && !au.PrepareOnlineTariffProfiles())
+            if (Tariff.Checked && !auHelper.PrepareOnlineTariffProfiles())
             {
                 failed.Add(Tariff.Text);
             }

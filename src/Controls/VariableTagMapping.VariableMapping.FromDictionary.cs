@@ -45,17 +45,17 @@ namespace PriraRix.Controls
                     Description = model.Description;
                     Tag = model.Tag;
                     TagUnits = model.TagUnits;
-                    string pq = null;
+                    string physicalQuantity = null;
 
                     try
                     {
                         // When the variable has no physical quantity, pq stays null and the units
                         // list is built from null.
-                        pq = ((string)variable.PhysicalQuantity);
+                        physicalQuantity = ((string)variable.PhysicalQuantity);
                     }
                     catch (Exception) { }
 
-                    UnitsList = AUActiveWorkbook.ActiveAUSheets.UOMSheet.GetAOLUnitsList(pq);
+                    UnitsList = AUActiveWorkbook.ActiveAUSheets.UOMSheet.GetAOLUnitsList(physicalQuantity);
 
                     IsDCSTagAdded = !string.IsNullOrWhiteSpace(model.DCSTag);
                     // Assigns only on change so the setter does not run when the value is the

@@ -33,7 +33,7 @@ namespace PriraRix.Controls
             /// unchanged. A name shorter than 10 characters that still starts with the prefix
             /// throws.
             /// </summary>
-            internal string BlockName2 => BlockName.StartsWith("Blocks(\"") ? Regex.Replace(BlockName.Substring(8, BlockName.Length - 10).Trim(), @"[\s]+", "_") : BlockName;
+            internal string TagBlockName => BlockName.StartsWith("Blocks(\"") ? Regex.Replace(BlockName.Substring(8, BlockName.Length - 10).Trim(), @"[\s]+", "_") : BlockName;
             internal string VariableName { get; set; }
             internal string VariablePath { get; set; }
             internal bool IsInput { get; set; }
@@ -120,7 +120,7 @@ namespace PriraRix.Controls
             /// Ties every variable of a block to one shared status tag, e.g. "Boiler_1_STAT" plus
             /// the validated suffix.
             /// </summary>
-            internal string StatusTag => BlockName2 + "_STAT" + Options.AUVVSuffix;
+            internal string StatusTag => TagBlockName + "_STAT" + Options.AUVVSuffix;
             internal string DWGTTagFormula
             {
                 // Default zeroes the weighting while the block is not "InService"; an explicit

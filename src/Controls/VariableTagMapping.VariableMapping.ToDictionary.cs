@@ -90,7 +90,7 @@ namespace PriraRix.Controls
                     // name.
                     if (string.IsNullOrWhiteSpace(Tag))
                     {
-                        Tag = BlockName2+ "_STAT";
+                        Tag = TagBlockName+ "_STAT";
                     }
                 }
             }

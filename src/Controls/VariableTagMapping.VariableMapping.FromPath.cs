@@ -36,15 +36,15 @@ namespace PriraRix.Controls
 					Description = variable.Description;
 
 					string units = null;
-					string physqty= null;
+					string physicalQuantity= null;
 					// Units and quantity may be unavailable; both then stay null.
 					try
 					{
 						units = variable.Units;
-						physqty = variable.PhysicalQuantity;
+						physicalQuantity = variable.PhysicalQuantity;
 					}
 					catch (Exception) { }
-					UnitsList = AUActiveWorkbook.ActiveAUSheets.UOMSheet.GetAOLUnitsList(physqty);
+					UnitsList = AUActiveWorkbook.ActiveAUSheets.UOMSheet.GetAOLUnitsList(physicalQuantity);
 					
 					IsInput = false; //default
 					try
@@ -56,14 +56,14 @@ namespace PriraRix.Controls
                     {
                     }
 					// A configured tag unit for the physical quantity overrides the converted one.
-					if (!string.IsNullOrEmpty(physqty) && Options.TagUnits.TryGetValue(physqty, out var tu) && tu != null)
+					if (!string.IsNullOrEmpty(physicalQuantity) && Options.TagUnits.TryGetValue(physicalQuantity, out var defaultUnits) && defaultUnits != null)
 					{
                         //This code is added since the initial UOM mapping between sheet and AspenPlus was unable to handle thermal conductivity properly for both input and output channel
-                        TagUnits = tu;
+                        TagUnits = defaultUnits;
 					}
 					else
                     {
-                        TagUnits = AUActiveWorkbook.ActiveAUSheets.UOMSheet.ConvertUnitsToAOL(physqty, units);
+                        TagUnits = AUActiveWorkbook.ActiveAUSheets.UOMSheet.ConvertUnitsToAOL(physicalQuantity, units);
                     }
 					// Must run after TagUnits is set.
 					LinkVariableToStatusTag(); //need TagUnits

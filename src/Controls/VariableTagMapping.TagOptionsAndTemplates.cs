@@ -218,26 +218,26 @@ namespace PriraRix.Controls
 
         private string GetMappingTemplatePath()
         {
-            var template_name = "Variable-Tag Mapping Template.csv";
-            var path = Path.Combine(Path.GetDirectoryName(_au.Path), template_name);
+            var templateName = "Variable-Tag Mapping Template.csv";
+            var path = Path.Combine(Path.GetDirectoryName(_au.Path), templateName);
             if (!File.Exists(path))
             {
                 var version = Assembly.GetExecutingAssembly().GetName().Version;
-                var ver_str = string.Join(".", version.Major.ToString(), version.Minor.ToString());
-                string rank_dash_path;
+                var versionKey = string.Join(".", version.Major.ToString(), version.Minor.ToString());
+                string modFilePath;
                 using (var baseKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64))
-                using (var subKey = baseKey.OpenSubKey(@"SOFTWARE\BelneLia\Aspen Utilities\" + ver_str + "\\Dash"))
-                    rank_dash_path = subKey.GetValue("ModFilePath") as string;
-                var template_path = Path.Combine(rank_dash_path, template_name);
-                var csv_list_separator = ",";
-                var list_separator = Thread.CurrentThread.CurrentCulture.TextInfo.ListSeparator;
-                if (list_separator == csv_list_separator)
+                using (var subKey = baseKey.OpenSubKey(@"SOFTWARE\BelneLia\Aspen Utilities\" + versionKey + "\\Dash"))
+                    modFilePath = subKey.GetValue("ModFilePath") as string;
+                var templatePath = Path.Combine(modFilePath, templateName);
+                var csvListSeparator = ",";
+                var listSeparator = Thread.CurrentThread.CurrentCulture.TextInfo.ListSeparator;
+                if (listSeparator == csvListSeparator)
                 {
-                    File.Copy(template_path, path);
+                    File.Copy(templatePath, path);
                     return path;
                 }
-                var text = File.ReadAllText(template_path);
-                text = text.Replace(csv_list_separator, list_separator);
+                var text = File.ReadAllText(templatePath);
+                text = text.Replace(csvListSeparator, listSeparator);
                 File.WriteAllText(path, text);
             }
             return path;
@@ -245,10 +245,10 @@ namespace PriraRix.Controls
 
         private IEnumerable<IGrouping<string, VariableTemplate>> ReadMappingTemplate()
         {
-            var listSeperator = Thread.CurrentThread.CurrentCulture.TextInfo.ListSeparator;
+            var listSeparator = Thread.CurrentThread.CurrentCulture.TextInfo.ListSeparator;
             var templates = File.ReadAllLines(GetMappingTemplatePath())
                     .Skip(1)
-                    .Select(x => x.Split(listSeperator.ToCharArray()))
+                    .Select(x => x.Split(listSeparator.ToCharArray()))
                     .Select(x => new VariableTemplate
                     {
                         BlockType = x[0].Trim(),
@@ -275,8 +275,8 @@ namespace PriraRix.Controls
             {
                 if (varName.Contains("*"))
                 {
-                    dynamic vs = blk.FindMatchingVariables(varName);
-                    foreach (var v in (System.Collections.IEnumerable)vs)
+                    dynamic matches = blk.FindMatchingVariables(varName);
+                    foreach (var v in (System.Collections.IEnumerable)matches)
                     {
                         vars.Add(v);
                     }

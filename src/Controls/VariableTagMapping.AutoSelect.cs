@@ -20,8 +20,8 @@ namespace PriraRix.Controls
         /// </summary>
         private string GetBlockName(VariableMapping mapping, dynamic blk, string path)
         {
-            string blkType = blk.TypeName;
-            if (blkType == "DriveList" || blkType == "PumpList")
+            string blockType = blk.TypeName;
+            if (blockType == "DriveList" || blockType == "PumpList")
             {
                 foreach (var regx in new[] {
                     @"AvailabilityMin[(]([\d]+)[)]",
@@ -38,11 +38,11 @@ namespace PriraRix.Controls
                         // exceeds the int range.
                         var pumpId = int.Parse(m.Groups[1].Value);
                         var pumpName = string.Empty;
-                        if (blkType == "DriveList")
+                        if (blockType == "DriveList")
                         {
                             pumpName = string.Format("DriveName({0})", pumpId);
                         }
-                        else if (blkType == "PumpList")
+                        else if (blockType == "PumpList")
                         {
                             pumpName = string.Format("PumpName({0})", pumpId);
                         }
@@ -62,14 +62,14 @@ namespace PriraRix.Controls
                 }
             }
             // Other block types, and paths matching no pattern, use the mapping's own block name.
-            return mapping.BlockName2;
+            return mapping.TagBlockName;
         }
 
         private string GetTagPrefix(dynamic auVar, dynamic blk)
         {
             var prefix = string.Empty;
             string path = auVar.GetPath;
-            string blkType = blk.TypeName;
+            string blockType = blk.TypeName;
             // The loop does not stop at a match, so the last matching pattern sets the prefix.
             foreach (var regx in new[] {
                     @"AvailabilityMin[(]([\d]+)[)]",
@@ -83,11 +83,11 @@ namespace PriraRix.Controls
                 {
                     var pumpId = int.Parse(m.Groups[1].Value);
                     var pumpName = string.Empty;
-                    if (blkType == "DriveList")
+                    if (blockType == "DriveList")
                     {
                         pumpName = string.Format("DriveName({0})", pumpId);
                     }
-                    else if (blkType == "PumpList")
+                    else if (blockType == "PumpList")
                     {
                         pumpName = string.Format("PumpName({0})", pumpId);
                     }
@@ -143,11 +143,11 @@ namespace PriraRix.Controls
             {
                 return;
             }
-            IEnumerable<IGrouping<string, VariableTemplate>> blkGroups;
+            IEnumerable<IGrouping<string, VariableTemplate>> blockGroups;
             try
             {
                 // Any failure to read the template is reported as the file being open elsewhere.
-                blkGroups = ReadMappingTemplate();
+                blockGroups = ReadMappingTemplate();
             }
             catch (Exception)
             {
@@ -166,13 +166,13 @@ namespace PriraRix.Controls
                     return;
                 }
                 var blk = _au.Resolve(blkName);
-                string blkType = blk.TypeName;
+                string blockType = blk.TypeName;
                 // The type match ignores case, and the first group with that key is used.
-                var blkGroup = blkGroups.FirstOrDefault(x => x.Key.Equals(blkType, StringComparison.InvariantCultureIgnoreCase));
-                if (blkGroup != null)
+                var blockGroup = blockGroups.FirstOrDefault(x => x.Key.Equals(blockType, StringComparison.InvariantCultureIgnoreCase));
+                if (blockGroup != null)
                 {
-                    Globals.ThisAddIn.Application.StatusBar = "Getting variables from block " + blkName + "(" + blkType + ")";
-                    IDictionary<string, VariableMapping> mappings = GetBlockMappings(blk, blkGroup.ToArray());
+                    Globals.ThisAddIn.Application.StatusBar = "Getting variables from block " + blkName + "(" + blockType + ")";
+                    IDictionary<string, VariableMapping> mappings = GetBlockMappings(blk, blockGroup.ToArray());
                     lock (_mappingsLock)
                     {
                         // The dictionary is rebuilt under the lock because blocks run in parallel.
