@@ -8,15 +8,15 @@ namespace PriraRix
         #region Private Members
         private bool _isBusy;
         private int _totalRows;
-        private readonly string[] Headers0;
-        private readonly string[] Headers1;
+        private readonly string[] VectorHeaders;
+        private readonly string[] ArrayHeaders;
         #endregion
         #region Constructor
         public EnergyCostSummarySheet()
             : base("Energy Cost Summary", 4)
         {
-            Headers0 = this.GetVectorHeaders<EnergyCostSummaryModel>();
-            Headers1 = this.GetArrayHeaders<EnergyCostSummaryModel>();
+            VectorHeaders = this.GetVectorHeaders<EnergyCostSummaryModel>();
+            ArrayHeaders = this.GetArrayHeaders<EnergyCostSummaryModel>();
         }
         #endregion
         #region Sheet Handling
@@ -24,40 +24,40 @@ namespace PriraRix
         {
             Globals.ThisAddIn.Application.ActiveWindow.DisplayGridlines = false;
 
-            int num = AUActiveWorkbook.ActiveDatabaseManager.GetNumPeriods();
+            int numPeriods = AUActiveWorkbook.ActiveDatabaseManager.GetNumPeriods();
 
-            Excel.Range header1 = Sheet.Range["A1"];
-            header1.Value = Sheet.Name;
-            header1.Font.Size = 22;
-            header1.Font.Color = System.Drawing.Color.FromArgb(192, 192, 192);
-            header1.HorizontalAlignment = Excel.XlHAlign.xlHAlignCenter;
-            header1.VerticalAlignment = Excel.XlVAlign.xlVAlignCenter;
+            Excel.Range titleCell = Sheet.Range["A1"];
+            titleCell.Value = Sheet.Name;
+            titleCell.Font.Size = 22;
+            titleCell.Font.Color = System.Drawing.Color.FromArgb(192, 192, 192);
+            titleCell.HorizontalAlignment = Excel.XlHAlign.xlHAlignCenter;
+            titleCell.VerticalAlignment = Excel.XlVAlign.xlVAlignCenter;
             // Title spans every vector column plus one block of array columns per period.
-            header1.Resize[1, Headers0.Length + Headers1.Length * num].Merge();
+            titleCell.Resize[1, VectorHeaders.Length + ArrayHeaders.Length * numPeriods].Merge();
 
-            Excel.Range header2 = Sheet.Range["A2"].Resize[1, Headers0.Length];
-            header2.Value2 = Headers0;
-            foreach(Excel.Range cell in header2)
+            Excel.Range vectorHeaderCells = Sheet.Range["A2"].Resize[1, VectorHeaders.Length];
+            vectorHeaderCells.Value2 = VectorHeaders;
+            foreach(Excel.Range cell in vectorHeaderCells)
             {
                 // Each vector header spans rows 2 and 3 so it lines up with the two-row period
                 // headers.
                 cell.Resize[2, 1].Merge();
             }
 
-            for (int i = 1; i < num + 1; ++ i)
+            for (int i = 1; i < numPeriods + 1; ++ i)
             {
                 // First column of period i's block: after the vector columns and i-1 earlier
                 // blocks. Example: 10 vector and 3 array headers put period 2 at column 14.
-                Excel.Range header3 = Sheet.Cells[2, (Headers0.Length + Headers1.Length * (i - 1) + 1)];
-                header3.Value = "Period " + i;
-                header3.Resize[1, Headers1.Length].Merge();
-                Sheet.Cells[3, (Headers0.Length + Headers1.Length * (i - 1) + 1)].
-                    Resize[1, Headers1.Length].Value2 = Headers1;
+                Excel.Range periodTitle = Sheet.Cells[2, (VectorHeaders.Length + ArrayHeaders.Length * (i - 1) + 1)];
+                periodTitle.Value = "Period " + i;
+                periodTitle.Resize[1, ArrayHeaders.Length].Merge();
+                Sheet.Cells[3, (VectorHeaders.Length + ArrayHeaders.Length * (i - 1) + 1)].
+                    Resize[1, ArrayHeaders.Length].Value2 = ArrayHeaders;
             }
 
-            Sheet.Range["A2"].Resize[1, Headers0.Length].Font.Size = 13;
-            Sheet.Cells[2, Headers0.Length + 1].Resize[2, Headers1.Length * num].Font.Size = 11;
-            Excel.Range header = Sheet.Range["A2"].Resize[2, Headers0.Length + Headers1.Length * num];
+            Sheet.Range["A2"].Resize[1, VectorHeaders.Length].Font.Size = 13;
+            Sheet.Cells[2, VectorHeaders.Length + 1].Resize[2, ArrayHeaders.Length * numPeriods].Font.Size = 11;
+            Excel.Range header = Sheet.Range["A2"].Resize[2, VectorHeaders.Length + ArrayHeaders.Length * numPeriods];
             header.Font.Bold = true;
             header.Font.Color = System.Drawing.Color.FromArgb(255, 255, 255);
             header.Interior.Color = System.Drawing.Color.FromArgb(230, 137, 13);
@@ -81,17 +81,17 @@ namespace PriraRix
             }
 
             // Number of periods
-            int num = AUActiveWorkbook.ActiveDatabaseManager.GetNumPeriods();
+            int numPeriods = AUActiveWorkbook.ActiveDatabaseManager.GetNumPeriods();
              
             //Calculate totals
             int lastRow = LastRow + 1;
             Excel.Range totals;
-            for (int i=1; i <= num; ++i)
+            for (int i=1; i <= numPeriods; ++i)
             {
                 // Column of the "Total" label for period i: two columns before that period's last
                 // column, so the SUM lands in the period's second-to-last column. Example: 10
                 // vector headers, 3 array headers, i=2 gives column 10-1+6 = 15 and the sum in 16.
-                totals = Sheet.Cells[lastRow, Headers0.Length - 1 + Headers1.Length * i];
+                totals = Sheet.Cells[lastRow, VectorHeaders.Length - 1 + ArrayHeaders.Length * i];
                 totals.Value = "Total";
                 if (lastRow > StartRow)
                 {
@@ -113,7 +113,7 @@ namespace PriraRix
                 totals = Sheet.Cells[StartRow, 1];
                 // Border height excludes the totals row; width spans the vector columns plus every
                 // period block.
-                totals = totals.Resize[lastRow - StartRow, Headers0.Length + Headers1.Length * num];
+                totals = totals.Resize[lastRow - StartRow, VectorHeaders.Length + ArrayHeaders.Length * numPeriods];
                 totals.Cells.Borders[Excel.XlBordersIndex.xlInsideHorizontal].Weight = Excel.XlBorderWeight.xlThin;
                 totals.Cells.Borders[Excel.XlBordersIndex.xlInsideVertical].Weight = Excel.XlBorderWeight.xlThin;
                 totals.BorderAround2(
@@ -124,11 +124,11 @@ namespace PriraRix
                 // Set number formatting
                 ExcelUtility.SetNumberFormat(Sheet.Cells[StartRow, 9].Resize[lastRow - StartRow + 1, 2], "0.00");
                 ExcelUtility.SetNumberFormat(Sheet.Cells[StartRow, 11].Resize[lastRow - StartRow + 1, 1], "$#,##0.00;[Red]$(#,##0.00)");
-                for (int i = 1; i < num + 1; ++i)
+                for (int i = 1; i < numPeriods + 1; ++i)
                 {
                     // Cell just before period i's block; the offsets 1, 2 and 3 below are that
                     // block's first three columns.
-                    totals = Sheet.Cells[StartRow, (Headers0.Length + Headers1.Length * (i - 1))];
+                    totals = Sheet.Cells[StartRow, (VectorHeaders.Length + ArrayHeaders.Length * (i - 1))];
                     ExcelUtility.SetNumberFormat(totals.Offset[0, 1].Resize[lastRow - StartRow + 1, 1], "$#,##0.00;[Red]$(#,##0.00)");
                     ExcelUtility.SetNumberFormat(totals.Offset[0, 2].Resize[lastRow - StartRow + 1, 1], "0.00");
                     ExcelUtility.SetNumberFormat(totals.Offset[0, 3].Resize[lastRow - StartRow + 1, 1], "$#,##0.00;[Red]$(#,##0.00)");
@@ -141,23 +141,23 @@ namespace PriraRix
         void SyncPeriods()
         {
             int numPeriods = AUActiveWorkbook.ActiveDatabaseManager.GetNumPeriods();
-            string[] Headers0 = this.GetVectorHeaders<EnergyCostSummaryModel>();
-            string[] Headers1 = this.GetArrayHeaders<EnergyCostSummaryModel>();
+            string[] vectorHeaders = this.GetVectorHeaders<EnergyCostSummaryModel>();
+            string[] arrayHeaders = this.GetArrayHeaders<EnergyCostSummaryModel>();
 
             // Last used column, counted from UsedRange's own starting column since UsedRange need
             // not start at A.
             int lastColumn = Sheet.UsedRange.Column + Sheet.UsedRange.Columns.Count - 1;
             // Too few columns: rebuild the header so every period gets its block.
-            if (lastColumn < Headers0.Length + Headers1.Length * numPeriods)
+            if (lastColumn < vectorHeaders.Length + arrayHeaders.Length * numPeriods)
             {
                 FormatHeader();
             }
-            else if (lastColumn > Headers0.Length + Headers1.Length * numPeriods)
+            else if (lastColumn > vectorHeaders.Length + arrayHeaders.Length * numPeriods)
             {
                 // Too many columns: delete from the right end leftward so each deletion leaves the
                 // indexes still to be visited in place.
                 for (int i = lastColumn; i >
-                    (Headers0.Length + Headers1.Length * numPeriods);
+                    (vectorHeaders.Length + arrayHeaders.Length * numPeriods);
                     i--)
                 {
                     Sheet.Columns[i].Delete();

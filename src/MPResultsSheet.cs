@@ -17,13 +17,13 @@ namespace PriraRix
         {
             if (Sheet == null) return;
 
-            Excel.Range B1 = Sheet.Range["A1"];
-            B1.Value = "Multi Period Results";
-            B1.Font.Color = System.Drawing.Color.FromArgb(192, 192, 192);
-            B1.Font.Size = 19;
+            Excel.Range titleCell = Sheet.Range["A1"];
+            titleCell.Value = "Multi Period Results";
+            titleCell.Font.Color = System.Drawing.Color.FromArgb(192, 192, 192);
+            titleCell.Font.Size = 19;
 
-            B1.Interior.Color = System.Drawing.Color.FromArgb(255, 255, 255);
-            B1.HorizontalAlignment = Excel.XlHAlign.xlHAlignCenter;
+            titleCell.Interior.Color = System.Drawing.Color.FromArgb(255, 255, 255);
+            titleCell.HorizontalAlignment = Excel.XlHAlign.xlHAlignCenter;
             Sheet.Range["A1"].Resize[1, 4].Merge();
 
 
@@ -83,7 +83,7 @@ namespace PriraRix
             DatabaseManager dm = AUActiveWorkbook.ActiveDatabaseManager;
             int periods = dm.GetNumPeriods();
 
-            var iQuery = dm.InterfaceDataContext.OptResults;
+            var optResults = dm.InterfaceDataContext.OptResults;
             object[,] values = Sheet.UsedRange.Value2;
             // Value2 indexes from 1 and follows the sheet rows only while UsedRange begins at A1,
             // which the header in A1 provides.
@@ -99,7 +99,7 @@ namespace PriraRix
                     // Each row and period issues its own query against OptResults; when no result
                     // exists for that block, port and period, the cell keeps whatever value it
                     // had.
-                    PriraRix.LinqToSQL.Interface.OptResult pValue = iQuery.Where(x => x.BlockName == blockName && x.PortName == portName && x.TimePeriod == iPeriod).FirstOrDefault();
+                    PriraRix.LinqToSQL.Interface.OptResult pValue = optResults.Where(x => x.BlockName == blockName && x.PortName == portName && x.TimePeriod == iPeriod).FirstOrDefault();
                     if (pValue!=null)
                         Sheet.Cells[iRowNumber, 5 + iPeriod].Value = dm.Convert(unit, GetInternalUnit(portName), pValue.Flow.Value);
                 }

@@ -543,33 +543,33 @@ namespace PriraRix
             // Get value from online KPI Validation.
             if (AUActiveWorkbook.ActiveAUSheets.OnlineModelResultsSheet.Sheet != null)
             {
-                var kgvDatasetRegion = AUActiveWorkbook.ActiveAUSheets.OnlineModelResultsSheet.Sheet.Range["A3"].CurrentRegion;
+                var kpiDatasetRegion = AUActiveWorkbook.ActiveAUSheets.OnlineModelResultsSheet.Sheet.Range["A3"].CurrentRegion;
                 // The KPI data set table begins two rows below the end of the tier region that
                 // starts at A3.
-                var datasetGroupRow = kgvDatasetRegion.Row + kgvDatasetRegion.Rows.Count + 2;
-                var kgvDatasetSetValue = AUActiveWorkbook.ActiveAUSheets.OnlineModelResultsSheet.Sheet.Range[$"A{datasetGroupRow}"].CurrentRegion;
-                var kgvSetValues = ((dynamic)kgvDatasetSetValue.Value2);
+                var datasetGroupRow = kpiDatasetRegion.Row + kpiDatasetRegion.Rows.Count + 2;
+                var kpiDatasetSetRegion = AUActiveWorkbook.ActiveAUSheets.OnlineModelResultsSheet.Sheet.Range[$"A{datasetGroupRow}"].CurrentRegion;
+                var kpiSetValues = ((dynamic)kpiDatasetSetRegion.Value2);
 
                 foreach (var kpiVariable in result)
                 {
                     // Rows before 4 are headers; a sheet without the data set table has none.
-                    for (int row = 4; kgvSetValues != null && row <= kgvSetValues.GetLength(0); row++)
+                    for (int row = 4; kpiSetValues != null && row <= kpiSetValues.GetLength(0); row++)
                     {
-                        var modelName = kgvSetValues[row, 1] as string;
+                        var modelName = kpiSetValues[row, 1] as string;
                         if (modelName != null && modelName == kpiVariable.BlockName)
                         {
-                            var varName = kgvSetValues[row, 2] as string;
+                            var varName = kpiSetValues[row, 2] as string;
                             if (varName != null && varName == kpiVariable.VariableName)
                             {
                                 // Get values for all existing datasets.
-                                for (int dataset = 1; dataset <= ((kgvSetValues.GetLength(1) - 6) / 3); dataset++)
+                                for (int dataset = 1; dataset <= ((kpiSetValues.GetLength(1) - 6) / 3); dataset++)
                                 {
-                                    var existedDatasetId = int.Parse(kgvSetValues[2, 7 + (dataset - 1) * 3].ToString().Replace("Data Set ", ""));
+                                    var existedDatasetId = int.Parse(kpiSetValues[2, 7 + (dataset - 1) * 3].ToString().Replace("Data Set ", ""));
                                     // The model name is stored here, not a unit. Only the presence
                                     // of the key is used elsewhere.
                                     kpiVariable.ExistedDatasetUnits.Add(existedDatasetId, modelName);
-                                    kpiVariable.Value.Add(existedDatasetId, kgvSetValues[row, 7 + (dataset - 1) * 3]);
-                                    kpiVariable.OptValue.Add(existedDatasetId, kgvSetValues[row, 8 + (dataset - 1) * 3]);
+                                    kpiVariable.Value.Add(existedDatasetId, kpiSetValues[row, 7 + (dataset - 1) * 3]);
+                                    kpiVariable.OptValue.Add(existedDatasetId, kpiSetValues[row, 8 + (dataset - 1) * 3]);
                                 }
 
                                 break;

@@ -45,19 +45,19 @@ namespace PriraRix
                 return;
 
             // title
-            Excel.Range titleCell1 = Sheet.Range[string.Format("A{0}", StartRow)];
-            titleCell1.Value = @"Energy Cost Summary";
-            titleCell1.Font.Color = System.Drawing.Color.FromArgb(0xc0, 0xc0, 0xc0);
-            titleCell1.Font.Size = 17;
+            Excel.Range titleCell = Sheet.Range[string.Format("A{0}", StartRow)];
+            titleCell.Value = @"Energy Cost Summary";
+            titleCell.Font.Color = System.Drawing.Color.FromArgb(0xc0, 0xc0, 0xc0);
+            titleCell.Font.Size = 17;
             ++row;
 
             // main table
-            int copyrow = row;
+            int tableStartRow = row;
 
             // legend
-            Excel.Range tableCell1 = Sheet.Range[string.Format("A{0}", row)].Resize[1, 3];
-            tableCell1.Value2 = new string[] { "Legend", "Contract Type", "Units" };
-            tableCell1.Font.Size = 13;
+            Excel.Range headerCells = Sheet.Range[string.Format("A{0}", row)].Resize[1, 3];
+            headerCells.Value2 = new string[] { "Legend", "Contract Type", "Units" };
+            headerCells.Font.Size = 13;
 
             // Legend, Contract Type and Units span both header rows, beside the two-row
             // Before/After/Saving and Flow/Cost headings.
@@ -77,24 +77,24 @@ namespace PriraRix
             Sheet.Range[string.Format("C{0}", row)].Resize[2, 1].Merge(Type.Missing);
             for (int i = 1; i <= numIterations; ++i)
             {
-                tableCell1 = Sheet.Cells[row, 4 + num * (i - 1)].Resize[1, num];
-                tableCell1.Value2 = new string[] { "Before", null, "After", null, "Saving", null };
-                tableCell1.Font.Size = 13;
+                headerCells = Sheet.Cells[row, 4 + num * (i - 1)].Resize[1, num];
+                headerCells.Value2 = new string[] { "Before", null, "After", null, "Saving", null };
+                headerCells.Font.Size = 13;
 
-                tableCell1.Resize[1, 2].Merge(Type.Missing);
-                tableCell1.Offset[0, 2].Resize[1, 2].Merge(Type.Missing);
-                tableCell1.Offset[0, 4].Resize[1, 2].Merge(Type.Missing);
+                headerCells.Resize[1, 2].Merge(Type.Missing);
+                headerCells.Offset[0, 2].Resize[1, 2].Merge(Type.Missing);
+                headerCells.Offset[0, 4].Resize[1, 2].Merge(Type.Missing);
 
-                tableCell1 = tableCell1.Offset[1, 0].Resize[1, num];
-                tableCell1.Value2 = new string[] { "Flow", "Cost", "Flow", "Cost", "Flow", "Cost" };
-                tableCell1.Font.Size = 11;
+                headerCells = headerCells.Offset[1, 0].Resize[1, num];
+                headerCells.Value2 = new string[] { "Flow", "Cost", "Flow", "Cost", "Flow", "Cost" };
+                headerCells.Font.Size = 11;
             }
 
             // next row
             ++row;
 
             // filler
-            Excel.Range filler = Sheet.Range[Sheet.Cells[copyrow, 1], Sheet.Cells[row, 3 + num * numIterations]];
+            Excel.Range filler = Sheet.Range[Sheet.Cells[tableStartRow, 1], Sheet.Cells[row, 3 + num * numIterations]];
             filler.Font.Bold = true;
             filler.Font.Color = System.Drawing.Color.FromArgb(0xFF, 0xFF, 0xFF);
             filler.Interior.Color = System.Drawing.Color.FromArgb(0xE6, 0x89, 0x0D);
@@ -178,13 +178,13 @@ namespace PriraRix
             {
                 // Goes back from the last tier row to the first; e.g. with 4 tiers ending on row
                 // 9, the range covers rows 6 to 9 of this iteration's Flow column.
-                Excel.Range c = Sheet.Cells[row, 4 + num * i].Offset[-tiers.Count() + 1, 0].Resize[tiers.Count(), 1];
-                ExcelUtility.SetNumberFormat(c, @"0.00");
-                ExcelUtility.SetNumberFormat(c.Offset[0, 2], @"0.00");
-                ExcelUtility.SetNumberFormat(c.Offset[0, 4], @"0.00;[Red](0.00)");
-                ExcelUtility.SetNumberFormat(c.Offset[0, 1], @"$#,##0.00;[Red]$(#,##0.00)");
-                ExcelUtility.SetNumberFormat(c.Offset[0, 3], @"$#,##0.00;[Red]$(#,##0.00)");
-                ExcelUtility.SetNumberFormat(c.Offset[0, 5], @"$#,##0.00;[Red]$(#,##0.00)");
+                Excel.Range flowCells = Sheet.Cells[row, 4 + num * i].Offset[-tiers.Count() + 1, 0].Resize[tiers.Count(), 1];
+                ExcelUtility.SetNumberFormat(flowCells, @"0.00");
+                ExcelUtility.SetNumberFormat(flowCells.Offset[0, 2], @"0.00");
+                ExcelUtility.SetNumberFormat(flowCells.Offset[0, 4], @"0.00;[Red](0.00)");
+                ExcelUtility.SetNumberFormat(flowCells.Offset[0, 1], @"$#,##0.00;[Red]$(#,##0.00)");
+                ExcelUtility.SetNumberFormat(flowCells.Offset[0, 3], @"$#,##0.00;[Red]$(#,##0.00)");
+                ExcelUtility.SetNumberFormat(flowCells.Offset[0, 5], @"$#,##0.00;[Red]$(#,##0.00)");
             }
 
             // another row
@@ -195,22 +195,22 @@ namespace PriraRix
             Sheet.Cells[row, 3].Value = "Cost";
             for (int i = 0; i < numIterations; ++i)
             {
-                Excel.Range c = Sheet.Cells[row, 4 + num * i];
+                Excel.Range totalCell = Sheet.Cells[row, 4 + num * i];
                 // Sums the column to the right over all tier rows above; each Before/After/Saving
                 // total sits under the Flow column but adds up Cost, then merges across both.
-                c.FormulaR1C1 = $"=SUM(R[{-tiers.Count()}]C[1]:R[-1]C[1])";
-                c.Resize[1, 2].Merge(Type.Missing);
-                c = c.Offset[0, 2];
-                c.FormulaR1C1 = $"=SUM(R[{-tiers.Count()}]C[1]:R[-1]C[1])";
-                c.Resize[1, 2].Merge(Type.Missing);
-                c = c.Offset[0, 2];
-                c.FormulaR1C1 = $"=SUM(R[{-tiers.Count()}]C[1]:R[-1]C[1])";
-                c.Resize[1, 2].Merge(Type.Missing);
-                ExcelUtility.SetNumberFormat(c, @"$#,##0.00;[Red]$(#,##0.00)");
+                totalCell.FormulaR1C1 = $"=SUM(R[{-tiers.Count()}]C[1]:R[-1]C[1])";
+                totalCell.Resize[1, 2].Merge(Type.Missing);
+                totalCell = totalCell.Offset[0, 2];
+                totalCell.FormulaR1C1 = $"=SUM(R[{-tiers.Count()}]C[1]:R[-1]C[1])";
+                totalCell.Resize[1, 2].Merge(Type.Missing);
+                totalCell = totalCell.Offset[0, 2];
+                totalCell.FormulaR1C1 = $"=SUM(R[{-tiers.Count()}]C[1]:R[-1]C[1])";
+                totalCell.Resize[1, 2].Merge(Type.Missing);
+                ExcelUtility.SetNumberFormat(totalCell, @"$#,##0.00;[Red]$(#,##0.00)");
             }
 
             // group table
-            Excel.Range table = Sheet.Range[string.Format("A{0}", copyrow)].Resize[row - copyrow + 1, 3 + numIterations * num];
+            Excel.Range table = Sheet.Range[string.Format("A{0}", tableStartRow)].Resize[row - tableStartRow + 1, 3 + numIterations * num];
             table.Cells.Borders[Excel.XlBordersIndex.xlInsideHorizontal].Weight = Excel.XlBorderWeight.xlThin;
             table.Cells.Borders[Excel.XlBordersIndex.xlInsideVertical].Weight = Excel.XlBorderWeight.xlThin;
             table.BorderAround2(Type.Missing, Excel.XlBorderWeight.xlThin, Excel.XlColorIndex.xlColorIndexAutomatic, Type.Missing, Type.Missing);
@@ -284,7 +284,7 @@ namespace PriraRix
             ++row;
 
             // save title row
-            int copyrow = row;
+            int tableStartRow = row;
 
             // key
             Sheet.Range[string.Format("A{0}", row)].Resize[1, 4].Value2 = new string[] { "Legend", "Block Type", "Area", "Units" };
@@ -304,7 +304,7 @@ namespace PriraRix
             }
 
             // header format
-            Excel.Range range = Sheet.Range[Sheet.Cells[copyrow, 1], Sheet.Cells[row, 4 + num * numIterations]];
+            Excel.Range range = Sheet.Range[Sheet.Cells[tableStartRow, 1], Sheet.Cells[row, 4 + num * numIterations]];
             range.Font.Size = 13;
             range.Font.Bold = true;
             range.Font.Color = System.Drawing.Color.FromArgb(0xFF, 0xFF, 0xFF);
@@ -380,7 +380,7 @@ namespace PriraRix
             ExcelUtility.SetNumberFormat(Sheet.Range[string.Format("E{0}", row)].Offset[-profiles.Count() + 1, 0].Resize[profiles.Count(), 3 * num], @"0.000");
 
             // group table
-            Excel.Range table = Sheet.Range[string.Format("A{0}", copyrow)].Resize[row - copyrow + 1, 4 + numIterations * 3];
+            Excel.Range table = Sheet.Range[string.Format("A{0}", tableStartRow)].Resize[row - tableStartRow + 1, 4 + numIterations * 3];
             table.Cells.Borders[Excel.XlBordersIndex.xlInsideHorizontal].Weight = Excel.XlBorderWeight.xlThin;
             table.Cells.Borders[Excel.XlBordersIndex.xlInsideVertical].Weight = Excel.XlBorderWeight.xlThin;
             table.BorderAround2(Type.Missing, Excel.XlBorderWeight.xlThin, Excel.XlColorIndex.xlColorIndexAutomatic, Type.Missing, Type.Missing);
@@ -391,14 +391,14 @@ namespace PriraRix
             // next row
             ++row;
         }
-        private void SetArrowFormat(Excel.Range rng)
+        private void SetArrowFormat(Excel.Range range)
         {
             // Existing rules are removed first so repeated calls do not stack icon sets on one
             // cell.
-            rng.FormatConditions.Delete();
+            range.FormatConditions.Delete();
 
-            Excel.IconSetCondition condition = rng.FormatConditions.AddIconSetCondition();
-            condition.IconSet = rng.Application.ActiveWorkbook.IconSets[Excel.XlIconSet.xl3Arrows];
+            Excel.IconSetCondition condition = range.FormatConditions.AddIconSetCondition();
+            condition.IconSet = range.Application.ActiveWorkbook.IconSets[Excel.XlIconSet.xl3Arrows];
             // Three arrows with thresholds matching the 0.001 tolerance: at least 0.001 shows the
             // top arrow, between -0.001 and 0.001 shows no icon, lower values show the bottom
             // arrow.
@@ -431,7 +431,7 @@ namespace PriraRix
             ++row;
 
             // save title row
-            int copyrow = row;
+            int tableStartRow = row;
 
             // key
             Sheet.Range[string.Format("A{0}", row)].Resize[1, 3].Value2 = new string[] { "Block", "Variable", "Units" };
@@ -449,7 +449,7 @@ namespace PriraRix
             }
 
             // header format
-            Excel.Range range = Sheet.Range[Sheet.Cells[copyrow, 1], Sheet.Cells[row, 3 + num * numIterations]];
+            Excel.Range range = Sheet.Range[Sheet.Cells[tableStartRow, 1], Sheet.Cells[row, 3 + num * numIterations]];
             range.Font.Size = 13;
             range.Font.Bold = true;
             range.Font.Color = System.Drawing.Color.FromArgb(0xFF, 0xFF, 0xFF);
@@ -502,7 +502,7 @@ namespace PriraRix
             ExcelUtility.SetNumberFormat(Sheet.Range[string.Format("D{0}", row)].Offset[-kpiVariables.Count() + 1, 0].Resize[kpiVariables.Count(), 3 * num], @"0.000");
 
             // group table
-            Excel.Range table = Sheet.Range[string.Format("A{0}", copyrow)].Resize[row - copyrow + 1, 3 + numIterations * 3];
+            Excel.Range table = Sheet.Range[string.Format("A{0}", tableStartRow)].Resize[row - tableStartRow + 1, 3 + numIterations * 3];
             table.Cells.Borders[Excel.XlBordersIndex.xlInsideHorizontal].Weight = Excel.XlBorderWeight.xlThin;
             table.Cells.Borders[Excel.XlBordersIndex.xlInsideVertical].Weight = Excel.XlBorderWeight.xlThin;
             table.BorderAround2(Type.Missing, Excel.XlBorderWeight.xlThin, Excel.XlColorIndex.xlColorIndexAutomatic, Type.Missing, Type.Missing);

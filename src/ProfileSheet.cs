@@ -87,19 +87,19 @@ namespace PriraRix
 
             for (int i = 1; i < numPeriods + 1; i++)
             {
-                var r = this.Sheet.Cells[3, vectorHeaders.Length + arrayHeaders.Length * (i - 1) + 1].Resize[1, arrayHeaders.Length];
-                r.Value2 = arrayHeaders;
-                r.Font.Size = 11;
+                var periodHeaders = this.Sheet.Cells[3, vectorHeaders.Length + arrayHeaders.Length * (i - 1) + 1].Resize[1, arrayHeaders.Length];
+                periodHeaders.Value2 = arrayHeaders;
+                periodHeaders.Font.Size = 11;
 
-                Range a = this.Sheet.Cells[2, vectorHeaders.Length + arrayHeaders.Length * (i - 1) + 1];
-                a.Resize[1, arrayHeaders.Length].Merge();
-                a.Value = "Period " + i;
+                Range periodTitle = this.Sheet.Cells[2, vectorHeaders.Length + arrayHeaders.Length * (i - 1) + 1];
+                periodTitle.Resize[1, arrayHeaders.Length].Merge();
+                periodTitle.Value = "Period " + i;
             }
 
-            var rr = this.Sheet.Range["A2"].Resize[2, vectorHeaders.Length + arrayHeaders.Length * numPeriods];
-            rr.Cells.Borders[XlBordersIndex.xlInsideHorizontal].Weight = XlBorderWeight.xlThin;
-            rr.Cells.Borders[XlBordersIndex.xlInsideVertical].Weight = XlBorderWeight.xlThin;
-            rr.BorderAround2(Type.Missing, XlBorderWeight.xlThin, XlColorIndex.xlColorIndexAutomatic);
+            var headerRange = this.Sheet.Range["A2"].Resize[2, vectorHeaders.Length + arrayHeaders.Length * numPeriods];
+            headerRange.Cells.Borders[XlBordersIndex.xlInsideHorizontal].Weight = XlBorderWeight.xlThin;
+            headerRange.Cells.Borders[XlBordersIndex.xlInsideVertical].Weight = XlBorderWeight.xlThin;
+            headerRange.BorderAround2(Type.Missing, XlBorderWeight.xlThin, XlColorIndex.xlColorIndexAutomatic);
 
             this.Sheet.UsedRange.Columns.AutoFit();
 
@@ -115,34 +115,34 @@ namespace PriraRix
 
             if (this.LastRow < this.StartRow) return;
 
-            var r = this.Sheet.Range[this.Sheet.Cells[this.StartRow, 1],
+            var bodyRange = this.Sheet.Range[this.Sheet.Cells[this.StartRow, 1],
                                      this.Sheet.Cells[this.LastRow, this.Sheet.UsedRange.Column + this.Sheet.UsedRange.Columns.Count - 1]];
-            r.Cells.Borders[XlBordersIndex.xlInsideHorizontal].Weight = XlBorderWeight.xlThin;
-            r.Cells.Borders[XlBordersIndex.xlInsideVertical].Weight = XlBorderWeight.xlThin;
-            r.BorderAround2(Type.Missing, XlBorderWeight.xlThin, XlColorIndex.xlColorIndexAutomatic);
+            bodyRange.Cells.Borders[XlBordersIndex.xlInsideHorizontal].Weight = XlBorderWeight.xlThin;
+            bodyRange.Cells.Borders[XlBordersIndex.xlInsideVertical].Weight = XlBorderWeight.xlThin;
+            bodyRange.BorderAround2(Type.Missing, XlBorderWeight.xlThin, XlColorIndex.xlColorIndexAutomatic);
 
-            r = this.Sheet.Range[string.Format("A{0}:E{1}", this.StartRow, this.LastRow)];
-            r.Interior.ColorIndex = 40;
+            bodyRange = this.Sheet.Range[string.Format("A{0}:E{1}", this.StartRow, this.LastRow)];
+            bodyRange.Interior.ColorIndex = 40;
 
             // Period values
             int numPeriods = AUActiveWorkbook.ActiveDatabaseManager.GetNumPeriods();
             // Period data starts at column 6 and spans 4 columns per period; column 9 + 4*(i-1),
             // the fourth of each group, holds the shadow price and is highlighted when it is
             // non-zero.
-            r = this.Sheet.Range[this.Sheet.Cells[this.StartRow, 6], this.Sheet.Cells[this.LastRow, 5 + numPeriods * 4]];
-            r.NumberFormat = "0.00";
+            bodyRange = this.Sheet.Range[this.Sheet.Cells[this.StartRow, 6], this.Sheet.Cells[this.LastRow, 5 + numPeriods * 4]];
+            bodyRange.NumberFormat = "0.00";
 
             // highlight cells
             for (int i = 1; i <= numPeriods; i++)
             {
-                r = this.Sheet.Range[this.Sheet.Cells[this.StartRow, 9 + (i - 1) * 4],
+                bodyRange = this.Sheet.Range[this.Sheet.Cells[this.StartRow, 9 + (i - 1) * 4],
                                      this.Sheet.Cells[this.LastRow, 9 + (i - 1) * 4]];
 
                 // Old conditional formats are deleted first so that repeated formatting does not
                 // stack duplicate rules.
-                r.FormatConditions.Delete();
+                bodyRange.FormatConditions.Delete();
 
-                r.FormatConditions.Add(XlFormatConditionType.xlCellValue, XlFormatConditionOperator.xlNotEqual, 0).Interior.Color =
+                bodyRange.FormatConditions.Add(XlFormatConditionType.xlCellValue, XlFormatConditionOperator.xlNotEqual, 0).Interior.Color =
                     Color.LightSkyBlue;
             }
         }
@@ -271,20 +271,20 @@ namespace PriraRix
 
             // fix headers
             int numPeriods = AUActiveWorkbook.ActiveDatabaseManager.GetNumPeriods();
-            int orgLastCol = this.Sheet.UsedRange.Column + this.Sheet.UsedRange.Columns.Count - 1;
+            int originalLastColumn = this.Sheet.UsedRange.Column + this.Sheet.UsedRange.Columns.Count - 1;
             // Each period takes 4 columns after the 5 fixed ones, e.g. 3 periods end at column 17
             // (Q). Too few columns means the header is redrawn; extra columns are deleted from the
             // right.
-            if (orgLastCol < 5 + numPeriods * 4)
+            if (originalLastColumn < 5 + numPeriods * 4)
             {
                 this.FormatHeader();
                 this._isBusy = true;
             }
-            else if (orgLastCol > 5 + numPeriods * 4)
+            else if (originalLastColumn > 5 + numPeriods * 4)
             {
                 // Deleting goes from right to left so each column index stays valid while
                 // deleting.
-                for (int i = orgLastCol; i > 5 + numPeriods * 4; i--)
+                for (int i = originalLastColumn; i > 5 + numPeriods * 4; i--)
                 {
                     this.Sheet.Columns[i].Delete();
                 }
@@ -603,7 +603,7 @@ namespace PriraRix
                     var margCosts = db.MargCosts.Where(x =>
                                 x.BlockID == blockName && x.PortID == portName && x.TimePeriod == iPeriod);
 
-                    double sp = 0;
+                    double shadowPrice = 0;
                     double numberOfSeconds = dbManager.GetPeriodLength(iPeriod);
 
                     // If several rows match, the last one of type 2 or 0 wins; type 2 uses
@@ -613,24 +613,24 @@ namespace PriraRix
                     {
                         if (cost.Type == 2)
                         {
-                            sp = Math.Abs(cost.CostDown.Value) / numberOfSeconds;
+                            shadowPrice = Math.Abs(cost.CostDown.Value) / numberOfSeconds;
                         }
                         else if (cost.Type == 0)
                         {
-                            sp = Math.Abs(cost.CostUp.Value) / numberOfSeconds;
+                            shadowPrice = Math.Abs(cost.CostUp.Value) / numberOfSeconds;
                         }
                     }
 
                     // An off binary unit reports no marginal cost even when the solver gives one.
-                    if ((portName.Contains("OnOff") || portName.Contains("BV")) && flow < 0.000001 && sp > 0.000001)
+                    if ((portName.Contains("OnOff") || portName.Contains("BV")) && flow < 0.000001 && shadowPrice > 0.000001)
                     {
-                        sp = 0;
+                        shadowPrice = 0;
                     }
 
                     // shadow price = 1.0 / convert(units, original units, 1.0/shadow price)
-                    sp = (1.0 / dbManager.Convert(units, GetInternalUnits(portName), 1 / sp));
+                    shadowPrice = (1.0 / dbManager.Convert(units, GetInternalUnits(portName), 1 / shadowPrice));
 
-                    this.Sheet.Cells[iRow, 9 + 4 * (iPeriod - 1)].Value = sp;
+                    this.Sheet.Cells[iRow, 9 + 4 * (iPeriod - 1)].Value = shadowPrice;
                 }
             }
 

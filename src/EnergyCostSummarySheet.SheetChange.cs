@@ -8,7 +8,6 @@ using Microsoft.Office.Tools.Excel;
 using Excel = Microsoft.Office.Interop.Excel;
 using PriraRix.LinqToSQL.TariffData;
 using PriraRix.Controls;
-using Excel2 = Microsoft.Office.Interop.Excel;
 
 namespace PriraRix
 {
@@ -39,7 +38,7 @@ namespace PriraRix
                         if (before >= _totalRows)
                         {
                             //if the total rows increased
-                            if (Sheet.Cells[Sheet.Application.ActiveCell.Row, Sheet.Columns.Count].End(Excel2.XlDirection.xlToLeft).Column == 1 && before == _totalRows + 1)
+                            if (Sheet.Cells[Sheet.Application.ActiveCell.Row, Sheet.Columns.Count].End(Excel.XlDirection.xlToLeft).Column == 1 && before == _totalRows + 1)
                                 AddTier(GetContractName(Target.Row), null);
                             else
                                 CopyContracts();

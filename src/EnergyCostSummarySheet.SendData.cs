@@ -130,10 +130,10 @@ namespace PriraRix
                 }
 
                 // Get tblContract_Tier table entry
-                var contract_Tiers = db.Tiers.Where(x => x.UtilityRef == contractName);
+                var contractTiers = db.Tiers.Where(x => x.UtilityRef == contractName);
                 // Tiers are matched by TierID only within the row's contract, so the same tier
                 // name under another contract is never updated.
-                var tier = contract_Tiers.FirstOrDefault(x => x.TierID == tierName);
+                var tier = contractTiers.FirstOrDefault(x => x.TierID == tierName);
 
                 // Assert that tier entry exists in database
                 if (tier == null)
@@ -153,7 +153,7 @@ namespace PriraRix
                 }
 
                 // Check if by total
-                if (contract_Tiers.First().ByTotal == 0)
+                if (contractTiers.First().ByTotal == 0)
                 {
                     // The ByTotal flag is read from the contract's first tier and applies to every
                     // tier of that contract. Zero stores the limits as rates, anything else as
