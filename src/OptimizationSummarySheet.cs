@@ -362,7 +362,7 @@ namespace PriraRix
                             optValue = dbManager.Convert(profile.Units, AUActiveWorkbook.ActiveAUSheets.AvailabilitySheet.GetInternalUnits(profile.PortName), (double)optValue);
                             // Differences of 0.001 or less count as no change, so the Change cell
                             // stays empty instead of showing a near-zero arrow.
-                            if (Math.Abs((double)value - (double)optValue) > 0.001)
+                            if (Math.Abs((double)value - (double)optValue) > OptimizationSummary.Tolerance)
                             {
                                 Sheet.Cells[row, 7 + column * 3].FormulaR1C1 = @"=RC[-1]-RC[-2]";
                                 SetArrowFormat(Sheet.Cells[row, 7 + column * 3]);
@@ -403,11 +403,11 @@ namespace PriraRix
             // top arrow, between -0.001 and 0.001 shows no icon, lower values show the bottom
             // arrow.
             condition.IconCriteria[2].Type = Excel.XlConditionValueTypes.xlConditionValueNumber;
-            condition.IconCriteria[2].Value = -0.001;
+            condition.IconCriteria[2].Value = -OptimizationSummary.Tolerance;
             condition.IconCriteria[2].Operator = (int)Excel.XlFormatConditionOperator.xlGreater;
             condition.IconCriteria[2].Icon = Excel.XlIcon.xlIconNoCellIcon;
             condition.IconCriteria[3].Type = Excel.XlConditionValueTypes.xlConditionValueNumber;
-            condition.IconCriteria[3].Value = 0.001;
+            condition.IconCriteria[3].Value = OptimizationSummary.Tolerance;
             condition.IconCriteria[3].Operator = (int)Excel.XlFormatConditionOperator.xlGreaterEqual;
         }
 
