@@ -302,12 +302,12 @@ namespace PriraRix
             IconSetCondition iconSetCondition = range.FormatConditions.AddIconSetCondition();
             iconSetCondition.IconSet = range.Application.ActiveWorkbook.IconSets[XlIconSet.xl3Arrows];
             iconSetCondition.IconCriteria[2].Type = XlConditionValueTypes.xlConditionValueNumber;
-            iconSetCondition.IconCriteria[2].Value = -0.001;
+            iconSetCondition.IconCriteria[2].Value = -OptimizationSummary.Tolerance;
             iconSetCondition.IconCriteria[2].Operator = (int)XlFormatConditionOperator.xlGreater;
             iconSetCondition.IconCriteria[2].Icon = XlIcon.xlIconNoCellIcon;
 
             iconSetCondition.IconCriteria[3].Type = XlConditionValueTypes.xlConditionValueNumber;
-            iconSetCondition.IconCriteria[3].Value = 0.001;
+            iconSetCondition.IconCriteria[3].Value = OptimizationSummary.Tolerance;
             iconSetCondition.IconCriteria[3].Operator = (int)XlFormatConditionOperator.xlGreaterEqual;
         }
         #endregion
