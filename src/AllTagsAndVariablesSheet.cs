@@ -377,26 +377,25 @@ namespace PriraRix
                 sqlConnectionStringBuilder["AttachDBFileName"] = path;
             }
             sqlConnectionStringBuilder["Integrated Security"] = true;
-            System.Data.DataTable dataTable1 = new System.Data.DataTable();
-            System.Data.DataTable dataTable2 = new System.Data.DataTable();
-            System.Data.DataTable dataTable3 = new System.Data.DataTable();
-            System.Data.DataTable dataTable4 = new System.Data.DataTable();
+            System.Data.DataTable tagsTable = new System.Data.DataTable();
+            System.Data.DataTable variablesTable = new System.Data.DataTable();
+            System.Data.DataTable unitsTable = new System.Data.DataTable();
+            System.Data.DataTable unitsTypesTable = new System.Data.DataTable();
             using (System.Data.SqlClient.SqlConnection sqlConnection = new System.Data.SqlClient.SqlConnection(sqlConnectionStringBuilder.ToString()))
             {
                 sqlConnection.Open();
-                new System.Data.DataSet();
                 // Tags of type 7 are excluded at load time, so a variable's source, target, RTO
                 // or weight tag of type 7 finds no row and is left blank.
-                System.Data.SqlClient.SqlDataAdapter sqlDataAdapter1 = new System.Data.SqlClient.SqlDataAdapter("Select * from Tags where TagType != 7 order by TagType", sqlConnection);
-                sqlDataAdapter1.Fill(dataTable1);
-                System.Data.SqlClient.SqlDataAdapter sqlDataAdapter2 = new System.Data.SqlClient.SqlDataAdapter("Select * from Variables", sqlConnection);
-                sqlDataAdapter2.Fill(dataTable2);
-                System.Data.SqlClient.SqlDataAdapter sqlDataAdapter3 = new System.Data.SqlClient.SqlDataAdapter("Select * from Units", sqlConnection);
-                sqlDataAdapter3.Fill(dataTable3);
-                System.Data.SqlClient.SqlDataAdapter sqlDataAdapter4 = new System.Data.SqlClient.SqlDataAdapter("Select * from UnitsTypes", sqlConnection);
-                sqlDataAdapter4.Fill(dataTable4);
+                System.Data.SqlClient.SqlDataAdapter tagsAdapter = new System.Data.SqlClient.SqlDataAdapter("Select * from Tags where TagType != 7 order by TagType", sqlConnection);
+                tagsAdapter.Fill(tagsTable);
+                System.Data.SqlClient.SqlDataAdapter variablesAdapter = new System.Data.SqlClient.SqlDataAdapter("Select * from Variables", sqlConnection);
+                variablesAdapter.Fill(variablesTable);
+                System.Data.SqlClient.SqlDataAdapter unitsAdapter = new System.Data.SqlClient.SqlDataAdapter("Select * from Units", sqlConnection);
+                unitsAdapter.Fill(unitsTable);
+                System.Data.SqlClient.SqlDataAdapter unitsTypesAdapter = new System.Data.SqlClient.SqlDataAdapter("Select * from UnitsTypes", sqlConnection);
+                unitsTypesAdapter.Fill(unitsTypesTable);
             }
-            return (dataTable1, dataTable2, dataTable3, dataTable4);
+            return (tagsTable, variablesTable, unitsTable, unitsTypesTable);
         }
 
         private string GetUnitsName(System.Data.DataTable units, int id)
@@ -405,10 +404,10 @@ namespace PriraRix
             {
                 // DataTable.Select takes a filter expression; the id is an int, so the formatted
                 // filter is always a well-formed comparison. Any lookup failure returns null.
-                System.Data.DataRow dr = units.Select(string.Format("UID = {0}", id)).FirstOrDefault();
-                if (dr != null)
+                System.Data.DataRow unitRow = units.Select(string.Format("UID = {0}", id)).FirstOrDefault();
+                if (unitRow != null)
                 {
-                    return dr["Name"].ToString();
+                    return unitRow["Name"].ToString();
                 }
             }
             catch (Exception ex)
@@ -444,10 +443,10 @@ namespace PriraRix
         {
             try
             {
-                System.Data.DataRow dr = tags.Select(string.Format("TID = {0}", id)).FirstOrDefault();
-                if (dr != null)
+                System.Data.DataRow tagRow = tags.Select(string.Format("TID = {0}", id)).FirstOrDefault();
+                if (tagRow != null)
                 {
-                    return dr["TagName"].ToString();
+                    return tagRow["TagName"].ToString();
                 }
             }
             catch (Exception ex)
@@ -460,10 +459,10 @@ namespace PriraRix
         {
             try
             {
-                System.Data.DataRow dr = unitsTypes.Select(string.Format("ID = {0}", id)).FirstOrDefault();
-                if (dr != null)
+                System.Data.DataRow unitsTypeRow = unitsTypes.Select(string.Format("ID = {0}", id)).FirstOrDefault();
+                if (unitsTypeRow != null)
                 {
-                    return dr["Name"].ToString();
+                    return unitsTypeRow["Name"].ToString();
                 }
             }
             catch (Exception ex)
