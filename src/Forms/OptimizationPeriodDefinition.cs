@@ -22,8 +22,8 @@ namespace PriraRix.Forms
         /// <summary>
         /// A single unit applies to the length of every row.
         /// </summary>
-        private ComboBox _cmb;
-        private DateTimePicker _dtp;
+        private ComboBox _unitsBox;
+        private DateTimePicker _datePicker;
         private bool _isConsecutive = false;
         /// <summary>
         /// Only this period set is deleted and rewritten.
@@ -46,22 +46,22 @@ namespace PriraRix.Forms
             // Header text sits at the top so that the unit combo fits beneath it.
             PeriodsView.Columns["PeriodLength"].HeaderCell.Style.Alignment = DataGridViewContentAlignment.TopCenter;
 
-            _cmb = new ComboBox();
-            _cmb.Items.AddRange(new object[] { "Minute", "Hour", "Day", "Week", "Month", "Year" });
+            _unitsBox = new ComboBox();
+            _unitsBox.Items.AddRange(new object[] { "Minute", "Hour", "Day", "Week", "Month", "Year" });
             // Hour must stay the default, because the load step fills the length column with
             // TotalHours.
-            _cmb.SelectedItem = "Hour";
-            _cmb.DropDownStyle = ComboBoxStyle.DropDownList;
-            _cmb.Visible = true;
-            _cmb.SelectedIndexChanged += cmb_SelectedIndexChanged;
-            PeriodsView.Controls.Add(_cmb);
+            _unitsBox.SelectedItem = "Hour";
+            _unitsBox.DropDownStyle = ComboBoxStyle.DropDownList;
+            _unitsBox.Visible = true;
+            _unitsBox.SelectedIndexChanged += unitsBox_SelectedIndexChanged;
+            PeriodsView.Controls.Add(_unitsBox);
 
             ResizeUnitsLocation();
 
-            _dtp = new DateTimePicker();
-            PeriodsView.Controls.Add(_dtp);
-            _dtp.Visible = false;
-            _dtp.TextChanged += dtp_TextChanged;
+            _datePicker = new DateTimePicker();
+            PeriodsView.Controls.Add(_datePicker);
+            _datePicker.Visible = false;
+            _datePicker.TextChanged += datePicker_TextChanged;
 
             var periods = from p in AUActiveWorkbook.ActiveDatabaseManager.ProfileDataDataContext.tblPeriods
                           where p.PeriodSet == DefaultPeriodSetID
@@ -101,7 +101,7 @@ namespace PriraRix.Forms
         /// <summary>
         /// Handles the selected index change for the units combo box .
         /// </summary>
-        private void cmb_SelectedIndexChanged(object sender, EventArgs e)
+        private void unitsBox_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (IsConsecutive.Checked)
             {
@@ -112,11 +112,11 @@ namespace PriraRix.Forms
         /// <summary>
         /// Handles the text changes in the time picker.
         /// </summary>
-        private void dtp_TextChanged(object sender, EventArgs e)
+        private void datePicker_TextChanged(object sender, EventArgs e)
         {
             // The picker sits over the current cell and writes its text straight into it, which
             // raises CellValueChanged.
-            PeriodsView.CurrentCell.Value = _dtp.Text;
+            PeriodsView.CurrentCell.Value = _datePicker.Text;
         }
 
         /// <summary>
@@ -159,8 +159,8 @@ namespace PriraRix.Forms
             // header gives a 90x15 box, 30 px in and 21 px down.
             Point unitPoint = PeriodsView.GetCellDisplayRectangle(3, -1, true).Location;
             Size unitSize = PeriodsView.Columns[3].HeaderCell.Size;
-            _cmb.Size = new Size(unitSize.Width / 5 * 3, unitSize.Height / 3);
-            _cmb.Location = new Point(unitPoint.X + unitSize.Width / 5, unitPoint.Y + unitSize.Height / 2 - 1);
+            _unitsBox.Size = new Size(unitSize.Width / 5 * 3, unitSize.Height / 3);
+            _unitsBox.Location = new Point(unitPoint.X + unitSize.Width / 5, unitPoint.Y + unitSize.Height / 2 - 1);
         }
 
         /// <summary>
@@ -173,7 +173,7 @@ namespace PriraRix.Forms
         {
             DateTime newEndDateTime =
                 DateTime.Parse(PeriodsView.Rows[row - 1].Cells[1].Value.ToString() + " " + PeriodsView.Rows[row - 1].Cells[2].Value.ToString());
-            string unit = _cmb.SelectedItem.ToString();
+            string unit = _unitsBox.SelectedItem.ToString();
             // Lengths read back in hours may hold a fraction, e.g. 0.5 for 30 minutes.
             double period = Convert.ToDouble(PeriodsView.Rows[row - 1].Cells[3].Value);
             if (unit == "Minute") newEndDateTime = newEndDateTime.AddMinutes(period);
@@ -193,29 +193,29 @@ namespace PriraRix.Forms
             if (e.ColumnIndex == 1 && (!IsConsecutive.Checked || e.RowIndex == 0))
             {
                 Rectangle cellRect = PeriodsView.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, true);
-                _dtp.Size = new Size(cellRect.Width, cellRect.Height);
-                _dtp.Location = new Point(cellRect.X, cellRect.Y);
-                _dtp.Format = DateTimePickerFormat.Short;
-                _dtp.ShowUpDown = false;
-                _dtp.Text = PeriodsView.CurrentCell.Value.ToString();
-                _dtp.Visible = true;
+                _datePicker.Size = new Size(cellRect.Width, cellRect.Height);
+                _datePicker.Location = new Point(cellRect.X, cellRect.Y);
+                _datePicker.Format = DateTimePickerFormat.Short;
+                _datePicker.ShowUpDown = false;
+                _datePicker.Text = PeriodsView.CurrentCell.Value.ToString();
+                _datePicker.Visible = true;
             }
             else if (e.ColumnIndex == 2 && (!IsConsecutive.Checked || e.RowIndex == 0))
             {
                 Rectangle cellRect = PeriodsView.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, true);
-                _dtp.Size = new Size(cellRect.Width, cellRect.Height);
-                _dtp.Location = new Point(cellRect.X, cellRect.Y);
-                _dtp.Format = DateTimePickerFormat.Custom;
-                _dtp.CustomFormat = "HH:mm";
-                _dtp.ShowUpDown = true;
-                _dtp.Text = PeriodsView.CurrentCell.Value.ToString();
-                _dtp.Visible = true;
+                _datePicker.Size = new Size(cellRect.Width, cellRect.Height);
+                _datePicker.Location = new Point(cellRect.X, cellRect.Y);
+                _datePicker.Format = DateTimePickerFormat.Custom;
+                _datePicker.CustomFormat = "HH:mm";
+                _datePicker.ShowUpDown = true;
+                _datePicker.Text = PeriodsView.CurrentCell.Value.ToString();
+                _datePicker.Visible = true;
             }
         }
 
         private void PeriodsView_CellLeave(object sender, DataGridViewCellEventArgs e)
         {
-            _dtp.Visible = false;
+            _datePicker.Visible = false;
         }
 
         private void PeriodsView_CellValueChanged(object sender, DataGridViewCellEventArgs e)
