@@ -242,10 +242,10 @@ namespace PriraRix
             {
                 AddInUtilities.SaveTariffInDatabase();
             }
-            var ActiveDocument = AUActiveWorkbook.ActiveAUHelper.AMApp.ActiveDocument;
-            if (!ActiveDocument.Saved && MessageBox.Show(string.Format("Do you want to save changes to {0}?", ActiveDocument.Name), "Contoso Utilities Planner", MessageBoxButtons.YesNo) == DialogResult.Yes)
+            var activeDocument = AUActiveWorkbook.ActiveAUHelper.AMApp.ActiveDocument;
+            if (!activeDocument.Saved && MessageBox.Show(string.Format("Do you want to save changes to {0}?", activeDocument.Name), "Contoso Utilities Planner", MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
-                ActiveDocument.SaveDocument();
+                activeDocument.SaveDocument();
             }
         }
 
