@@ -66,9 +66,9 @@ namespace PriraRix
     internal override void FormatBody()
     {
       int lastRow = Math.Max(26, Math.Max(Sheet.Cells[Sheet.Rows.Count, 3].End(Excel.XlDirection.xlUp).Row, Sheet.Cells[Sheet.Rows.Count, 9].End(Excel.XlDirection.xlUp).Row));
-      ((Excel.Worksheet)Sheet).Range[string.Format("A{0}:K{1}", StartRow, lastRow), Type.Missing].Interior.Color = System.Drawing.ColorTranslator.ToOle(System.Drawing.Color.White);
-      ((Excel.Worksheet)Sheet).Range[string.Format("D{0}:D{1}", StartRow, lastRow), Type.Missing].Interior.ColorIndex = 40;
-      ((Excel.Worksheet)Sheet).Range[string.Format("J{0}:J{1}", StartRow, lastRow), Type.Missing].Interior.ColorIndex = 40;
+      Sheet.Range[string.Format("A{0}:K{1}", StartRow, lastRow), Type.Missing].Interior.Color = System.Drawing.ColorTranslator.ToOle(System.Drawing.Color.White);
+      Sheet.Range[string.Format("D{0}:D{1}", StartRow, lastRow), Type.Missing].Interior.ColorIndex = 40;
+      Sheet.Range[string.Format("J{0}:J{1}", StartRow, lastRow), Type.Missing].Interior.ColorIndex = 40;
       var topRange = Globals.ThisAddIn.Application.Union(Sheet.Range[string.Format("A{0}:E{1}", StartRow, lastRow), Type.Missing], Sheet.Range[string.Format("G{0}:K{1}", StartRow, lastRow), Type.Missing]);
       topRange.Cells.Borders[Excel.XlBordersIndex.xlInsideHorizontal].Weight = Excel.XlBorderWeight.xlThin;
       topRange.Cells.Borders[Excel.XlBordersIndex.xlInsideVertical].Weight = Excel.XlBorderWeight.xlThin;
@@ -101,7 +101,7 @@ namespace PriraRix
       try
       {
         // Value2 returns a 1-based array, so array row i is sheet row i + StartRow - 1.
-        var data = ((Excel.Worksheet)Sheet).Range[$"H{StartRow}:K{lastRow}", Type.Missing].Value2 as object[,];
+        var data = Sheet.Range[$"H{StartRow}:K{lastRow}", Type.Missing].Value2 as object[,];
         bool hasMissingVariables = false;
         for (int i = 1; i <= data.GetLength(0); i++)
         {
@@ -162,7 +162,7 @@ namespace PriraRix
       if (lastRow < StartRow) { return; }
       Globals.ThisAddIn.Application.StatusBar = $"Updating simulation from {Name}...";
 
-      var data = ((Excel.Worksheet)Sheet).Range[$"B{StartRow}:E{lastRow}", Type.Missing].Value2 as object[,];
+      var data = Sheet.Range[$"B{StartRow}:E{lastRow}", Type.Missing].Value2 as object[,];
       bool hasMissingVariables = false;
       bool outOfRange = false;
       for (int i = 1; i <= data.GetLength(0); i++)
@@ -306,7 +306,7 @@ namespace PriraRix
           var lastRow = Sheet.Cells[Sheet.Rows.Count, 2].End(Excel.XlDirection.xlUp).Row;
           // Reading from row 1 makes array row indices equal sheet row numbers, so the loop below
           // can use i directly from StartRow.
-          var data = ((Excel.Worksheet)Sheet).Range["B1", Type.Missing].Resize[lastRow, 4].Value2 as object[,];
+          var data = Sheet.Range["B1", Type.Missing].Resize[lastRow, 4].Value2 as object[,];
           int rowNo = 0;
           foreach (var v in inputVariables)
           {
@@ -353,7 +353,7 @@ namespace PriraRix
           var lastRow = Sheet.Cells[Sheet.Rows.Count, 8].End(Excel.XlDirection.xlUp).Row;
           // This is the same row-aligned read as for inputs, starting at the output Model Name
           // column.
-          var data = ((Excel.Worksheet)Sheet).Range["H1", Type.Missing].Resize[lastRow, 5].Value2 as object[,];
+          var data = Sheet.Range["H1", Type.Missing].Resize[lastRow, 5].Value2 as object[,];
           int rowNo = 0;
           foreach (var v in outputVariables)
           {
