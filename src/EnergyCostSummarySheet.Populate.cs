@@ -197,9 +197,9 @@ namespace PriraRix
                 // A run with a single row still calls Merge on a one-cell range.
                 if (runEnd > runStart)
                 {
-                    (Sheet as Microsoft.Office.Interop.Excel.Worksheet).Range[string.Format("A{0}:A{1}", runStart + StartRow, runEnd - 1 + StartRow), Type.Missing].Merge();
-                    (Sheet as Microsoft.Office.Interop.Excel.Worksheet).Range[string.Format("D{0}:D{1}", runStart + StartRow, runEnd - 1 + StartRow), Type.Missing].Merge();
-                    (Sheet as Microsoft.Office.Interop.Excel.Worksheet).Range[string.Format("H{0}:H{1}", runStart + StartRow, runEnd - 1 + StartRow), Type.Missing].Merge();
+                    Sheet.Range[string.Format("A{0}:A{1}", runStart + StartRow, runEnd - 1 + StartRow), Type.Missing].Merge();
+                    Sheet.Range[string.Format("D{0}:D{1}", runStart + StartRow, runEnd - 1 + StartRow), Type.Missing].Merge();
+                    Sheet.Range[string.Format("H{0}:H{1}", runStart + StartRow, runEnd - 1 + StartRow), Type.Missing].Merge();
                 }
                 runStart = runEnd;
             }
