@@ -133,7 +133,7 @@ namespace PriraRix
             // take in the header row).
             if (iRow > 3)
             {
-                Excel.Range targetRange = (Excel.Range)this.Sheet.Range[string.Format("A3:L{0}", iRow - 1)];
+                Excel.Range targetRange = this.Sheet.Range[string.Format("A3:L{0}", iRow - 1)];
                 targetRange.Interior.ColorIndex = 34;
                 targetRange.Cells.Borders[Excel.XlBordersIndex.xlInsideHorizontal].Weight = Excel.XlBorderWeight.xlThin;
                 targetRange.Cells.Borders[Excel.XlBordersIndex.xlInsideVertical].Weight = Excel.XlBorderWeight.xlThin;

@@ -56,7 +56,7 @@ namespace PriraRix
                 //Used to date and forecast
                 for (int k = 0; k <= 1; ++k)
                 {
-                    Range curCell = (Range)cell.Offset[i, k];
+                    Range curCell = cell.Offset[i, k];
                     // Formula cells are left alone because writing a value would replace the
                     // formula.
                     if (!curCell.HasFormula)
@@ -79,7 +79,7 @@ namespace PriraRix
                 {
                     // Each period takes three columns after the two fixed ones: offset 3 holds the
                     // price, 4 the usage and 5 the cost. Period 2's price is at offset 6.
-                    Range curCell = (Range)cell.Offset[i, 3 + (p - 1) * 3];
+                    Range curCell = cell.Offset[i, 3 + (p - 1) * 3];
                     if (!curCell.HasFormula)
                     {
                         dynamic v = curCell.Value2;
@@ -104,7 +104,7 @@ namespace PriraRix
                 }
                 for (int p = 1; p <= numPeriods; p++)
                 {
-                    Range curCell = (Range)cell.Offset[i, 4 + (p - 1) * 3];
+                    Range curCell = cell.Offset[i, 4 + (p - 1) * 3];
                     if (!curCell.HasFormula)
                     {
                         dynamic v = curCell.Value2;
@@ -124,7 +124,7 @@ namespace PriraRix
                 //Monthly charges
                 for (int p = 1; p <= numPeriods; p++)
                 {
-                    Range curCell = (Range)cell.Offset[i, 5 + (p - 1) * 3];
+                    Range curCell = cell.Offset[i, 5 + (p - 1) * 3];
                     // The period length is read on every row and baked into the formula as a
                     // literal, written with a decimal point whatever the regional settings.
                     double hours = dbm.GetPeriodLength(p);
