@@ -292,16 +292,16 @@ namespace PriraRix
             // Same grouping rule as ToList, so reading and writing use the same column order.
             IGrouping<bool, PropertyInfo> normalPropsGroup = valueProps.First();
 
-            int arrValPropLen = 0;  // the length of each array property
+            int arrayLength = 0;  // the length of each array property
             IGrouping<bool, PropertyInfo> arrayPropsGroup = null;
             int colCount = normalPropsGroup.Count();    // by default, one column per plain property
             if (valueProps.Count() == 2)
             {
                 arrayPropsGroup = valueProps.Last();
                 // The length of each array property
-                arrValPropLen = (arrayPropsGroup.ElementAt(0).GetValue(list.ElementAt(0)) as Array).Length;
+                arrayLength = (arrayPropsGroup.ElementAt(0).GetValue(list.ElementAt(0)) as Array).Length;
                 // The columns are the plain ones plus array length * array property count
-                colCount = normalPropsGroup.Count() + arrValPropLen * arrayPropsGroup.Count();
+                colCount = normalPropsGroup.Count() + arrayLength * arrayPropsGroup.Count();
             }
 
             // Create the two-dimensional array
@@ -324,7 +324,7 @@ namespace PriraRix
                     for (int j = 0; j < arrayPropsGroup.Count(); j++)
                     {
                         Array arrayVal = arrayPropsGroup.ElementAt(j).GetValue(o) as Array;
-                        for (int n = 0; n < arrValPropLen; n++)
+                        for (int n = 0; n < arrayLength; n++)
                         {
                             // Same interleaved layout that ToList reads, so a written sheet can be
                             // read back with identical column positions.
