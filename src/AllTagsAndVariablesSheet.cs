@@ -834,7 +834,7 @@ namespace PriraRix
                 var tags = AUActiveWorkbook.ActiveAUSheets.AllTagsAndVariablesSheet.ToList<TagAndVariableModel>();
                 // The export is aborted if any tag lacks units or a type, or any variable name
                 // repeats, so neither file is written in a half-valid state.
-                if (!this.CheckTagsAndVariabeles(tags))
+                if (!this.CheckTagsAndVariables(tags))
                     return;
                 var exportedVariables = tags.Select(x => x.ToExportedVariableModel()).Where(x => x != null);
                 this.ExportVariables(Path.Combine(path, "Variables.txt"), exportedVariables, v);
@@ -848,7 +848,7 @@ namespace PriraRix
             }
         }
 
-        private bool CheckTagsAndVariabeles(IList<TagAndVariableModel> models)
+        private bool CheckTagsAndVariables(IList<TagAndVariableModel> models)
         {
             var wrongTVs = models.Where(x => !string.IsNullOrWhiteSpace(x.TagName) && string.IsNullOrWhiteSpace(x.Units));
             foreach (var tv in wrongTVs)
