@@ -496,7 +496,7 @@ namespace PriraRix
                 }
                 else
                 {
-                    throw new Exception($"Invalid Tag ID");
+                    throw new Exception("Invalid Tag ID");
                 }
                 formula = formula.Substring(tagEnd + 1);
             }

@@ -14,7 +14,7 @@ namespace PriraRix
     internal class OnlineModelResultsSheet : AUSheet
     {
         internal readonly OptimizationSummary OptimizationSummary = new OptimizationSummary(true);
-        #region Contructor
+        #region Constructor
         public OnlineModelResultsSheet()
             : base("Online Model Results", 3)
         {
