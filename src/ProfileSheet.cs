@@ -546,7 +546,7 @@ namespace PriraRix
 
         #endregion
 
-        #region Worksheet interfaction
+        #region Worksheet interaction
 
         /// <summary>
         /// Refresh worksheet result
