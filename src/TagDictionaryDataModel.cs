@@ -490,7 +490,7 @@ namespace PriraRix
             }
             #endregion
 
-            #region Tier Max and Mix            
+            #region Tier Max and Min
             else if (Regex.IsMatch(this.VariablePath, @".+\.TierM(in|ax)\(\d+\)", RegexOptions.IgnoreCase))
             {
                 // "Site.TierMax(2)" becomes "Site.TierID(2)". The tier it resolves to is matched
