@@ -59,8 +59,8 @@ namespace PriraRix
                 var tblAvailabilityVarMap = profileData.tblAvailVarMaps.Where(x => (x.AvailabilityProfileId == "A1"));
                 if (tblAvailabilityVarMap.Count() > 0)
                 {
-                    // Group profiles by the equipmentName derived from their EquipmentProperty
-                    // Acquire Compound object out of derived equipmentName
+                    // Group profiles by the EquipmentName derived from their EquipmentProperty
+                    // Acquire Compound object out of derived EquipmentName
                     foreach (var profileGroup in tblAvailabilityVarMap
                         .GroupBy(x => profileData.tblEquipmentProperties.Where(y => y.ID == x.EquipmentPropId).FirstOrDefault().EquipmentID))
                     {
