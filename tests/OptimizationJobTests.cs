@@ -44,6 +44,12 @@ namespace PriraRix.Tests
                 Assert.Equal("Period 4", Session.Cell("Availability", "R2"));
                 Assert.Equal(200.0, Session.Cell("Availability", "S4"));
                 Assert.Equal(5.0, Session.Cell("Energy Cost Summary", "U4"));
+                // A second save, then the dialog opened again lists what was saved last.
+                Periods(form => Dialogs.All(form).OfType<DataGridView>().First().Rows[3].Cells[3].Value = "2");
+                object shown = null;
+                Periods(form => shown = Dialogs.All(form).OfType<DataGridView>().First().Rows[3].Cells[3].Value);
+                Assert.Equal(2.0, shown);
+                Assert.Equal(2.0, Ui.Run(() => Session.Databases.GetPeriodLength(4)));
             }
         }
 

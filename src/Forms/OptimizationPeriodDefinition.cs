@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
+using System.Data.Linq;
 using System.Drawing;
 using Size = System.Drawing.Size;
 using System.Linq;
@@ -67,6 +68,9 @@ namespace PriraRix.Forms
                           where p.PeriodSet == DefaultPeriodSetID
                           orderby p.OrderNumber
                           select p;
+            // SyncPeriods writes tblPeriods by direct commands, so the rows this context loaded at
+            // an earlier opening are read again from the database.
+            AUActiveWorkbook.ActiveDatabaseManager.ProfileDataDataContext.Refresh(RefreshMode.OverwriteCurrentValues, periods);
             bool consecutive = true;
             tblPeriod prevPeriod = null;
             foreach (tblPeriod period in periods)
